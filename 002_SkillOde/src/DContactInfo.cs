@@ -1,0 +1,197 @@
+namespace Skill.Ode
+{
+    using System;
+    using System.Runtime.CompilerServices;
+    using System.Runtime.InteropServices;
+    using System.Security;
+
+    /// <summary>
+    /// Wraps a native dContact without copying it; every accessor reads and writes the native
+    /// memory directly, so the pointer must stay valid while this object is used.
+    /// </summary>
+    public class DContactInfo : DIUnmanagedPointer, IDisposable
+    {
+        internal bool _Free;
+        internal bool _Disposed;
+        internal unsafe dContact* _This;
+        internal DSurfaceParameters _Surface;
+        internal DContactGeom _Geom;
+        internal DVector3 _FDirection1;
+
+        /// <summary>
+        /// Rebinds this wrapper to another native contact; free decides whether disposal deletes
+        /// the memory, so pass true only for memory this wrapper owns.
+        /// </summary>
+        internal unsafe void _SetPointer(dContact* instance, bool free)
+        {
+            this._This = instance;
+            this._Free = free;
+            this._Disposed = false;
+        }
+
+        /// <summary>
+        /// Borrowed pointer: free is false, so disposing never deletes the native contact.
+        /// </summary>
+        internal unsafe DContactInfo(dContact* instance)
+        {
+            this._SetPointer(instance, false);
+        }
+
+        ~DContactInfo()
+        {
+            this.Dispose(false);
+        }
+
+        protected virtual void CollectManagedMemory()
+        {
+            this._Geom = null;
+            this._FDirection1 = null;
+            _Surface = null;
+        }
+
+        public virtual bool Disposed
+        {
+            [return: MarshalAs(UnmanagedType.U1)]
+            get
+            {
+                bool disposed = this._Disposed;
+                return disposed;
+            }
+        }
+
+
+        private void ManagedDispose()
+        {
+            if (!this._Disposed)
+            {
+                this.CollectManagedMemory();
+            }
+            this.UnmanagedDispose();
+        }
+
+        public virtual unsafe IntPtr UnmanagedPointer
+        {
+            get
+            {
+                IntPtr ptr;
+                IntPtr ptr2 = new IntPtr((void*) this._This);
+                ptr = ptr2;
+                return ptr;
+            }
+        }
+
+        public static int SizeInBytes
+        {
+            get
+            {
+                // 0x74 is 116 bytes: the surface block at offset 0, the contact geometry at 0x30
+                // and the four-float direction at 100 (100 + 16 = 116).
+                int num = 0x74;
+                return num;
+            }
+        }
+
+        private unsafe void UnmanagedDispose()
+        {
+            // Only owned memory is deleted; the flags are reset afterwards so a second Dispose
+            // deletes nothing.
+            if (this._Free && (this._This != null))
+            {
+                Module1.delete((void*) this._This);
+            }
+            this._This = null;
+            this._Free = false;
+            this._Disposed = true;
+        }
+
+
+        public unsafe DSurfaceParameters Surface
+        {
+            get
+            {
+                // The cached child wrapper is re-pointed on every read, so it follows this object
+                // if _SetPointer has moved it to another contact.
+                if (this._Surface != null)
+                {
+					// The surface parameters start at offset 0 of the contact, so the contact
+					// pointer itself is cast.
+					this._Surface._SetPointer((dSurfaceParameters*)this._This, false);
+                }
+                else
+                {
+					this._Surface = new DSurfaceParameters((dSurfaceParameters*)this._This);
+                }
+                DSurfaceParameters surface = this._Surface;
+                return surface;
+            }
+        }
+
+        public unsafe DContactGeom Geom
+        {
+            get
+            {
+                if (this._Geom != null)
+                {
+                    // The contact geometry starts 0x30 (48) bytes into the contact.
+                    this._Geom._SetPointer((dContactGeom*) (((byte*) this._This) + 0x30), false);
+                }
+                else
+                {
+                    this._Geom = new DContactGeom((dContactGeom*) (((byte*) this._This) + 0x30));
+                }
+                DContactGeom geom = this._Geom;
+                return geom;
+            }
+        }
+
+        public unsafe DVector3 FDirection1
+        {
+            get
+            {
+                if (this._FDirection1 != null)
+                {
+                    this._FDirection1._SetPointer((float*) (((byte*) this._This) + 100), false);
+                }
+                else
+                {
+                    this._FDirection1 = new DVector3((float*) (((byte*) this._This) + 100));
+                }
+                DVector3 vectord = this._FDirection1;
+                return vectord;
+            }
+            set
+            {
+                // A null value is ignored; otherwise all four floats are copied into offsets 100,
+                // 104, 108 and 112, so the caller's vector is not kept.
+                if (value != null)
+                {
+                    ((float*) (((byte*) this._This) + 100))[0] = value._This[0];
+                    ((float*) (((byte*) this._This) + 0x68))[0] = ((float*) (((byte*) value._This) + 4))[0];
+                    ((float*) (((byte*) this._This) + 0x6c))[0] = ((float*) (((byte*) value._This) + 8))[0];
+                    ((float*) (((byte*) this._This) + 0x70))[0] = ((float*) (((byte*) value._This) + 12))[0];
+                }
+            }
+        }
+
+        #region IDisposable Members
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        {
+            if (a)
+            {
+                this.ManagedDispose();
+            }
+            else
+            {
+                this.UnmanagedDispose();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize(this);
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,148 @@
+using System;
+using Skill.Ode.Native;
+using Skill.Ode.Geometries;
+using Skill.Ode;
+using System.Runtime.InteropServices;
+
+namespace Skill.Ode
+{
+    /// <summary>
+    /// Static access to the engine's single global random generator, so setting Seed affects every
+    /// caller.
+    /// </summary>
+    public static unsafe class DRandom 
+    {
+
+        /// <summary>
+        /// The engine reports success as 1; any other value maps to false.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static Boolean TestRand()
+        {
+            Boolean ret;
+            if ((Native.NDynamics.dTestRand() == 1))
+                ret = true;
+            else
+                ret = false;
+            ;
+            return ret;
+        }
+
+        public static UInt32 GetRandom()
+        {
+            UInt32 ret;
+            var _result57889 = Native.NDynamics.dRand();
+            ret = (UInt32)_result57889;
+            ;
+            return ret;
+        }
+
+        public static UInt32 Seed
+        {
+            get
+            {
+                UInt32 ret;
+                var _result58507 = Native.NDynamics.dRandGetSeed();
+                ret = (UInt32)_result58507;
+                ;
+                return ret;
+            }
+            set
+            {
+                Native.NDynamics.dRandSetSeed((uint)(value));
+            }
+        }
+
+        /// <summary>
+        /// Passes n straight to the engine; the result range depends on the native dRandInt.
+        /// </summary>
+        public static Int32 GetRandInt(Int32 n)
+        {
+            Int32 ret;
+            var _result58620 = Native.NDynamics.dRandInt((int)(n));
+            ret = (Int32)_result58620;
+            ;
+            return ret;
+        }
+
+        public static float GetRandReal()
+        {
+            float ret;
+            var _result57888 = Native.NDynamics.dRandReal();
+            ret = (float)_result57888;
+            ;
+            return ret;
+        }
+
+        public static void MakeRandomVector(DVector4 A, float range)
+        {
+            Native.NDynamics.dMakeRandomVector(A._This, (int)(4), (float)(range));
+        }
+
+        public static void MakeRandomVector(DVector3 A, float range)
+        {
+            Native.NDynamics.dMakeRandomVector(A._This, (int)(3), (float)(range));
+        }
+
+        /// <summary>
+        /// A quaternion is filled as a plain 4-element vector, so the result is not normalised
+        /// here.
+        /// </summary>
+        public static void MakeRandomQuaternion(DQuaternion A, float range)
+        {
+            Native.NDynamics.dMakeRandomVector(A._This, (int)(4), (float)(range));
+        }
+
+        public static void MakeRandomMatrix(DMatrix4 A, float range)
+        {
+            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(4), (int)(4), (float)(range));
+        }
+
+        /// <summary>
+        /// Row stride 4 with 3 columns matches the padded 3x4 storage of a DMatrix3.
+        /// </summary>
+        public static void MakeRandomMatrix(DMatrix3 A, float range)
+        {
+            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(4), (int)(3), (float)(range));
+        }
+
+        /// <summary>
+        /// 16 is the side passed for a 4x4 matrix; the call is made with the count as the engine
+        /// expects.
+        /// </summary>
+        public static void ClearUpperTriangle(DMatrix4 A)
+        {
+            Native.NDynamics.dClearUpperTriangle(A._This, (int)(16));
+        }
+
+        /// <summary>
+        /// Compared as 4 rows by 3 columns, the same padded layout used for random 3x3 matrices.
+        /// </summary>
+        public static float GetMaxDifference(DMatrix3 A, DMatrix3 B)
+        {
+            float ret;
+            var _result58205 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(4), (int)(3));
+            ret = (float)_result58205;
+            ;
+            return ret;
+        }
+
+        public static float GetMaxDifference(DMatrix4 A, DMatrix4 B)
+        {
+            float ret;
+            var _result58206 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(4), (int)(4));
+            ret = (float)_result58206;
+            ;
+            return ret;
+        }
+
+        public static float GetMaxDifferenceLowerTriangle(DMatrix4 A, DMatrix4 B)
+        {
+            float ret;
+            var _result58204 = Native.NDynamics.dMaxDifferenceLowerTriangle(A._This, B._This, (int)(4));
+            ret = (float)_result58204;
+            ;
+            return ret;
+        }
+    }
+}

@@ -1,0 +1,32 @@
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode
+{
+	[DefaultMember("Item")]
+	public unsafe class DSimpleSpace:DSpace
+	{
+		/// <summary>
+		/// Creates a space inside space, or a top-level one when space is null; on failure the
+		/// partial object is disposed.
+		/// </summary>
+		public DSimpleSpace(DSpace space):base()
+		{
+			bool created = false;
+			try
+			{
+				if ((space != null))
+					this._SetPointer(NSpace.dSimpleSpaceCreate(space._Space()), true);
+				else
+					this._SetPointer(NSpace.dSimpleSpaceCreate(null), true);
+				this._Container = space;
+				created = true;
+			}
+			finally
+			{
+				if (!created)
+					base.Dispose(true);
+			}
+		}
+	}
+}

@@ -1,0 +1,52 @@
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DCapsule : DGeometry
+	{
+		/// <summary>
+		/// Ignored silently when the object is a space.
+		/// </summary>
+		public void SetParams(float radius, float length)
+		{
+			if (this.IsSpace)
+			{
+			}
+			else
+				Native.NGeometry.dGeomCapsuleSetParams(_Geom(), radius, length);
+		}
+
+		/// <summary>
+		/// Depth query against the capsule; NaN when this object is a space.
+		/// </summary>
+		public float PointDepth(DVector3 p)
+		{
+			float ret;
+			if (this.IsSpace)
+				ret = float.NaN;
+			else
+			{
+				var _result12592 = Native.NGeometry.dGeomCapsulePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+				ret = (float)_result12592;
+				;
+			}
+			return ret;
+		}
+
+		public float PointDepth(float x, float y, float z)
+		{
+			float ret;
+			if (this.IsSpace)
+				ret = float.NaN;
+			else
+			{
+				var _result12593 = Native.NGeometry.dGeomCapsulePointDepth(_Geom(), x, y, z);
+				ret = (float)_result12593;
+				;
+			}
+			return ret;
+		}
+	}
+}

@@ -1,0 +1,21 @@
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DCylinder : DGeometry
+	{
+		/// <summary>
+		/// Sets radius and length; does nothing when the object is a space.
+		/// </summary>
+		public void SetParams(float radius, float length)
+		{
+			if (this.IsSpace)
+			{
+			}
+			else
+				Native.NGeometry.dGeomCylinderSetParams(_Geom(), radius, length);
+		}
+	}
+}

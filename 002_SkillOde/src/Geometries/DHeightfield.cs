@@ -1,0 +1,52 @@
+using System.Reflection;
+using Skill.Ode.Native;
+using Skill.Ode;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DHeightfield : DGeometry
+	{
+		/// <summary>
+		/// Holding the data here keeps it alive while the native heightfield refers to it.
+		/// </summary>
+		internal DHeightfieldData _Data;
+		protected override void CollectManagedMemory()
+		{
+			this._Data = default(DHeightfieldData);
+			base.CollectManagedMemory();
+		}
+
+        public DHeightfieldData Data
+        {
+            get
+            {
+                DHeightfieldData ret;
+                if (this.IsSpace)
+                    ret = default(DHeightfieldData);
+                else
+                {
+                    ret = (DHeightfieldData)_Data;
+                    ;
+                }
+                return ret;
+            }
+            // The reference is stored before the native call so the managed data outlives its
+            // native use; null detaches the data.
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                {
+                    this._Data = value;
+                    if ((_Data != null))
+                        Native.NGeometry.dGeomHeightfieldSetHeightfieldData(_Geom(), _Data._This);
+                    else
+                        Native.NGeometry.dGeomHeightfieldSetHeightfieldData(_Geom(), null);
+                }
+            }
+        }
+	}
+}

@@ -1,0 +1,306 @@
+using System;
+using Skill.Ode.Native;
+using System.Runtime.InteropServices;
+
+namespace Skill.Ode.Geometries
+{
+	/// <summary>
+	/// Heightfield data that either stores heights in a native float array or supplies them through
+	/// a callback.
+	/// </summary>
+	public unsafe class DHeightfieldData:IDisposable,DIUnmanagedPointer
+	{
+		internal Boolean _Free;
+		internal Boolean _Disposed;
+		internal dxHeightfieldData* _This;
+		internal float* _HeightData;
+		internal DHeightfieldGetHeight _Callback;
+		internal Object _UserData;
+		private Int32 _Length;
+		private float _Width;
+		private float _Depth;
+		private Int32 _WidthSamples;
+		private Int32 _DepthSamples;
+		private float _Scale;
+		private float _Offset;
+		private float _Thickness;
+		private Boolean _Wrap;
+		private float _MinHeight;
+		private float _MaxHeight;
+
+		internal unsafe void _SetPointer(dxHeightfieldData* instance, [MarshalAs(UnmanagedType.U1)]Boolean free)
+		{
+			_This = instance;
+			_Free = free;
+			_Disposed = false;
+		}
+
+		internal DHeightfieldData(dxHeightfieldData* instance)
+		{
+			this._SetPointer(instance, false);
+		}
+
+		protected virtual void CollectManagedMemory()
+		{
+			// Releases the callback and its user state so they no longer stay reachable from this
+			// object.
+			this._Callback = default(DHeightfieldGetHeight);
+			this._UserData = default(Object);
+		}
+
+		public virtual Boolean Disposed
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				Boolean ret;
+				var _result12627 = _Disposed;
+				ret = (Boolean)_result12627;
+				;
+				return ret;
+			}
+		}
+
+		void _DisposeManaged()
+		{
+			if ((!_Disposed))
+				CollectManagedMemory();
+			_DisposeUnmanaged();
+		}
+
+		public virtual IntPtr UnmanagedPointer
+		{
+			get
+			{
+				IntPtr ret;
+				var _result12705 = new IntPtr(_This);
+				ret = (IntPtr)_result12705;
+				;
+				return ret;
+			}
+		}
+
+		void _DisposeUnmanaged()
+		{
+			// The height array is freed only together with owned native data; borrowed data leaves
+			// both in place.
+			if (_Free && _This != null)
+			{
+				Native.NGeometry.dGeomHeightfieldDataDestroy(_This);
+				if (_HeightData != null)
+					Native.NGeometry.delete(_HeightData);
+			}
+			_This = default(dxHeightfieldData*);
+			_Free = false;
+			_Disposed = true;
+		}
+
+		/// <summary>
+		/// Row x is multiplied by _WidthSamples: with 4 width samples, [2, 1] reads offset 2 * 4 +
+		/// 1 = 9. Without a height array it asks the callback, and with neither it returns
+		/// MinHeight.
+		/// </summary>
+		public float this[Int32 x, Int32 z]
+		{
+			get
+			{
+				float ret;
+				if (_HeightData != null)
+					ret = *(float*)(((float *)(_HeightData)) + ((((x * _WidthSamples) + z))));
+				else if (_Callback != null)
+					ret = (float)_Callback(_UserData, x, z);
+				else
+					ret = (float)_MinHeight;
+				return ret;
+			}
+			// Writes land only in a stored height array; callback-based data ignores them.
+			set
+			{
+				if ((_HeightData != null))
+					*(float*)(((float *)(_HeightData)) + ((((x * _WidthSamples) + z)))) = value;
+			}
+		}
+
+		/// <summary>
+		/// Flat access with no null or range check; valid only when a height array exists.
+		/// </summary>
+		public float this[Int32 index]
+		{
+			get
+			{
+				float ret;
+				var _result12702 = *(float*)(((float *)(_HeightData)) + ((index)));
+				ret = (float)_result12702;
+				;
+				return ret;
+			}
+			set
+			{
+				*(float*)(((float *)(_HeightData)) + ((index))) = value;
+			}
+		}
+
+		public Int32 Length
+		{
+			get
+			{
+				Int32 ret;
+				var _result12713 = _Length;
+				ret = (Int32)_result12713;
+				;
+				return ret;
+			}
+		}
+
+		public float Width
+		{
+			get
+			{
+				float ret;
+				var _result12714 = _Width;
+				ret = (float)_result12714;
+				;
+				return ret;
+			}
+		}
+
+		public float Depth
+		{
+			get
+			{
+				float ret;
+				var _result12715 = _Depth;
+				ret = (float)_result12715;
+				;
+				return ret;
+			}
+		}
+
+		public Int32 WidthSamples
+		{
+			get
+			{
+				Int32 ret;
+				var _result12716 = _WidthSamples;
+				ret = (Int32)_result12716;
+				;
+				return ret;
+			}
+		}
+
+		public Int32 DepthSamples
+		{
+			get
+			{
+				Int32 ret;
+				var _result12717 = _DepthSamples;
+				ret = (Int32)_result12717;
+				;
+				return ret;
+			}
+		}
+
+		public float Scale
+		{
+			get
+			{
+				float ret;
+				var _result12718 = _Scale;
+				ret = (float)_result12718;
+				;
+				return ret;
+			}
+		}
+
+		public float Offset
+		{
+			get
+			{
+				float ret;
+				var _result12719 = _Offset;
+				ret = (float)_result12719;
+				;
+				return ret;
+			}
+		}
+
+		public float Thickness
+		{
+			get
+			{
+				float ret;
+				var _result12720 = _Thickness;
+				ret = (float)_result12720;
+				;
+				return ret;
+			}
+		}
+
+		public Boolean Wrap
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get
+			{
+				Boolean ret;
+				var _result12721 = _Wrap;
+				ret = (Boolean)_result12721;
+				;
+				return ret;
+			}
+		}
+
+		public float MinHeight
+		{
+			get
+			{
+				float ret;
+				var _result12722 = _MinHeight;
+				ret = (float)_result12722;
+				;
+				return ret;
+			}
+		}
+
+		public float MaxHeight
+		{
+			get
+			{
+				float ret;
+				var _result12723 = _MaxHeight;
+				ret = (float)_result12723;
+				;
+				return ret;
+			}
+		}
+
+		/// <summary>
+		/// Cached values are updated before the native call so MinHeight and MaxHeight match what
+		/// the engine was given.
+		/// </summary>
+		public void SetBounds(float minHeight, float maxHeight)
+		{
+			this._MinHeight = minHeight;
+			this._MaxHeight = maxHeight;
+			Native.NGeometry.dGeomHeightfieldDataSetBounds(_This, minHeight, maxHeight);
+		}
+
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]Boolean disposing)
+		{
+            if (disposing)
+                _DisposeManaged();
+            else
+                _DisposeUnmanaged();
+		}
+
+		public void Dispose()
+		{
+			this.Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+
+		~DHeightfieldData()
+		{
+			this.Dispose(false);
+		}
+	}
+}

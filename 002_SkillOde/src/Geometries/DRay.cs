@@ -1,0 +1,206 @@
+using System;
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DRay : DGeometry
+	{
+		/// <summary>
+		/// Caches shared by Start and Direction; every native read fills both at once.
+		/// </summary>
+		internal DVector3 _Start;
+		internal DVector3 _Direction;
+		protected override void CollectManagedMemory()
+		{
+			this._Start = default(DVector3);
+			this._Direction = default(DVector3);
+			base.CollectManagedMemory();
+		}
+
+        public float Length
+        {
+            get
+            {
+                float ret;
+                if (this.IsSpace)
+                    ret = float.NaN;
+                else
+                {
+                    var _result12641 = Native.NGeometry.dGeomRayGetLength(_Geom());
+                    ret = (float)_result12641;
+                    ;
+                }
+                return ret;
+            }
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                    Native.NGeometry.dGeomRaySetLength(_Geom(), value);
+            }
+        }
+
+        /// <summary>
+        /// The getter returns the cached instance, which later reads of Start overwrite.
+        /// </summary>
+        public DVector3 Start
+        {
+            get
+            {
+                DVector3 ret;
+                if (this.IsSpace)
+                    ret = default(DVector3);
+                else
+                {
+                    if ((_Start == null))
+                        _Start = new DVector3();
+                    if ((_Direction == null))
+                        _Direction = new DVector3();
+                    Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    ret = (DVector3)_Start;
+                    ;
+                }
+                return ret;
+            }
+            // When no direction is cached yet, the current ray is read first so the direction is
+            // kept unchanged while the start is replaced.
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                {
+                    if ((_Direction == null))
+                    {
+                        _Direction = new DVector3();
+                        if ((_Start == null))
+                            _Start = new DVector3();
+                        Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    }
+                    // A cached direction from an earlier read is reused as it is, so a direction
+                    // changed natively since then would be overwritten.
+                    Native.NGeometry.dGeomRaySet(_Geom(), value._This[0], value._This[1], value._This[2], _Direction._This[0], _Direction._This[1], _Direction._This[2]);
+                }
+            }
+        }
+
+        public DVector3 Direction
+        {
+            get
+            {
+                DVector3 ret;
+                if (this.IsSpace)
+                {
+                    ret = default(DVector3);
+                    return ret;
+                }
+                else
+                {
+                    if ((_Start == null))
+                        _Start = new DVector3();
+                    if ((_Direction == null))
+                        _Direction = new DVector3();
+                    Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    ret = (DVector3)_Direction;
+                }
+                ;
+                return ret;
+            }
+            // Mirrors the Start setter: the start is fetched only when it is not cached, then
+            // reused with the new direction.
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                {
+                    if ((_Start == null))
+                    {
+                        _Start = new DVector3();
+                        if ((_Direction == null))
+                            _Direction = new DVector3();
+                        Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    }
+                    Native.NGeometry.dGeomRaySet(_Geom(), _Start._This[0], _Start._This[1], _Start._This[2], value._This[0], value._This[1], value._This[2]);
+                }
+            }
+        }
+
+        public void Set(DVector3 start, DVector3 direction)
+        {
+            if (this.IsSpace)
+            {
+            }
+            else
+                Native.NGeometry.dGeomRaySet(_Geom(), start._This[0], start._This[1], start._This[2], direction._This[0], direction._This[1], direction._This[2]);
+        }
+
+        public void Set(float px, float py, float pz, float dx, float dy, float dz)
+        {
+            if (this.IsSpace)
+            {
+            }
+            else
+                Native.NGeometry.dGeomRaySet(_Geom(), px, py, pz, dx, dy, dz);
+        }
+
+        /// <summary>
+        /// Both vectors must be allocated; they are filled in place even though they are passed by
+        /// ref.
+        /// </summary>
+        public void Get(ref DVector3 start, ref DVector3 direction)
+        {
+            if (this.IsSpace)
+            {
+            }
+            else
+                Native.NGeometry.dGeomRayGet(_Geom(), start._This, direction._This);
+        }
+
+        /// <summary>
+        /// The flags are passed straight to the engine as ints.
+        /// </summary>
+        public void SetParams(Int32 firstContact, Int32 backfaceCull)
+        {
+            if (this.IsSpace)
+            {
+            }
+            else
+                Native.NGeometry.dGeomRaySetParams(_Geom(), firstContact, backfaceCull);
+        }
+
+        /// <summary>
+        /// Returns 0 for a space.
+        /// </summary>
+        public Int32 ClosestHit
+        {
+            get
+            {
+                Int32 ret;
+                if (this.IsSpace)
+                    ret = default(Int32);
+                else
+                {
+                    var _result12653 = Native.NGeometry.dGeomRayGetClosestHit(_Geom());
+                    ret = (Int32)_result12653;
+                    ;
+                }
+                return ret;
+            }
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                    Native.NGeometry.dGeomRaySetClosestHit(_Geom(), value);
+            }
+        }
+	}
+}

@@ -1,0 +1,68 @@
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DSphere : DGeometry
+	{
+        /// <summary>
+        /// NaN when read on a space, and setting it on a space does nothing.
+        /// </summary>
+        public float Radius
+        {
+            get
+            {
+                float ret;
+                if (this.IsSpace)
+                    ret = float.NaN;
+                else
+                {
+                    var _result12624 = Native.NGeometry.dGeomSphereGetRadius(_Geom());
+                    ret = (float)_result12624;
+                    ;
+                }
+                return ret;
+            }
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                    Native.NGeometry.dGeomSphereSetRadius(_Geom(), value);
+            }
+        }
+
+		/// <summary>
+		/// Depth of the point relative to the sphere surface; NaN for a space.
+		/// </summary>
+		public float PointDepth(DVector3 p)
+		{
+			float ret;
+			if (this.IsSpace)
+				ret = float.NaN;
+			else
+			{
+				var _result12618 = Native.NGeometry.dGeomSpherePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+				ret = (float)_result12618;
+				;
+			}
+			return ret;
+		}
+
+		public float PointDepth(float x, float y, float z)
+		{
+			float ret;
+			if (this.IsSpace)
+				ret = float.NaN;
+			else
+			{
+				var _result12619 = Native.NGeometry.dGeomSpherePointDepth(_Geom(), x, y, z);
+				ret = (float)_result12619;
+				;
+			}
+			return ret;
+		}
+	}
+}

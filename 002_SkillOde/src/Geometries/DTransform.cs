@@ -1,0 +1,108 @@
+using System;
+using System.Reflection;
+using Skill.Ode.Native;
+
+namespace Skill.Ode.Geometries
+{
+	[DefaultMember("Item")]
+	public unsafe class DTransform : DGeometry
+	{
+		/// <summary>
+		/// Keeps the wrapped geometry reachable from managed code while the native transform refers
+		/// to it.
+		/// </summary>
+		internal DGeometry _Geometry;
+		protected override void CollectManagedMemory()
+		{
+			this._Geometry = default(DGeometry);
+			base.CollectManagedMemory();
+		}
+
+        public DGeometry Geometry
+        {
+            get
+            {
+                DGeometry ret;
+                if (this.IsSpace)
+                    ret = default(DGeometry);
+                else
+                {
+                    ret = (DGeometry)_Geometry;
+                    ;
+                }
+                return ret;
+            }
+            // Storing null detaches the native geometry as well.
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                {
+                    this._Geometry = value;
+                    if ((_Geometry != null))
+                        Native.NGeometry.dGeomTransformSetGeom(_Geom(), _Geometry._Geom());
+                    else
+                        Native.NGeometry.dGeomTransformSetGeom(_Geom(), null);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Int32.MinValue marks a space, where no native value was read.
+        /// </summary>
+        public Int32 CleanupMode
+        {
+            get
+            {
+                Int32 ret;
+                if (this.IsSpace)
+                    ret = System.Int32.MinValue;
+                else
+                {
+                    var _result12606 = Native.NGeometry.dGeomTransformGetCleanup(_Geom());
+                    ret = (Int32)_result12606;
+                    ;
+                }
+                return ret;
+            }
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                    Native.NGeometry.dGeomTransformSetCleanup(_Geom(), value);
+            }
+        }
+
+        /// <summary>
+        /// Like CleanupMode, a space reads as Int32.MinValue and writes are ignored.
+        /// </summary>
+        public Int32 Info
+        {
+            get
+            {
+                Int32 ret;
+                if (this.IsSpace)
+                    ret = System.Int32.MinValue;
+                else
+                {
+                    var _result12609 = Native.NGeometry.dGeomTransformGetInfo(_Geom());
+                    ret = (Int32)_result12609;
+                    ;
+                }
+                return ret;
+            }
+            set
+            {
+                if (this.IsSpace)
+                {
+                }
+                else
+                    Native.NGeometry.dGeomTransformSetInfo(_Geom(), value);
+            }
+        }
+	}
+}
