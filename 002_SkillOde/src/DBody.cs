@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using Skill.Ode.Geometries;
 using Skill.Ode.Joints;
+using static Module1;
 #pragma warning disable 162
 #pragma warning disable 169
 #pragma warning disable 414
@@ -73,6 +74,15 @@ namespace Skill.Ode
 		internal DBody ( dxBody * instance , [MarshalAs ( UnmanagedType.U1 ) ] bool free )
 		{
 			_SetPointer( instance , free );
+		}
+
+		/// <summary>
+		/// Creates a body in world; disposing the body destroys it.
+		/// </summary>
+		public DBody ( DWorld world ) : this( dBodyCreate( world._This ) , true )
+		{
+			_World = world;
+			world.AddBody( this );
 		}
 		
 

@@ -37,6 +37,14 @@ namespace Skill.Ode
         {
             this._SetPointer(instance, false);
         }
+
+        /// <summary>
+        /// Allocates a dMass, set to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DMass()
+        {
+            _SetPointer(Module1.ConstructMass((global::dMass*)Module1.@new((nuint)sizeof(global::dMass))), true);
+        }
         /// <summary>
         /// Drops the cached sub-wrappers on the first dispose so they cannot outlive the dMass they
         /// point into.
@@ -114,7 +122,7 @@ namespace Skill.Ode
                 // four floats. The source is copied, not shared.
                 for (int i = 0; (i < 4); i = (i + 1))
                 {
-                    ((*(_This)).c[i] = (*(value._This + i)));
+                    (*(_This)).c[i] = (*(value._This + i));
                 }
             }
         }
@@ -140,7 +148,7 @@ namespace Skill.Ode
                 // the same 3×4 layout.
                 for (int i = 0; (i < 12); i = (i + 1))
                 {
-                    ((*(_This)).I[i] = (*(value._This + i)));
+                    (*(_This)).I[i] = (*(value._This + i));
                 }
             }
         }

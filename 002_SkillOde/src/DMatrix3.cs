@@ -37,6 +37,14 @@ namespace Skill.Ode
         {
             this._SetPointer(instance, false);
         }
+
+        /// <summary>
+        /// Allocates a 3x4 matrix, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DMatrix3()
+        {
+            _SetPointer(Module1.NewFloats(12), true);
+        }
         protected virtual void CollectManagedMemory()
         {
             

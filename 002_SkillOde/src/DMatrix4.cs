@@ -31,6 +31,14 @@ namespace Skill.Ode
             this._SetPointer(instance, false);
         }
 
+        /// <summary>
+        /// Allocates a 4x4 matrix, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DMatrix4()
+        {
+            _SetPointer(Module1.NewFloats(16), true);
+        }
+
         ~DMatrix4()
         {
             this.Dispose(false);

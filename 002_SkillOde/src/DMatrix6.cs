@@ -32,6 +32,14 @@ namespace Skill.Ode
 			this._SetPointer(instance, false);
 		}
 
+		/// <summary>
+		/// Allocates a 6x8 matrix, cleared to zero; this instance owns the memory and frees it on Dispose.
+		/// </summary>
+		public DMatrix6()
+		{
+			this._SetPointer(Module1.NewFloats(48), true);
+		}
+
 		protected virtual void CollectManagedMemory()
 		{
 		}

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using static Module1;
 #pragma warning disable 162
 #pragma warning disable 169
 #pragma warning disable 414

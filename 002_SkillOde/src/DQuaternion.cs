@@ -13,7 +13,7 @@ namespace Skill.Ode
         internal bool _Free;
         internal bool _Disposed;
         /// <summary>
-        /// Four floats stored as X, Y, Z, W at slots 0..3, as the accessors show.
+        /// Four floats in ODE's order: W at slot 0, then X, Y, Z at slots 1..3.
         /// </summary>
         internal unsafe global::System.Single* _This;
         
@@ -34,6 +34,26 @@ namespace Skill.Ode
         internal unsafe DQuaternion(global::System.Single* instance)
         {
             this._SetPointer(instance, false);
+        }
+
+        /// <summary>
+        /// Allocates four floats, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DQuaternion()
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+        }
+
+        /// <summary>
+        /// Allocates four floats set to x, y, z, w; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DQuaternion(float x, float y, float z, float w)
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+            X = x;
+            Y = y;
+            Z = z;
+            W = w;
         }
         protected virtual void CollectManagedMemory()
         {
@@ -91,19 +111,6 @@ namespace Skill.Ode
         {
             get
             {
-                global::System.Single __ret = *_This;
-                return __ret;
-            }
-            set
-            {
-                *_This = value;
-            }
-        }
-        
-        public unsafe float Y
-        {
-            get
-            {
                 global::System.Single __ret = _This[1];
                 return __ret;
             }
@@ -113,7 +120,7 @@ namespace Skill.Ode
             }
         }
         
-        public unsafe float Z
+        public unsafe float Y
         {
             get
             {
@@ -126,7 +133,7 @@ namespace Skill.Ode
             }
         }
         
-        public unsafe float W
+        public unsafe float Z
         {
             get
             {
@@ -136,6 +143,19 @@ namespace Skill.Ode
             set
             {
                 _This[3] = value;
+            }
+        }
+        
+        public unsafe float W
+        {
+            get
+            {
+                global::System.Single __ret = _This[0];
+                return __ret;
+            }
+            set
+            {
+                _This[0] = value;
             }
         }
         

@@ -15,7 +15,7 @@ namespace Skill.Ode
         protected DSpace()
         {
 
-            _Spaces = new Dictionary<int, DSpace>();
+            _Spaces = new Dictionary<long, DSpace>();
             NearCallback = null;
         }
         /// <summary>
@@ -40,7 +40,7 @@ namespace Skill.Ode
         internal bool _Free;
         internal bool _Disposed;
         unsafe internal void* _This;
-        private Dictionary<int, DSpace> _Spaces;
+        private Dictionary<long, DSpace> _Spaces;
 
         internal object _CurrenData;
 

@@ -23,6 +23,26 @@ namespace Skill.Ode
             this._SetPointer(instance, false);
         }
 
+        /// <summary>
+        /// Allocates four floats, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DVector4()
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+        }
+
+        /// <summary>
+        /// Allocates four floats set to x, y, z, w; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DVector4(float x, float y, float z, float w)
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+            _This[0] = x;
+            _This[1] = y;
+            _This[2] = z;
+            _This[3] = w;
+        }
+
         ~DVector4()
         {
             this.Dispose(false);

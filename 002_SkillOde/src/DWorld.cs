@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using static Module1;
 #pragma warning disable 162
 #pragma warning disable 169
 #pragma warning disable 414
@@ -21,7 +22,7 @@ namespace Skill.Ode
 		/// Bodies keyed by their registry key, which is derived from the native pointer. Null for a
 		/// world wrapped from an existing handle.
 		/// </summary>
-		Dictionary<int , DBody> _Bodies ; 
+		Dictionary<long , DBody> _Bodies ; 
 		internal DVector3 _Gravity ;
 
 		#endregion 
@@ -42,7 +43,7 @@ namespace Skill.Ode
 		{
 			// Owns the world it creates; only this constructor allocates the body table.
 			_SetPointer( dWorldCreate( ) , true);
-			_Bodies = new Dictionary<int, DBody>();
+			_Bodies = new Dictionary<long, DBody>();
 		}
 		
 		[CLSCompliant( false )]
@@ -116,7 +117,7 @@ namespace Skill.Ode
 		internal void AddBody(DBody b)
 		{
 			// A duplicate key is ignored, so adding the same body twice keeps one entry.
-			int k = DRegisteredObjects.GetKey(b.UnmanagedPointer);
+			long k = DRegisteredObjects.GetKey(b.UnmanagedPointer);
 			if (!_Bodies.ContainsKey(k))
 			{
 				_Bodies.Add(k, b);
@@ -125,7 +126,7 @@ namespace Skill.Ode
 
 		internal void RemoveBody(DBody b)
 		{
-			int k = DRegisteredObjects.GetKey(b.UnmanagedPointer);
+			long k = DRegisteredObjects.GetKey(b.UnmanagedPointer);
 			// Removing a key that is not present does nothing.
 			_Bodies.Remove(k);
 		}

@@ -9,6 +9,35 @@ using Skill.Ode;
 
 internal partial class Module1
 {
+    // Start-up state and steps named by the code below and held by no other file.
+    internal static bool bs, bt, bu, cg;
+    internal static int bv;
+    internal static uint ck, __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
+    internal static unsafe delegate*<void>* cl, cm;
+    internal static __enative_startup_state __native_startup_state;
+
+    internal static bool de() => isDefaultDomain;
+    internal static bool df() => !isDefaultDomain;
+    internal static void di() { }
+    internal static unsafe void ea(LanguageSupport* __instance) { }
+    internal static void ed() { }
+    internal static void _exit_callback() { }
+    internal static void _app_exit_callback() { }
+
+    /// <summary>
+    /// The lock object of the exit lists, kept through a GCHandle stored in atExitLock.
+    /// </summary>
+    internal static unsafe void ep(object value) => atExitLock = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    internal static unsafe object eq() => atExitLock == null ? null : GCHandle.FromIntPtr(new IntPtr(atExitLock)).Target;
+    internal static unsafe void er()
+    {
+        if (atExitLock != null)
+        {
+            GCHandle.FromIntPtr(new IntPtr(atExitLock)).Free();
+            atExitLock = null;
+        }
+    }
+
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInDllMain()
     {
@@ -63,37 +92,37 @@ internal partial class Module1
 
     internal static void ResetRegistered()
     {
-        bk = 0;
+        initialized = 0;
     }
 
     internal static void ResetUninitialized()
     {
-        ba = 0;
+        uninitialized = 0;
     }
 
     internal static void ResetDefaultDomain()
     {
-        bf = false;
+        isDefaultDomain = false;
     }
 
     internal static void ResetVtablesState()
     {
-        bn = Progress.State.wait;
+        initializedVtables = Progress.State.wait;
     }
 
     internal static void ResetNativeState()
     {
-        bi = Progress.State.wait;
+        initializedNative = Progress.State.wait;
     }
 
     internal static void ResetPerProcessState()
     {
-        bq = Progress.State.wait;
+        initializedPerProcess = Progress.State.wait;
     }
 
     internal static void ResetPerAppDomainState()
     {
-        bd = Progress.State.wait;
+        initializedPerAppDomain = Progress.State.wait;
     }
 
     internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* __instance)
@@ -106,7 +135,7 @@ internal partial class Module1
     internal static unsafe void RegisterDomainUnload(LanguageSupport* __instance)
     {
         SetHandleTarget((ab*)__instance, "The C++ module failed to load during registration for the unload events.\n");
-        fk(new System.EventHandler(DomainUnload));
+        RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
     }
 
     internal static void UninitializeAppDomain()
@@ -133,9 +162,9 @@ internal partial class Module1
     [System.Runtime.ConstrainedExecution.PrePrepareMethod]
     internal static void DomainUnload(object source, System.EventArgs arguments)
     {
-        // bk must be nonzero (registered), and the Exchange on ba lets only the first unload event
-        // run the exit callbacks. A second event finds ba already 1 and returns.
-        if (bk != 0 && Interlocked.Exchange(ref ba, 1) == 0)
+        // initialized must be nonzero (registered), and the Exchange on uninitialized lets only the first unload event
+        // run the exit callbacks. A second event finds uninitialized already 1 and returns.
+        if (initialized != 0 && Interlocked.Exchange(ref uninitialized, 1) == 0)
         {
             // The decrement comes before the app-domain callbacks, so the last domain to leave
             // sees 0 and also runs the process-wide teardown.
@@ -163,11 +192,11 @@ internal partial class Module1
         }
         catch (System.Exception ex)
         {
-            fj(innerException, ex);
+            ThrowNestedModuleLoadException(innerException, ex);
         }
         catch
         {
-            fj(innerException, null);
+            ThrowNestedModuleLoadException(innerException, null);
         }
     }
 
@@ -205,7 +234,7 @@ internal partial class Module1
             }
             // The message stored by SetHandleTarget becomes the reported failure text, so later
             // SetHandleTarget calls decide which stage is blamed.
-            fh(GetHandleTarget((ab*)__instance), ex);
+            ThrowModuleLoadException(GetHandleTarget((ab*)__instance), ex);
         }
         catch
         {
@@ -213,7 +242,7 @@ internal partial class Module1
             {
                 Cleanup(__instance, null);
             }
-            fh(GetHandleTarget((ab*)__instance), (System.Exception)null);
+            ThrowModuleLoadException(GetHandleTarget((ab*)__instance), (System.Exception)null);
         }
     }
 
@@ -266,9 +295,9 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
     internal static unsafe System.ValueType GetLockHandle()
     {
-        if (cn != null)
+        if (atExitLock != null)
         {
-            IntPtr ptr = new IntPtr(cn);
+            IntPtr ptr = new IntPtr(atExitLock);
             return (System.ValueType)GCHandle.FromIntPtr(ptr);
         }
 
@@ -278,7 +307,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void SetLockObject(object value)
     {
-        cn = null;
+        atExitLock = null;
         ep(value);
     }
 
@@ -293,16 +322,16 @@ internal partial class Module1
     internal static unsafe void AddLockReference()
     {
         // On first use this creates the lock object and resets the count before the increment
-        // below, so the first caller leaves co at 1.
+        // below, so the first caller leaves atExitRefCount at 1.
         if (!IsLockInitialized())
         {
             object value = new object();
-            cn = null;
+            atExitLock = null;
             ep(value);
-            co = 0;
+            atExitRefCount = 0;
         }
 
-        ++co;
+        ++atExitRefCount;
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -310,8 +339,8 @@ internal partial class Module1
     {
         // When the last reference goes, er() tears down the lock. This must pair exactly with
         // AddLockReference or the lock is released early.
-        --co;
-        if (co == 0)
+        --atExitRefCount;
+        if (atExitRefCount == 0)
             er();
     }
 
@@ -368,8 +397,8 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
     internal static void UninitializeLock()
     {
-        --co;
-        if (co == 0)
+        --atExitRefCount;
+        if (atExitRefCount == 0)
             er();
     }
 
@@ -424,6 +453,17 @@ internal partial class Module1
         // module and turned into a callable pointer.
         IntPtr fp = GetThisModuleHandle().ResolveMethodHandle((int)methodToken).GetFunctionPointer();
         return (delegate*<void*> )fp.ToPointer();
+    }
+
+    /// <summary>
+    /// Native memory for a wrapper that owns its value: count floats, cleared to zero. It is
+    /// released with delete.
+    /// </summary>
+    internal static unsafe float* NewFloats(int count)
+    {
+        float* p = (float*)@new((nuint)(count * sizeof(float)));
+        dSetZero(p, count);
+        return p;
     }
 
     internal static unsafe dMass* ConstructMass(dMass* mass)
@@ -643,19 +683,18 @@ namespace Skill.Ode
     /// </summary>
     public static class DRegisteredObjects
     {
-        public static int GetKey(IntPtr k)
+        public static long GetKey(IntPtr k)
         {
-            // Keys are the address truncated to Int32. ToInt32 overflows when a 64-bit pointer
-            // does not fit.
-            int int32 = k.ToInt32();
-            return int32;
+            // Keys are the whole address.
+            long int64 = k.ToInt64();
+            return int64;
         }
 
-        internal static Dictionary<int, DIRegisteredObject> objects = new Dictionary<int, DIRegisteredObject>();
+        internal static Dictionary<long, DIRegisteredObject> objects = new Dictionary<long, DIRegisteredObject>();
 
         public static void Add(DIRegisteredObject p)
         {
-            int key = GetKey(p.UnmanagedPointer);
+            long key = GetKey(p.UnmanagedPointer);
             // If the address is already registered, the first object is kept and the new one is
             // ignored.
             if (objects.ContainsKey(key))
@@ -720,6 +759,14 @@ namespace Skill.Ode
         internal unsafe DAabb(float* instance)
         {
             _SetPointer(instance, false);
+        }
+
+        /// <summary>
+        /// Allocates six floats, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DAabb()
+        {
+            _SetPointer(Module1.NewFloats(6), true);
         }
 
         protected virtual void CollectManagedMemory()
@@ -964,6 +1011,23 @@ namespace Skill.Ode
             _SetPointer(instance, false);
         }
 
+        /// <summary>
+        /// Allocates four floats, cleared to zero; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DVector3()
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+        }
+
+        /// <summary>
+        /// Allocates four floats set to x, y, z and 0; this instance owns the memory and frees it on Dispose.
+        /// </summary>
+        public unsafe DVector3(float x, float y, float z)
+        {
+            _SetPointer(Module1.NewFloats(4), true);
+            Set(x, y, z);
+        }
+
         protected virtual void CollectManagedMemory()
         {
         }
@@ -1080,12 +1144,12 @@ namespace Skill.Ode
         {
             // Four floats are cleared, one more than X, Y and Z, so the backing storage must hold
             // at least four.
-            Module1.dSetZero(_This, (uint)4);
+            Module1.dSetZero(_This, 4);
         }
 
         public unsafe void SetValue(float value)
         {
-            Module1.dSetValue(_This, (uint)4, value);
+            Module1.dSetValue(_This, 4, value);
         }
 
         /// <summary>
@@ -1100,7 +1164,7 @@ namespace Skill.Ode
         public unsafe void Scale(DVector3 d)
         {
             // Each of the 3 components is scaled by the matching component of d, in place.
-            Module1.dVectorScale(_This, d._This, (uint)3);
+            Module1.dVectorScale(_This, d._This, 3);
         }
 
         public override unsafe string ToString()

@@ -1,4 +1,3 @@
-using Microsoft.VisualC;
 using System;
 using System.Data.OleDb;
 using System.Runtime.CompilerServices;
@@ -85,15 +84,14 @@ internal partial class Module1
     /// This returns an identity for the current fiber or thread. Code can compare it to detect
     /// re-entry from the same execution context.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("ode", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _getFiberPtrId();
 
     /// <summary>
     /// This is a C runtime fatal-error exit taking an error code. It does not return to the caller.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _amsg_exit(int p0);
 
@@ -101,7 +99,7 @@ internal partial class Module1
     /// This seeds the buffer-overrun check cookie. It has to run before any native code that checks
     /// the cookie, or the check compares against an unset value.
     /// </summary>
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
+    [DllImport("ode", CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void __security_init_cookie();
 
@@ -109,8 +107,7 @@ internal partial class Module1
     /// This is the Win32 Sleep, with a value in milliseconds. A value of 0 only gives up the rest
     /// of the time slice, which suits spin-waiting on start-up progress.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void Sleep(uint p0);
 
@@ -118,18 +115,15 @@ internal partial class Module1
     /// This reports a failed module load and wraps the inner exception. It is expected to throw
     /// rather than return.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowModuleLoadException(string p0, Exception p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowModuleLoadException(string p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void AppExitCallback();
 
@@ -137,8 +131,7 @@ internal partial class Module1
     /// This is used when cleanup fails while a load failure is already being reported, so that both
     /// exceptions are kept.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void ThrowNestedModuleLoadException(Exception p0, Exception p1);
 
@@ -146,8 +139,7 @@ internal partial class Module1
     /// This registers a handler that runs when the domain unloads or the process exits. It must be
     /// registered after start-up succeeds, so that teardown never runs on half-initialised state.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void RegisterModuleUninitializer(EventHandler p0);
 
@@ -155,18 +147,15 @@ internal partial class Module1
     /// This runs C runtime termination such as atexit handlers and flushing, without ending the
     /// process.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void _cexit();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encode_pointer(void* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _decode_pointer(void* p0);
 
@@ -174,13 +163,11 @@ internal partial class Module1
     /// Use this as the "empty" value in encoded slots. A raw null pointer does not equal an encoded
     /// null.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void* _encoded_null();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int __FrameUnwindFilter(_EXCEPTION_POINTERS* p0);
 
@@ -188,13 +175,11 @@ internal partial class Module1
     /// This is the native operator new, which takes a byte count. Memory from it must be released
     /// with delete below, not with any managed or other native allocator.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", EntryPoint = "_Znwm", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void* @new(uint p0);
+    public static extern unsafe void* @new(nuint p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", EntryPoint = "_ZdlPv", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void delete(void* p0);
 
@@ -202,13 +187,11 @@ internal partial class Module1
     /// This returns a pointer into the body's own force accumulator, three floats x, y, z. The
     /// accumulator is cleared after each world step, so read it before stepping.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetTorque(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetFiniteRotationMode(dxBody* p0);
 
@@ -216,18 +199,15 @@ internal partial class Module1
     /// Damping applies only while the body's linear speed is above this threshold. A value of 0
     /// damps at all speeds.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetLinearDampingThreshold(dxBody* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableAngularThreshold(dxBody* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetTorque(dxBody* p0, float p1, float p2, float p3);
 
@@ -235,13 +215,11 @@ internal partial class Module1
     /// This shuts the engine down. It must be called only after every world, space, geom and joint
     /// group is destroyed, and once for each successful dInitODE/dInitODE2.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void dCloseODE();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetAutoDisableAngularThreshold(dxBody* p0);
 
@@ -249,54 +227,45 @@ internal partial class Module1
     /// This copies the mass struct into the body. The struct must be valid, which dMassCheck
     /// reports, and the engine requires a positive total mass.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetMass(dxBody* p0, dMass* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetAutoDisableFlag(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddRelTorque(dxBody* p0, float p1, float p2, float p3);
 
     /// <summary>
     /// This clamps angular speed each step. Large values in effect remove the limit.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetMaxAngularSpeed(dxBody* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetDampingDefaults(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetGravityMode(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyDisable(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAngularDampingThreshold(dxBody* p0, float p1);
 
     /// <summary>
     /// This writes three floats to p1, so p1 needs room for at least 3 floats.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetFiniteRotationAxis(dxBody* p0, float* p1);
 
@@ -304,8 +273,7 @@ internal partial class Module1
     /// This writes the result into p4, which needs room for at least 3 floats. The input is a
     /// direction, so only rotation applies and the body's position is not added.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyVectorToWorld(dxBody* p0, float p1, float p2, float p3, float* p4);
 
@@ -313,8 +281,7 @@ internal partial class Module1
     /// This writes a 3x4 row-major rotation matrix, 12 floats, to p1. The fourth column of each row
     /// is padding.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyCopyRotation(dxBody* p0, float* p1);
 
@@ -322,8 +289,7 @@ internal partial class Module1
     /// This initialises the engine. It must precede any other engine call and be balanced by
     /// dCloseODE. Pass 0 for the default flags. A return of 0 means failure.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int dInitODE2(uint p0);
 
@@ -331,23 +297,19 @@ internal partial class Module1
     /// This converts a body-local point to world space. Rotation and translation both apply, unlike
     /// dBodyVectorToWorld.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetRelPointPos(dxBody* p0, float p1, float p2, float p3, float* p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetAngularDampingThreshold(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetLinearVel(dxBody* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxWorld* dWorldCreate();
 
@@ -356,8 +318,7 @@ internal partial class Module1
     /// Off-centre points add torque. For example, force (0,0,1) at relative point (1,0,0) adds a
     /// torque of (0,-1,0).
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddForceAtRelPos(dxBody* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
@@ -365,8 +326,7 @@ internal partial class Module1
     /// The quaternion is four floats in (w, x, y, z) order. The engine normalises it, so a zero
     /// quaternion cannot be used.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetQuaternion(dxBody* p0, float* p1);
 
@@ -374,8 +334,7 @@ internal partial class Module1
     /// This returns the geom's class id. Shape-specific calls such as dGeomBoxGetLengths require a
     /// geom of the matching class.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomGetClass(dxGeom* p0);
 
@@ -383,8 +342,7 @@ internal partial class Module1
     /// Index p1 runs from 0 to dBodyGetNumJoints minus 1. Joint order may change when joints are
     /// added or destroyed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dBodyGetJoint(dxBody* p0, int p1);
 
@@ -392,8 +350,7 @@ internal partial class Module1
     /// 0 means infinitesimal rotation and 1 means finite rotation. Finite mode uses the axis set by
     /// dBodySetFiniteRotationAxis.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetFiniteRotationMode(dxBody* p0, int p1);
 
@@ -401,8 +358,7 @@ internal partial class Module1
     /// This returns a pointer to the body's internal velocity, three floats. It becomes invalid
     /// once the body is destroyed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetLinearVel(dxBody* p0);
 
@@ -410,18 +366,15 @@ internal partial class Module1
     /// A new body sits at the origin with unit mass and no velocity. It is owned by the world and
     /// destroyed along with it.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxBody* dBodyCreate(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetMass(dxBody* p0, dMass* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetForce(dxBody* p0, float p1, float p2, float p3);
 
@@ -429,41 +382,34 @@ internal partial class Module1
     /// Forces add up until the next world step, which clears them. Add them every step to keep
     /// applying them.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddForce(dxBody* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetAutoDisableAverageSamplesCount(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetLinearDampingThreshold(dxBody* p0);
 
     /// <summary>
     /// This is the inverse of dBodyGetRelPointPos. It maps a world point into body coordinates.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetPosRelPoint(dxBody* p0, float p1, float p2, float p3, float* p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetNumJoints(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyGetAutoDisableSteps(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableLinearThreshold(dxBody* p0, float p1);
 
@@ -471,18 +417,15 @@ internal partial class Module1
     /// This copies three floats of position into p1. Unlike dBodyGetPosition, the copy stays valid
     /// after the body changes.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyCopyPosition(dxBody* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetForce(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddForceAtPos(dxBody* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
@@ -490,8 +433,7 @@ internal partial class Module1
     /// Joints attached to the body are detached, not destroyed, and geoms attached to it lose their
     /// body link. Do not use the body pointer afterwards.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyDestroy(dxBody* p0);
 
@@ -499,8 +441,7 @@ internal partial class Module1
     /// This is the number of velocity samples averaged for the auto-disable test. 0 turns averaging
     /// off and uses only the current velocity.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableAverageSamplesCount(dxBody* p0, uint p1);
 
@@ -508,18 +449,15 @@ internal partial class Module1
     /// This returns non-zero when the body is enabled. Disabled bodies are skipped by the step
     /// until something enables them again.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBodyIsEnabled(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetLinearDamping(dxBody* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableSteps(dxBody* p0, int p1);
 
@@ -527,8 +465,7 @@ internal partial class Module1
     /// This copies the world's auto-disable settings onto the body. Body-level values set earlier
     /// are overwritten.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableDefaults(dxBody* p0);
 
@@ -536,21 +473,18 @@ internal partial class Module1
     /// This zeroes mass, centre and inertia. The result fails dMassCheck until a shape or
     /// parameters are set.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetZero(dMass* p0);
 
     /// <summary>
     /// The axis is in world coordinates. A zero vector makes finite rotation ignore any axis.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetFiniteRotationAxis(dxBody* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAngularDamping(dxBody* p0, float p1);
 
@@ -558,13 +492,11 @@ internal partial class Module1
     /// The matrix is 12 floats, 3x4 row-major. It should be orthonormal, and the engine re-derives
     /// the quaternion from it.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetRotation(dxBody* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyVectorFromWorld(dxBody* p0, float p1, float p2, float p3, float* p4);
 
@@ -572,8 +504,7 @@ internal partial class Module1
     /// This computes A = B * C, where B is p3 by p4 and C is p4 by p5. Row lengths are padded to a
     /// multiple of 4 floats, so a 3-wide row takes 4.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMultiply0(float* p0, float* p1, float* p2, int p3, int p4, int p5);
 
@@ -581,18 +512,15 @@ internal partial class Module1
     /// Each thread that calls the engine must allocate its data first. p0 is a flag set for the
     /// resources needed. A return of 0 means failure.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int dAllocateODEDataForThread(uint p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetAngularVel(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetAutoDisableTime(dxBody* p0);
 
@@ -600,21 +528,42 @@ internal partial class Module1
     /// This walks the body's geoms together with dBodyGetNextGeom. A null pointer ends the list and
     /// is returned at once for a body with no geoms.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dBodyGetFirstGeom(dxBody* p0);
 
     /// <summary>
     /// This computes A = B^T * C, with the same row padding as dMultiply0.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMultiply1(float* p0, float* p1, float* p2, int p3, int p4, int p5);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    /// <summary>
+    /// This computes A = B * C^T, with the same row padding as dMultiply0.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dMultiply2(float* p0, float* p1, float* p2, int p3, int p4, int p5);
+
+    /// <summary>
+    /// ODE's error, debug and message reports: printf-style, passed to the handlers set with
+    /// dSetErrorHandler, dSetDebugHandler and dSetMessageHandler. dError and dDebug end the process
+    /// after the handler returns.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dError(int p0, sbyte* p1, int p2);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dDebug(int p0, sbyte* p1, int p2);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dMessage(int p0, sbyte* p1, int p2);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyCopyQuaternion(dxBody* p0, float* p1);
 
@@ -622,34 +571,29 @@ internal partial class Module1
     /// This is the older start-up call, equal to dInitODE2(0). It still has to be paired with
     /// dCloseODE.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void dInitODE();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetAutoDisableLinearThreshold(dxBody* p0);
 
     /// <summary>
     /// Force is in body coordinates and the point is in world coordinates.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddRelForceAtPos(dxBody* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
     /// <summary>
     /// Both the force and the point are in body coordinates.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddRelForceAtRelPos(dxBody* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddTorque(dxBody* p0, float p1, float p2, float p3);
 
@@ -657,8 +601,7 @@ internal partial class Module1
     /// This sets linear (p1) and angular (p2) damping in one call. 0 means no damping. The values
     /// are scale factors applied each step, so they should stay between 0 and 1.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetDamping(dxBody* p0, float p1, float p2);
 
@@ -666,8 +609,7 @@ internal partial class Module1
     /// This returns the world velocity of a point given in body coordinates into p4, three floats.
     /// It includes the spin part, angular velocity crossed with the offset.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetRelPointVel(dxBody* p0, float p1, float p2, float p3, float* p4);
 
@@ -675,13 +617,11 @@ internal partial class Module1
     /// This takes a geom from dBodyGetFirstGeom or from an earlier call of this method. It returns
     /// null after the last geom.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dBodyGetNextGeom(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyEnable(dxBody* p0);
 
@@ -689,67 +629,56 @@ internal partial class Module1
     /// This moves the body directly, without moving it through the simulation. Attached joints may
     /// be violated until the next steps correct them.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetPosition(dxBody* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyAddRelForce(dxBody* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetLinearDamping(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetPosition(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAngularVel(dxBody* p0, float p1, float p2, float p3);
 
     /// <summary>
     /// This returns the world's default value unless the body was given its own limit.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetMaxAngularSpeed(dxBody* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableTime(dxBody* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dBodyGetAngularDamping(dxBody* p0);
 
     /// <summary>
     /// 0 means the body ignores world gravity and non-zero means it follows it.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetGravityMode(dxBody* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetAutoDisableFlag(dxBody* p0, int p1);
 
     /// <summary>
     /// This is like dBodyGetRelPointVel, but the point is given in world coordinates.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetPointVel(dxBody* p0, float p1, float p2, float p3, float* p4);
 
@@ -757,8 +686,7 @@ internal partial class Module1
     /// The levels are written as exponents of 2. A min of -3 and a max of 10 mean cell sizes from
     /// 1/8 to 1024.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dHashSpaceGetLevels(dxSpace* p0, int* p1, int* p2);
 
@@ -766,8 +694,7 @@ internal partial class Module1
     /// Cell sizes span 2^p1 to 2^p2, and p1 must not exceed p2. Geoms larger than 2^p2 go to a
     /// single overflow list.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dHashSpaceSetLevels(dxSpace* p0, int p1, int p2);
 
@@ -775,8 +702,7 @@ internal partial class Module1
     /// p0 is the parent space and may be null for a top-level space. A non-null parent owns the new
     /// space as a geom.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxSpace* dHashSpaceCreate(dxSpace* p0);
 
@@ -784,21 +710,18 @@ internal partial class Module1
     /// The second value is the total mass and the third the radius. The "Total" calls set mass
     /// directly, while the calls without it take a density.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetSphereTotal(dMass* p0, float p1, float p2);
 
     /// <summary>
     /// p2 is the axis direction, 1 to 3 for x, y or z, followed by radius then length.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetCapsuleTotal(dMass* p0, float p1, int p2, float p3, float p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetCylinderTotal(dMass* p0, float p1, int p2, float p3, float p4);
 
@@ -806,8 +729,7 @@ internal partial class Module1
     /// The arguments are total mass, centre of mass (x, y, z), then inertia I11, I22, I33, I12, I13
     /// and I23. The inertia must be positive definite or dMassCheck fails.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetParameters(dMass* p0, float p1, float p2, float p3, float p4, float p5, float p6, float p7, float p8, float p9, float p10);
 
@@ -815,8 +737,7 @@ internal partial class Module1
     /// This adds the second mass to the first. The centre of mass moves to the weighted mean. For
     /// example, 1 at x=0 plus 3 at x=4 gives 4 at x=3.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassAdd(dMass* p0, dMass* p1);
 
@@ -824,13 +745,11 @@ internal partial class Module1
     /// The mesh must be closed and consistently wound. Otherwise the volume, and so the mass, comes
     /// out wrong or negative.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetTrimesh(dMass* p0, float p1, dxGeom* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetCapsule(dMass* p0, float p1, int p2, float p3, float p4);
 
@@ -839,18 +758,15 @@ internal partial class Module1
     /// body's mass must have its centre at the body origin, so translate geometry rather than the
     /// mass when setting it on a body.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassTranslate(dMass* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetCylinder(dMass* p0, float p1, int p2, float p3, float p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetBoxTotal(dMass* p0, float p1, float p2, float p3, float p4);
 
@@ -858,8 +774,7 @@ internal partial class Module1
     /// This rescales to total mass p1 and scales the inertia in proportion. For example, mass 2
     /// adjusted to 6 triples every inertia term.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassAdjust(dMass* p0, float p1);
 
@@ -867,18 +782,15 @@ internal partial class Module1
     /// The first value is a density, then the x, y and z side lengths. For example, density 1 on a
     /// 1x2x3 box gives mass 6.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetBox(dMass* p0, float p1, float p2, float p3, float p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetSphere(dMass* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassSetTrimeshTotal(dMass* p0, float p1, dxGeom* p2);
 
@@ -886,8 +798,7 @@ internal partial class Module1
     /// This returns non-zero when mass is positive and the inertia is valid. Call it before
     /// dBodySetMass when the mass was built by hand.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dMassCheck(dMass* p0);
 
@@ -895,8 +806,7 @@ internal partial class Module1
     /// p1 is a 3x4 rotation matrix of 12 floats. Inertia is re-expressed in the new frame and the
     /// centre of mass is rotated too.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMassRotate(dMass* p0, float* p1);
 
@@ -904,8 +814,7 @@ internal partial class Module1
     /// The first axis (p1 to p3) is kept and the second (p4 to p6) is made orthogonal to it.
     /// Parallel axes give a degenerate result.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRFrom2Axes(float* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
@@ -913,16 +822,14 @@ internal partial class Module1
     /// This fills a 12-float matrix from a (w, x, y, z) quaternion. The quaternion should be unit
     /// length.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRfromQ(float* p0, float* p1);
 
     /// <summary>
     /// The axis need not be unit length, but it must be non-zero. The angle is in radians.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRFromAxisAndAngle(float* p0, float p1, float p2, float p3, float p4);
 
@@ -930,34 +837,29 @@ internal partial class Module1
     /// This builds a rotation whose z column is the given vector. The other two axes are chosen by
     /// the engine.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRFromZAxis(float* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRSetIdentity(float* p0);
 
     /// <summary>
     /// This fills p1 floats at p0 with p2. p1 counts floats, not bytes.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSetValue(float* p0, int p1, float p2);
 
     /// <summary>
     /// The angles are phi, theta and psi in radians.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dRFromEulerAngles(float* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSetZero(float* p0, int p1);
 
@@ -965,21 +867,18 @@ internal partial class Module1
     /// This solves L*x = b in place on b, where L is lower-triangular with a unit diagonal. p3 is
     /// the padded row stride.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSolveL1(float* p0, float* p1, int p2, int p3);
 
     /// <summary>
     /// This returns 0 when the matrix is not positive definite, and p1 is not valid output then.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dInvertPDMatrix(float* p0, float* p1, int p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSolveCholesky(float* p0, float* p1, int p2);
 
@@ -987,18 +886,15 @@ internal partial class Module1
     /// This factors in place into L such that A = L*L^T. It returns 0 on failure, leaving the
     /// matrix partly overwritten.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dFactorCholesky(float* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSolveL1T(float* p0, float* p1, int p2, int p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dIsPositiveDefinite(float* p0, int p1);
 
@@ -1006,8 +902,7 @@ internal partial class Module1
     /// This factors into L and the reciprocal of D, written to p1. The matrix must be symmetric and
     /// p3 is the row stride.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dFactorLDLT(float* p0, float* p1, int p2, int p3);
 
@@ -1015,13 +910,11 @@ internal partial class Module1
     /// p1 is the centre and p2 the half-extents, three floats each. p3 is the tree depth, and each
     /// extra level multiplies the node count by 4.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxSpace* dQuadTreeSpaceCreate(dxSpace* p0, float* p1, float* p2, int p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQFromAxisAndAngle(float* p0, float p1, float p2, float p3, float p4);
 
@@ -1029,8 +922,7 @@ internal partial class Module1
     /// This forms the product p1*p2 into p0. p0 must not alias the inputs, because the result is
     /// written as it is computed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQMultiply0(float* p0, float* p1, float* p2);
 
@@ -1038,13 +930,11 @@ internal partial class Module1
     /// This forms the conjugate of p1 times p2. The variants 1 to 3 differ only in which operand is
     /// conjugated.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQMultiply1(float* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQfromR(float* p0, float* p1);
 
@@ -1052,28 +942,23 @@ internal partial class Module1
     /// This writes the quaternion rate into p0 from angular velocity p1 and quaternion p2, using dq
     /// = 0.5 * (0,w) * q.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dDQfromW(float* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQMultiply3(float* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQMultiply2(float* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dQSetIdentity(float* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int dTestRand();
 
@@ -1081,21 +966,18 @@ internal partial class Module1
     /// This returns a uniform value in [0, 1] from the engine's own generator. It shares state with
     /// dRand and dRandSetSeed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern float dRandReal();
 
     /// <summary>
     /// This fills a p1 by p2 matrix with values in [-p3, p3], using the padded row stride.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMakeRandomMatrix(float* p0, int p1, int p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint dRand();
 
@@ -1103,39 +985,33 @@ internal partial class Module1
     /// Setting the same seed reproduces the whole sequence of dRand, dRandInt and dRandReal. This
     /// is the only way to make randomised runs repeatable.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern void dRandSetSeed(uint p0);
 
     /// <summary>
     /// This returns the largest absolute element difference between two p2 by p3 matrices.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dMaxDifference(float* p0, float* p1, int p2, int p3);
 
     /// <summary>
     /// This returns a value in [0, p0). p0 must be positive.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern int dRandInt(int p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern uint dRandGetSeed();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dMaxDifferenceLowerTriangle(float* p0, float* p1, int p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMakeRandomVector(float* p0, int p1, float p2);
 
@@ -1143,8 +1019,7 @@ internal partial class Module1
     /// This zeroes entries above the diagonal of an n by n padded matrix, for use after
     /// factorisation routines.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dClearUpperTriangle(float* p0, int p1);
 
@@ -1152,16 +1027,14 @@ internal partial class Module1
     /// This is a brute-force space that tests every pair, so the cost grows with the square of the
     /// geom count. It suits only a few geoms.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxSpace* dSimpleSpaceCreate(dxSpace* p0);
 
     /// <summary>
     /// If cleanup is on, which is the default, this destroys every geom still in the space as well.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceDestroy(dxSpace* p0);
 
@@ -1169,8 +1042,7 @@ internal partial class Module1
     /// This writes six floats: minx, maxx, miny, maxy, minz, maxz. The order interleaves min and
     /// max per axis, not min-vector then max-vector.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomGetAABB(dxGeom* p0, float* p1);
 
@@ -1178,49 +1050,41 @@ internal partial class Module1
     /// Spaces that share a sublevel collide with each other's geoms in a single pass. Different
     /// sublevels are treated as nested.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceSetSublevel(dxSpace* p0, int p1);
 
     /// <summary>
     /// A geom may belong to only one space at a time. Remove it first before adding it elsewhere.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceAdd(dxSpace* p0, dxGeom* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dSpaceGetClass(dxSpace* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dSpaceGetSublevel(dxSpace* p0);
 
     /// <summary>
     /// This returns non-zero when the geom is directly inside this space.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dSpaceQuery(dxSpace* p0, dxGeom* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dSpaceGetCleanup(dxSpace* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceClean(dxSpace* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceRemove(dxSpace* p0, dxGeom* p1);
 
@@ -1228,8 +1092,7 @@ internal partial class Module1
     /// Non-zero makes the space destroy its geoms when it is destroyed. With 0, the caller owns and
     /// must destroy them.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dSpaceSetCleanup(dxSpace* p0, int p1);
 
@@ -1237,34 +1100,29 @@ internal partial class Module1
     /// Index p1 runs from 0 to dSpaceGetNumGeoms minus 1. Indices shift when geoms are added or
     /// removed, so do not keep them across changes.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dSpaceGetGeom(dxSpace* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dSpaceGetNumGeoms(dxSpace* p0);
 
     /// <summary>
     /// p1 selects which axes are sorted. The engine's axis-order constants must be used as is.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxSpace* dSweepAndPruneSpaceCreate(dxSpace* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dInfiniteAABB(dxGeom* p0, float* p1);
 
     /// <summary>
     /// This treats boxes as position, rotation and side pairs, and returns non-zero on overlap.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dBoxTouchesBox(float* p0, float* p1, float* p2, float* p3, float* p4, float* p5);
 
@@ -1272,16 +1130,14 @@ internal partial class Module1
     /// This takes segments a1–a2 and b1–b2, writing the closest point on each into p4 and p5 (three
     /// floats each). Parallel segments still give one chosen pair.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dClosestLineSegmentPoints(float* p0, float* p1, float* p2, float* p3, float* p4, float* p5);
 
     /// <summary>
     /// This returns the dot product of the first p2 floats.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dDot(float* p0, float* p1, int p2);
 
@@ -1289,23 +1145,19 @@ internal partial class Module1
     /// This multiplies each of the p2 elements of p0 by the matching element of p1, element by
     /// element.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dVectorScale(float* p0, float* p1, int p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetLinearDampingThreshold(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetLinearDamping(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetContactSurfaceLayer(dxWorld* p0);
 
@@ -1313,8 +1165,7 @@ internal partial class Module1
     /// CFM is constraint force mixing. 0 gives hard constraints, and larger values soften them and
     /// aid stability.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetCFM(dxWorld* p0, float p1);
 
@@ -1322,21 +1173,18 @@ internal partial class Module1
     /// This sets iterations per QuickStep. More iterations give more accuracy and cost linearly.
     /// For example, going from 20 to 40 doubles solver time.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetQuickStepNumIterations(dxWorld* p0, int p1);
 
     /// <summary>
     /// This writes three floats to p1.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldGetGravity(dxWorld* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetDamping(dxWorld* p0, float p1, float p2);
 
@@ -1344,58 +1192,47 @@ internal partial class Module1
     /// This uses the exact solver. Cost grows quickly with the number of constraints in an island.
     /// The step size p1 must be positive and should stay fixed between calls for stable results.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldStep(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dWorldGetQuickStepNumIterations(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableFlag(dxWorld* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetGravity(dxWorld* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dWorldGetAutoDisableSteps(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dWorldGetAutoDisableFlag(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableAverageSamplesCount(dxWorld* p0, uint p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetERP(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetAutoDisableLinearThreshold(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetMaxAngularSpeed(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetQuickStepW(dxWorld* p0);
 
@@ -1403,28 +1240,23 @@ internal partial class Module1
     /// This converts impulse (p2 to p4) over step p1 into the force that gives the same velocity
     /// change: force = impulse / step. For example, an impulse of 2 over a step of 0.01 gives 200.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldImpulseToForce(dxWorld* p0, float p1, float p2, float p3, float p4, float* p5);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetMaxAngularSpeed(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAngularDamping(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetContactMaxCorrectingVel(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetLinearDampingThreshold(dxWorld* p0);
 
@@ -1432,18 +1264,15 @@ internal partial class Module1
     /// This is the older iterative step, with p2 iterations. It has the same fixed-step advice as
     /// dWorldStep.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldStepFast1(dxWorld* p0, float p1, int p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableSteps(dxWorld* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetAngularDamping(dxWorld* p0);
 
@@ -1451,13 +1280,11 @@ internal partial class Module1
     /// Contacts may sink this far before any correction applies. A small positive value avoids
     /// jitter at resting contacts.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetContactSurfaceLayer(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetAutoDisableTime(dxWorld* p0);
 
@@ -1465,8 +1292,7 @@ internal partial class Module1
     /// This caps how fast a contact may push bodies apart to fix penetration. It limits popping
     /// when bodies start out deeply overlapped.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetContactMaxCorrectingVel(dxWorld* p0, float p1);
 
@@ -1474,38 +1300,31 @@ internal partial class Module1
     /// This destroys every body and non-group joint in the world. Geoms stay alive but lose their
     /// body link.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldDestroy(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAngularDampingThreshold(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetAngularDampingThreshold(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetAutoDisableAngularThreshold(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dWorldGetAutoDisableAverageSamplesCount(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableAngularThreshold(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetLinearDamping(dxWorld* p0, float p1);
 
@@ -1513,28 +1332,23 @@ internal partial class Module1
     /// This is the iterative solver. Its cost grows linearly and accuracy depends on
     /// dWorldSetQuickStepNumIterations. Use a fixed step size.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldQuickStep(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dWorldGetCFM(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableLinearThreshold(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dWorldGetAutoEnableDepthSF1(dxWorld* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoEnableDepthSF1(dxWorld* p0, int p1);
 
@@ -1542,21 +1356,18 @@ internal partial class Module1
     /// ERP is the fraction of joint error fixed each step, from 0 to 1. Values of 0.1 to 0.8 are
     /// usual, and 1 can be unstable.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetERP(dxWorld* p0, float p1);
 
     /// <summary>
     /// This is the over-relaxation factor for QuickStep. 1 is plain Gauss-Seidel.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetQuickStepW(dxWorld* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dWorldSetAutoDisableTime(dxWorld* p0, float p1);
 
@@ -1564,13 +1375,11 @@ internal partial class Module1
     /// p0 is the space and may be null, leaving the geom outside any space. The sides are full
     /// lengths, not half-lengths.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateBox(dxSpace* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomBoxGetLengths(dxGeom* p0, float* p1);
 
@@ -1578,18 +1387,15 @@ internal partial class Module1
     /// This is positive inside the box, zero on the surface and negative outside. The same holds
     /// for the other point-depth methods.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomBoxPointDepth(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomBoxSetLengths(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomCapsulePointDepth(dxGeom* p0, float p1, float p2, float p3);
 
@@ -1597,33 +1403,35 @@ internal partial class Module1
     /// The arguments are radius, then the length of the cylinder part not counting the end caps.
     /// The axis is the geom's local z.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateCapsule(dxSpace* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCapsuleSetParams(dxGeom* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCapsuleGetParams(dxGeom* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCylinderGetParams(dxGeom* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateCylinder(dxSpace* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    /// <summary>
+    /// This creates a triangle mesh over the data, with the per-triangle, array and ray callbacks
+    /// (any may be null).
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe dxGeom* dCreateTriMesh(dxSpace* p0, dxTriMeshData* p1, void* p2, void* p3, void* p4);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCylinderSetParams(dxGeom* p0, float p1, float p2);
 
@@ -1631,31 +1439,26 @@ internal partial class Module1
     /// This writes 12 floats, a 3x4 matrix. It reflects the body's rotation when the geom is
     /// attached to a body.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCopyRotation(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint dGeomGetCollideBits(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomDestroy(dxGeom* p0);
 
     /// <summary>
     /// This is valid only for offset geoms, as reported by dGeomIsOffset.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCopyOffsetPosition(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomGetOffsetQuaternion(dxGeom* p0, float* p1);
 
@@ -1663,23 +1466,19 @@ internal partial class Module1
     /// This sets the offset so that the geom ends up with this world rotation given the body's
     /// current pose. The geom must already be attached to a body.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetWorldRotation(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetRotation(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCopyPosition(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomGetQuaternion(dxGeom* p0, float* p1);
 
@@ -1688,34 +1487,29 @@ internal partial class Module1
     /// and positive. p4 is the stride in bytes between contact records. The return is the number of
     /// contacts written, from 0 to that count.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dCollide(dxGeom* p0, dxGeom* p1, int p2, dContactGeom* p3, int p4);
 
     /// <summary>
     /// Two geoms are tested only when either one's category bits meet the other's collide bits.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe uint dGeomGetCategoryBits(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomEnable(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomIsOffset(dxGeom* p0);
 
     /// <summary>
     /// This drops the offset and snaps the geom to the body's frame.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomClearOffset(dxGeom* p0);
 
@@ -1723,48 +1517,39 @@ internal partial class Module1
     /// Disabled geoms are skipped by space collision. Calling dCollide on them directly still
     /// works.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomDisable(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetRotation(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetQuaternion(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetCollideBits(dxGeom* p0, uint p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetPosition(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetWorldPosition(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomIsEnabled(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetPosition(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCopyOffsetRotation(dxGeom* p0, float* p1);
 
@@ -1772,23 +1557,19 @@ internal partial class Module1
     /// Passing null detaches the geom, which then keeps its current pose. While attached, setting
     /// the geom's position or rotation moves the body.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetBody(dxGeom* p0, dxBody* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetQuaternion(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetOffsetWorldQuaternion(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSetCategoryBits(dxGeom* p0, uint p1);
 
@@ -1796,23 +1577,19 @@ internal partial class Module1
     /// This returns a pointer into the geom's storage, not a copy. It changes when the geom or its
     /// body moves.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dGeomGetPosition(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxHeightfieldData* dGeomHeightfieldDataCreate();
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomHeightfieldDataSetBounds(dxHeightfieldData* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateHeightfield(dxSpace* p0, dxHeightfieldData* p1, int p2);
 
@@ -1821,26 +1598,22 @@ internal partial class Module1
     /// along width and depth, scale, offset, thickness and a wrap flag. With the copy flag 0, the
     /// sample array must outlive the heightfield.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomHeightfieldDataBuildSingle(dxHeightfieldData* p0, float* p1, int p2, float p3, float p4, int p5, int p6, float p7, float p8, float p9, int p10);
 
     /// <summary>
     /// Destroy this only after every heightfield geom using it is destroyed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomHeightfieldDataDestroy(dxHeightfieldData* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomHeightfieldSetHeightfieldData(dxGeom* p0, dxHeightfieldData* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomPlaneGetParams(dxGeom* p0, float* p1);
 
@@ -1848,13 +1621,11 @@ internal partial class Module1
     /// The plane is a*x + b*y + c*z = d. (a, b, c) should be unit length or depths come out scaled.
     /// For example, (0,0,1,0) is the z=0 ground plane.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomPlaneSetParams(dxGeom* p0, float p1, float p2, float p3, float p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomPlanePointDepth(dxGeom* p0, float p1, float p2, float p3);
 
@@ -1862,21 +1633,18 @@ internal partial class Module1
     /// Planes are non-placeable. They ignore position and rotation and cannot be attached to a
     /// body.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreatePlane(dxSpace* p0, float p1, float p2, float p3, float p4);
 
     /// <summary>
     /// p1 receives the start and p2 the direction, three floats each.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRayGet(dxGeom* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomRayGetClosestHit(dxGeom* p0);
 
@@ -1884,64 +1652,53 @@ internal partial class Module1
     /// The arguments are start (p1 to p3) then direction (p4 to p6). The direction is normalised,
     /// and the ray length is set separately.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRaySet(dxGeom* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRaySetLength(dxGeom* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomRayGetLength(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRayGetParams(dxGeom* p0, int* p1, int* p2);
 
     /// <summary>
     /// p1 is the ray length, and contacts beyond it are not reported.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateRay(dxSpace* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRaySetParams(dxGeom* p0, int p1, int p2);
 
     /// <summary>
     /// Non-zero reports only the nearest hit instead of every hit.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomRaySetClosestHit(dxGeom* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomSphereGetRadius(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomSphereSetRadius(dxGeom* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dGeomSpherePointDepth(dxGeom* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateSphere(dxSpace* p0, float p1);
 
@@ -1949,67 +1706,56 @@ internal partial class Module1
     /// The wrapped geom is placed relative to this transform. It must be in no space, because the
     /// transform collides in its place.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateGeomTransform(dxSpace* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomTransformGetCleanup(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTransformSetInfo(dxGeom* p0, int p1);
 
     /// <summary>
     /// Non-zero makes the transform destroy the wrapped geom when it is destroyed.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTransformSetCleanup(dxGeom* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomTransformGetInfo(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTransformSetGeom(dxGeom* p0, dxGeom* p1);
 
     /// <summary>
     /// This takes a 4x4 matrix, 16 floats, used for temporal coherence between steps.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshSetLastTransform(dxGeom* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dGeomTriMeshGetLastTransform(dxGeom* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshDataDestroy(dxTriMeshData* p0);
 
     /// <summary>
     /// This writes the three corner points in world space into the three Vector3 outputs.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshGetTriangle(dxGeom* p0, int p1, Geometry.Vector3* p2, Geometry.Vector3* p3, Geometry.Vector3* p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomTriMeshGetTriangleCount(dxGeom* p0);
 
@@ -2017,31 +1763,26 @@ internal partial class Module1
     /// This returns the point at barycentric coordinates (p2, p3) on triangle p1 into p4. The third
     /// weight is 1 - p2 - p3.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshGetPoint(dxGeom* p0, int p1, float p2, float p3, float* p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshSetData(dxGeom* p0, dxTriMeshData* p1);
 
     /// <summary>
     /// p1 is the geom class to cache against, and p2 is non-zero to enable the cache.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshEnableTC(dxGeom* p0, int p1, int p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dGeomTriMeshIsTCEnabled(dxGeom* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshClearTCCache(dxGeom* p0);
 
@@ -2050,8 +1791,7 @@ internal partial class Module1
     /// stride. The buffers are referenced, not copied, so they must stay alive and pinned while the
     /// mesh data is in use.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshDataBuildSingle(dxTriMeshData* p0, void* p1, int p2, int p3, void* p4, int p5, int p6);
 
@@ -2059,18 +1799,15 @@ internal partial class Module1
     /// Call this after changing the referenced vertex buffer, so the collision structures follow
     /// the new positions.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshDataUpdate(dxTriMeshData* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshDataPreprocess(dxTriMeshData* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxTriMeshData* dGeomTriMeshDataCreate();
 
@@ -2078,18 +1815,15 @@ internal partial class Module1
     /// This is the same as dGeomTriMeshDataBuildSingle plus p7, a per-triangle normals buffer that
     /// is also referenced rather than copied.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomTriMeshDataBuildSingle1(dxTriMeshData* p0, void* p1, int p2, int p3, void* p4, int p5, int p6, void* p7);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetAMotorParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dJointGetAMotorMode(dxJoint* p0);
 
@@ -2097,52 +1831,44 @@ internal partial class Module1
     /// p1 is the axis index from 0 to 2. p2 is its frame: 0 for world, 1 for first body and 2 for
     /// second body. The axis need not be unit length.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetAMotorAxis(dxJoint* p0, int p1, int p2, float p3, float p4, float p5);
 
     /// <summary>
     /// This sets how many axes are used, 0 to 3. Axes above the count are ignored.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetAMotorNumAxes(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetAMotorParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dJointGetAMotorNumAxes(dxJoint* p0);
 
     /// <summary>
     /// This only matters in user mode. In Euler mode the angles are computed by the engine.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetAMotorAngle(dxJoint* p0, int p1, float p2);
 
     /// <summary>
     /// p1 is a joint group and may be null for a joint not in any group.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateAMotor(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddAMotorTorques(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetAMotorAngle(dxJoint* p0, int p1);
 
@@ -2150,48 +1876,39 @@ internal partial class Module1
     /// The argument is unused by current engine versions and 0 is passed. All joints in the group
     /// are freed together by dJointGroupEmpty or dJointGroupDestroy.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJointGroup* dJointGroupCreate(int p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetAMotorMode(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dJointGetAMotorAxisRel(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetAMotorAngleRate(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetAMotorAxis(dxJoint* p0, int p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetBallAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetBallParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetBallParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetBallAnchor2(dxJoint* p0, float* p1);
 
@@ -2199,18 +1916,15 @@ internal partial class Module1
     /// The anchor is in world coordinates. Call this after dJointAttach, because the anchor is
     /// stored relative to the bodies attached at that time.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetBallAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateBall(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetBallAnchor2(dxJoint* p0, float p1, float p2, float p3);
 
@@ -2218,8 +1932,7 @@ internal partial class Module1
     /// Contact joints are usually placed in a group that is emptied each step. They are valid only
     /// for the step they were made for.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateContact(dxWorld* p0, dxJointGroup* p1, dContact* p2);
 
@@ -2227,87 +1940,72 @@ internal partial class Module1
     /// This fixes the current relative pose of the two attached bodies. Call it after dJointAttach
     /// and after the bodies are positioned.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetFixed(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetFixedParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateFixed(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetFixedParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHingeAxis(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHingeParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHingeAngle(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHingeAngleRate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateHinge(dxWorld* p0, dxJointGroup* p1);
 
     /// <summary>
     /// The anchor is p1 to p3, and p4 to p6 is a delta moved onto the second body's anchor.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHingeAnchorDelta(dxJoint* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
     /// <summary>
     /// The anchor is in world coordinates and must be set after dJointAttach.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHingeAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHingeAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHingeAnchor2(dxJoint* p0, float* p1);
 
     /// <summary>
     /// This applies equal and opposite torque along the hinge axis to both bodies.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddHingeTorque(dxJoint* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHingeAxis(dxJoint* p0, float p1, float p2, float p3);
 
@@ -2315,33 +2013,27 @@ internal partial class Module1
     /// The fourth value is an angle in radians added so that the current pose reads as that hinge
     /// angle.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHingeAxisOffset(dxJoint* p0, float p1, float p2, float p3, float p4);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHingeParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHinge2Param(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHinge2Angle1Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHinge2Angle1(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddHinge2Torques(dxJoint* p0, float p1, float p2);
 
@@ -2349,61 +2041,50 @@ internal partial class Module1
     /// On a hinge-2, axis 1 is fixed to the first body and axis 2 to the second. The two must not
     /// be parallel.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHinge2Axis1(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHinge2Anchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHinge2Axis1(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetHinge2Angle2Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHinge2Anchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHinge2Param(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetHinge2Axis2(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHinge2Anchor2(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateHinge2(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetHinge2Axis2(dxJoint* p0, float* p1);
 
     /// <summary>
     /// p2 is a joint type to ignore. Passing the contact type tests only for real joints.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dAreConnectedExcluding(dxBody* p0, dxBody* p1, int p2);
 
@@ -2411,29 +2092,25 @@ internal partial class Module1
     /// p2 must have room for at least min(number of joints on body 1, number on body 2) pointers.
     /// The return is how many were written.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dConnectingJointList(dxBody* p0, dxBody* p1, dxJoint** p2);
 
     /// <summary>
     /// This returns non-zero if any joint links the two bodies.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dAreConnected(dxBody* p0, dxBody* p1);
 
     /// <summary>
     /// This returns the first joint linking the bodies, or null if there is none.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dConnectingJoint(dxBody* p0, dxBody* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dJointGetNumBodies(dxJoint* p0);
 
@@ -2441,8 +2118,7 @@ internal partial class Module1
     /// Null for either body attaches the joint to the static environment. Anchor and axis setters
     /// read body poses, so call them after this.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAttach(dxJoint* p0, dxBody* p1, dxBody* p2);
 
@@ -2450,8 +2126,7 @@ internal partial class Module1
     /// The feedback struct is written by the engine during each step. It must stay allocated and at
     /// a fixed address while set, and passing null turns it off.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetFeedback(dxJoint* p0, dJointFeedback* p1);
 
@@ -2459,13 +2134,11 @@ internal partial class Module1
     /// Joints in a group should be freed through the group. This detaches the joint from its bodies
     /// first.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointDestroy(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dJointType dJointGetType(dxJoint* p0);
 
@@ -2473,31 +2146,26 @@ internal partial class Module1
     /// This destroys every joint in the group but keeps the group for reuse, which is the usual
     /// per-step cleanup of contacts.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGroupEmpty(dxJointGroup* p0);
 
     /// <summary>
     /// This destroys every joint in the group, then the group itself.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGroupDestroy(dxJointGroup* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetLMotorParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dJointGetLMotorNumAxes(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateLMotor(dxWorld* p0, dxJointGroup* p1);
 
@@ -2505,122 +2173,100 @@ internal partial class Module1
     /// The arguments are axis index (0 to 2), then frame (0 world, 1 first body, 2 second body),
     /// then direction.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetLMotorAxis(dxJoint* p0, int p1, int p2, float p3, float p4, float p5);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetLMotorParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetLMotorAxis(dxJoint* p0, int p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetLMotorNumAxes(dxJoint* p0, int p1);
 
     /// <summary>
     /// A null joint constrains nothing and is only a placeholder.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateNull(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreatePiston(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPistonParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPistonParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPistonAnchor2(dxJoint* p0, float* p1);
 
     /// <summary>
     /// The anchor is p1 to p3, and p4 to p6 is an offset applied to the second body's anchor.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPistonAnchorOffset(dxJoint* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPistonAxis(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPistonPosition(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPistonAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPistonAngleRate(dxJoint* p0);
 
     /// <summary>
     /// This applies equal and opposite force along the piston axis.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddPistonForce(dxJoint* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPistonPositionRate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPistonAngle(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPistonAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPistonAxis(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPlane2DAngleParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPlane2DYParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPlane2DXParam(dxJoint* p0, int p1, float p2);
 
@@ -2628,291 +2274,237 @@ internal partial class Module1
     /// The joint holds the body to the z=0 plane. Its X, Y and angle params drive motion within
     /// that plane.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreatePlane2D(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddPRTorque(dxJoint* p0, float p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPRParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPRAxis2(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPRAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreatePR(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPRAxis1(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPRAxis2(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPRAxis1(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPRAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPRParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPRPositionRate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPRPosition(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUPosition(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUPositionRate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPUAngles(dxJoint* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPUAxis2(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUAngle2(dxJoint* p0);
 
     /// <summary>
     /// The anchor is p1 to p3, and p4 to p6 is a delta for the second body's anchor.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUAnchorDelta(dxJoint* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUAxis3(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPUAxis3(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPUAxis1(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreatePU(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUAxis2(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetPUAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUAngle1(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUAxis1(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUAngle1Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetPUAngle2Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetPUParam(dxJoint* p0, int p1, float p2);
 
     /// <summary>
     /// This applies equal and opposite force along the slider axis.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddSliderForce(dxJoint* p0, float p1);
 
     /// <summary>
     /// The slider position is 0 at the pose set by dJointAttach.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetSliderPosition(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetSliderAxis(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetSliderAxis(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetSliderParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateSlider(dxWorld* p0, dxJointGroup* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetSliderPositionRate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetSliderParam(dxJoint* p0, int p1, float p2);
 
     /// <summary>
     /// The axis is p1 to p3, and p4 to p6 is a delta that changes where position 0 falls.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetSliderAxisDelta(dxJoint* p0, float p1, float p2, float p3, float p4, float p5, float p6);
 
     /// <summary>
     /// The two universal axes should be perpendicular. Set both after dJointAttach.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetUniversalAxis2(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetUniversalAnchor(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetUniversalAxis1(dxJoint* p0, float* p1);
 
     /// <summary>
     /// This applies torque p1 about axis 1 and torque p2 about axis 2.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointAddUniversalTorques(dxJoint* p0, float p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetUniversalAnchor(dxJoint* p0, float p1, float p2, float p3);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetUniversalParam(dxJoint* p0, int p1, float p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetUniversalAngle1(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetUniversalAxis2(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetUniversalAnchor2(dxJoint* p0, float* p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetUniversalAngle1Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetUniversalAngle2(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetUniversalAngle2Rate(dxJoint* p0);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxJoint* dJointCreateUniversal(dxWorld* p0, dxJointGroup* p1);
 
@@ -2920,18 +2512,15 @@ internal partial class Module1
     /// This writes both angles in one call, which costs less than calling dJointGetUniversalAngle1
     /// and dJointGetUniversalAngle2 separately.
     /// </summary>
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointGetUniversalAngles(dxJoint* p0, float* p1, float* p2);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float dJointGetUniversalParam(dxJoint* p0, int p1);
 
-    [DllImport("", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dJointSetUniversalAxis1(dxJoint* p0, float p1, float p2, float p3);
 }

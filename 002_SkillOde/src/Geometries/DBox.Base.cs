@@ -11,6 +11,15 @@ namespace Skill.Ode.Geometries
 	public unsafe class DBox : DGeometry
 	{
 		/// <summary>
+		/// Creates a box with the given side lengths in space (null: in no space).
+		/// </summary>
+		public DBox(DSpace space, float lx, float ly, float lz)
+			: base(space)
+		{
+			_Create(Module1.dCreateBox(_SpaceOf(space), lx, ly, lz));
+		}
+
+		/// <summary>
 		/// Cached vector reused by the Lengths getter to avoid an allocation per read.
 		/// </summary>
 		internal DVector3 _Lengths;

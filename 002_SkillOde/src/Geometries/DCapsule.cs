@@ -7,6 +7,15 @@ namespace Skill.Ode.Geometries
 	public unsafe class DCapsule : DGeometry
 	{
 		/// <summary>
+		/// Creates a capsule along Z in space (null: in no space).
+		/// </summary>
+		public DCapsule(DSpace space, float radius, float length)
+			: base(space)
+		{
+			_Create(Module1.dCreateCapsule(_SpaceOf(space), radius, length));
+		}
+
+		/// <summary>
 		/// Ignored silently when the object is a space.
 		/// </summary>
 		public void SetParams(float radius, float length)

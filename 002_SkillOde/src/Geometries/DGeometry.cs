@@ -55,6 +55,20 @@ namespace Skill.Ode.Geometries
 
         }
 
+        /// <summary>
+        /// Takes ownership of a geom just created in the container space, and lists it there.
+        /// </summary>
+        unsafe internal void _Create(dxGeom* geom)
+        {
+            _SetPointer(geom, true);
+            if (_Container != null) _Container.AddSpace(this);
+        }
+
+        unsafe internal static dxSpace* _SpaceOf(DSpace space)
+        {
+            return space == null ? null : space._Space();
+        }
+
         protected override void CollectManagedMemory()
         {
             _WorldMatrix = null;

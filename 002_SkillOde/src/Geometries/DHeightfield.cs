@@ -8,6 +8,17 @@ namespace Skill.Ode.Geometries
 	public unsafe class DHeightfield : DGeometry
 	{
 		/// <summary>
+		/// Creates a heightfield over data in space (null: in no space); placeable allows it to be
+		/// moved and rotated like other geoms.
+		/// </summary>
+		public DHeightfield(DSpace space, DHeightfieldData data, bool placeable)
+			: base(space)
+		{
+			_Data = data;
+			_Create(Module1.dCreateHeightfield(_SpaceOf(space), data._This, placeable ? 1 : 0));
+		}
+
+		/// <summary>
 		/// Holding the data here keeps it alive while the native heightfield refers to it.
 		/// </summary>
 		internal DHeightfieldData _Data;

@@ -6,6 +6,15 @@ namespace Skill.Ode.Geometries
 	[DefaultMember("Item")]
 	public unsafe class DPlane : DGeometry
 	{
+		/// <summary>
+		/// Creates the plane a*x + b*y + c*z = d in space (null: in no space).
+		/// </summary>
+		public DPlane(DSpace space, float a, float b, float c, float d)
+			: base(space)
+		{
+			_Create(Module1.dCreatePlane(_SpaceOf(space), a, b, c, d));
+		}
+
 		internal DVector4 _Normal;
 		protected override void CollectManagedMemory()
 		{

@@ -8,6 +8,15 @@ namespace Skill.Ode.Geometries
 	public unsafe class DRay : DGeometry
 	{
 		/// <summary>
+		/// Creates a ray of the given length in space (null: in no space).
+		/// </summary>
+		public DRay(DSpace space, float length)
+			: base(space)
+		{
+			_Create(Module1.dCreateRay(_SpaceOf(space), length));
+		}
+
+		/// <summary>
 		/// Caches shared by Start and Direction; every native read fills both at once.
 		/// </summary>
 		internal DVector3 _Start;

@@ -6,6 +6,15 @@ namespace Skill.Ode.Geometries
 	[DefaultMember("Item")]
 	public unsafe class DSphere : DGeometry
 	{
+		/// <summary>
+		/// Creates a sphere of the given radius in space (null: in no space).
+		/// </summary>
+		public DSphere(DSpace space, float radius)
+			: base(space)
+		{
+			_Create(Module1.dCreateSphere(_SpaceOf(space), radius));
+		}
+
         /// <summary>
         /// NaN when read on a space, and setting it on a space does nothing.
         /// </summary>

@@ -8,6 +8,15 @@ namespace Skill.Ode.Geometries
 	public unsafe class DTransform : DGeometry
 	{
 		/// <summary>
+		/// Creates a geometry transform in space (null: in no space).
+		/// </summary>
+		public DTransform(DSpace space)
+			: base(space)
+		{
+			_Create(Module1.dCreateGeomTransform(_SpaceOf(space)));
+		}
+
+		/// <summary>
 		/// Keeps the wrapped geometry reachable from managed code while the native transform refers
 		/// to it.
 		/// </summary>

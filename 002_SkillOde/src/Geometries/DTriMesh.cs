@@ -21,6 +21,16 @@ namespace Skill.Ode.Geometries
         internal DMatrix4 _LastTransform;
         internal DTriMeshData _Data;
 
+        /// <summary>
+        /// Creates a triangle mesh over data in space (null: in no space).
+        /// </summary>
+        public unsafe DTriMesh(DSpace space, DTriMeshData data)
+            : base(space)
+        {
+            _Data = data;
+            _Create(Module1.dCreateTriMesh(_SpaceOf(space), data._This, null, null, null));
+        }
+
         protected override void CollectManagedMemory()
         {
             this._LastTransform = null;

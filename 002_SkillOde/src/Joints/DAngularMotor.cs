@@ -4,6 +4,15 @@ namespace Skill.Ode.Joints {
     /// NumAxes.
     /// </summary>
     public class DAngularMotor : DJoint {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DAngularMotor(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateAMotor(world._This, _GroupOf(group)), true);
+        }
+
 
         public unsafe int NumAxes {
             get {
@@ -17,7 +26,7 @@ namespace Skill.Ode.Joints {
         /// rel chooses the frame the axis is given in; it is passed to the engine unchanged.
         /// </summary>
         public unsafe void SetAxis(int anum, int rel, DVector3 asis) {
-            Module1.dJointSetAMotorAxis(_This, anum, rel, asis.x, asis.y, asis.z);
+            Module1.dJointSetAMotorAxis(_This, anum, rel, asis.X, asis.Y, asis.Z);
         }
         public unsafe void SetAxis(int anum, int rel, float x, float y, float z) {
             Module1.dJointSetAMotorAxis(_This, anum, rel, x, y, z);

@@ -5,6 +5,23 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DBall : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DBall(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateBall(world._This, _GroupOf(group)), true);
+        }
+
+        /// <summary>
+        /// Creates a ball joint in world, in no joint group.
+        /// </summary>
+        public DBall(DWorld world)
+            : this(world, null)
+        {
+        }
+
 
 		internal DVector3 _Anchor1;
 		internal DVector3 _Anchor2;
@@ -33,7 +50,7 @@ namespace Skill.Ode.Joints
 			set
 			{
                 // Only the components are copied; the vector passed in is not kept.
-                Module1.dJointSetBallAnchor(_This, value.x, value.y, value.z);
+                Module1.dJointSetBallAnchor(_This, value.X, value.Y, value.Z);
 			}
 		}
 		public unsafe DVector3 Anchor2
@@ -49,7 +66,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetBallAnchor2(_This, value.x, value.y, value.z);
+                Module1.dJointSetBallAnchor2(_This, value.X, value.Y, value.Z);
 			}
 		}
 

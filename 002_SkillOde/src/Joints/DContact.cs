@@ -5,6 +5,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DContact : DJoint
     {
+        /// <summary>
+        /// Creates a contact joint in world, in group (null: in no group), from contact.
+        /// </summary>
+        public unsafe DContact(DWorld world, DJointGroup group, DContactInfo contact)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateContact(world._This, _GroupOf(group), contact._This), true);
+        }
+
         protected override void CollectManagedMemory()
         {
             base.CollectManagedMemory();

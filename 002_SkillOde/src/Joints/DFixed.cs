@@ -2,6 +2,15 @@ namespace Skill.Ode.Joints
 {
     public class DFixed : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DFixed(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateFixed(world._This, _GroupOf(group)), true);
+        }
+
 	
 		/// <summary>
 		/// Fixes the joint at the current relative pose of its bodies.

@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DHinge : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DHinge(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateHinge(world._This, _GroupOf(group)), true);
+        }
+
 
 		internal DVector3 _Anchor1;
 		internal DVector3 _Axis;
@@ -32,14 +41,14 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetHingeAnchor(_This, value.x, value.y, value.z);
+                Module1.dJointSetHingeAnchor(_This, value.X, value.Y, value.Z);
 			}
 		}
 		/// <summary>
 		/// p is the anchor position and a the delta, passed to the engine as six floats.
 		/// </summary>
 		public unsafe void SetAnchorDelta(DVector3 p, DVector3 a) {
-			Module1.dJointSetHingeAnchorDelta(_This, p.x, p.y, p.z, a.x, a.y, a.z);
+			Module1.dJointSetHingeAnchorDelta(_This, p.X, p.Y, p.Z, a.X, a.Y, a.Z);
 		}
 		public unsafe void SetAnchorDelta(float x, float y, float z, float ax, float ay, float az)
 		{
@@ -58,7 +67,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetHingeAxis(_This, value.x, value.y, value.z);
+                Module1.dJointSetHingeAxis(_This, value.X, value.Y, value.Z);
 			}
 		}
 

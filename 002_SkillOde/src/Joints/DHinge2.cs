@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DHinge2 : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DHinge2(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateHinge2(world._This, _GroupOf(group)), true);
+        }
+
 
 		internal DVector3 _Anchor1;
 		internal DVector3 _Anchor2;
@@ -36,7 +45,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetHinge2Anchor(_This, value.x, value.y, value.z);
+                Module1.dJointSetHinge2Anchor(_This, value.X, value.Y, value.Z);
 			}
 		}
 		/// <summary>
@@ -67,7 +76,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-				Module1.dJointSetHinge2Axis1(_This, value.x, value.y, value.z);
+				Module1.dJointSetHinge2Axis1(_This, value.X, value.Y, value.Z);
 			}
 		}
 		public unsafe DVector3 Axis2
@@ -83,7 +92,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-				Module1.dJointSetHinge2Axis2(_This, value.x, value.y, value.z);
+				Module1.dJointSetHinge2Axis2(_This, value.X, value.Y, value.Z);
 			}
 		}
 

@@ -100,6 +100,10 @@ namespace Skill.Ode.Joints
             // again on dispose.
             if (_Container != null) _Container.AddJoint(this);
         }
+        unsafe internal static dxJointGroup* _GroupOf(DJointGroup group)
+        {
+            return group == null ? null : group._This;
+        }
         public DWorld World
         {
             get

@@ -3,6 +3,15 @@ namespace Skill.Ode.Joints {
     /// Linear motor joint. anum selects an axis and should be below NumAxes.
     /// </summary>
     public class DLinearMotor : DJoint {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DLinearMotor(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateLMotor(world._This, _GroupOf(group)), true);
+        }
+
 
 
         public unsafe int NumAxes {
@@ -17,7 +26,7 @@ namespace Skill.Ode.Joints {
         /// rel chooses the frame the axis is given in; it is passed unchanged.
         /// </summary>
         public unsafe void SetAxis(int anum, int rel, DVector3 axis) {
-            Module1.dJointSetLMotorAxis(_This, anum, rel, axis.x, axis.y, axis.z);
+            Module1.dJointSetLMotorAxis(_This, anum, rel, axis.X, axis.Y, axis.Z);
         }
         public unsafe void SetAxis(int anum, int rel, float x, float y, float z) {
             Module1.dJointSetLMotorAxis(_This, anum, rel, x, y, z);

@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DPiston : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DPiston(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreatePiston(world._This, _GroupOf(group)), true);
+        }
+
 
 		internal DVector3 _Anchor1;
 		internal DVector3 _Axis;
@@ -33,14 +42,14 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetPistonAnchor(_This, value.x, value.y, value.z);
+                Module1.dJointSetPistonAnchor(_This, value.X, value.Y, value.Z);
 			}
 		}
 		/// <summary>
 		/// p is the anchor and d the offset, given as six floats.
 		/// </summary>
 		public unsafe void SetAnchorOffset(DVector3 p, DVector3 d) {
-			Module1.dJointSetPistonAnchorOffset(_This, p.x, p.y, p.z, d.x, d.y, d.z);
+			Module1.dJointSetPistonAnchorOffset(_This, p.X, p.Y, p.Z, d.X, d.Y, d.Z);
 		}
 		public unsafe void SetAnchorOffset(float x, float y, float z, float dx, float dy, float dz) {
 			Module1.dJointSetPistonAnchorOffset(_This, x, y, z, dx, dy, dz);
@@ -58,7 +67,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetPistonAxis(_This, value.x, value.y, value.z);
+                Module1.dJointSetPistonAxis(_This, value.X, value.Y, value.Z);
 			}
 		}
 

@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DPlane2D : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DPlane2D(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreatePlane2D(world._This, _GroupOf(group)), true);
+        }
+
         public unsafe void SetXParam(DJointParameters parameter, float value)
         {
             Module1.dJointSetPlane2DXParam(_This, (int)parameter, value);

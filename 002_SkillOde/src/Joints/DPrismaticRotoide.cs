@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     /// </summary>
     public class DPrismaticRotoide : DJoint
     {
+        /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DPrismaticRotoide(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreatePR(world._This, _GroupOf(group)), true);
+        }
+
 
 		internal DVector3 _Anchor;
 		internal DVector3 _Axis1;
@@ -32,7 +41,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetPRAnchor(_This, value.x, value.y, value.z);
+                Module1.dJointSetPRAnchor(_This, value.X, value.Y, value.Z);
 			}
 		}
 		public unsafe DVector3 Axis1
@@ -48,7 +57,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetPRAxis1(_This, value.x, value.y, value.z);
+                Module1.dJointSetPRAxis1(_This, value.X, value.Y, value.Z);
 			}
 		}
 		public unsafe DVector3 Axis2
@@ -64,7 +73,7 @@ namespace Skill.Ode.Joints
 			}
 			set
 			{
-                Module1.dJointSetPRAxis2(_This, value.x, value.y, value.z);
+                Module1.dJointSetPRAxis2(_This, value.X, value.Y, value.Z);
 			}
 		}
 

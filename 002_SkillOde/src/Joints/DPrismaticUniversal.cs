@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     public unsafe class DPrismaticUniversal : DJoint
     {
         /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DPrismaticUniversal(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreatePU(world._This, _GroupOf(group)), true);
+        }
+
+        /// <summary>
         /// Each cached vector is created on first read and then overwritten in place by every later
         /// read, so a caller holding the returned instance sees it change on the next get.
         /// </summary>
@@ -36,14 +45,14 @@ namespace Skill.Ode.Joints
                 }
                 // Refills the cached vector from the native joint on every read, so the result
                 // reflects the current state rather than a stored value.
-                GJointGetPUAnchor(_This, _Anchor._This);
+                Module1.dJointGetPUAnchor(_This, _Anchor._This);
                 return _Anchor;
             }
             set
             {
                 // Only the first three components are passed, so the setter never keeps a
                 // reference to the caller's vector.
-                GJointSetPUAnchor(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetPUAnchor(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -52,12 +61,12 @@ namespace Skill.Ode.Joints
         /// </summary>
         public void SetAnchorDelta(DVector3 p, DVector3 d)
         {
-            GJointSetPUAnchorDelta(_This, p._This[0], p._This[1], p._This[2], d._This[0], d._This[1], d._This[2]);
+            Module1.dJointSetPUAnchorDelta(_This, p._This[0], p._This[1], p._This[2], d._This[0], d._This[1], d._This[2]);
         }
 
         public void SetAnchorDelta(float x, float y, float z, float dx, float dy, float dz)
         {
-            GJointSetPUAnchorDelta(_This, x, y, z, dx, dy, dz);
+            Module1.dJointSetPUAnchorDelta(_This, x, y, z, dx, dy, dz);
         }
 
         public DVector3 Axis1
@@ -68,12 +77,12 @@ namespace Skill.Ode.Joints
                 {
                     _Axis1 = new DVector3();
                 }
-                GJointGetPUAxis1(_This, _Axis1._This);
+                Module1.dJointGetPUAxis1(_This, _Axis1._This);
                 return _Axis1;
             }
             set
             {
-                GJointSetPUAxis1(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetPUAxis1(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -85,12 +94,12 @@ namespace Skill.Ode.Joints
                 {
                     _Axis2 = new DVector3();
                 }
-                GJointGetPUAxis2(_This, _Axis2._This);
+                Module1.dJointGetPUAxis2(_This, _Axis2._This);
                 return _Axis2;
             }
             set
             {
-                GJointSetPUAxis2(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetPUAxis2(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -102,12 +111,12 @@ namespace Skill.Ode.Joints
                 {
                     _Axis3 = new DVector3();
                 }
-                GJointGetPUAxis3(_This, _Axis3._This);
+                Module1.dJointGetPUAxis3(_This, _Axis3._This);
                 return _Axis3;
             }
             set
             {
-                GJointSetPUAxis3(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetPUAxis3(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -132,22 +141,22 @@ namespace Skill.Ode.Joints
         /// </summary>
         public void SetParam(DJointParameters parameter, float value)
         {
-            GJointSetPUParam(_This, (int)parameter, value);
+            Module1.dJointSetPUParam(_This, (int)parameter, value);
         }
 
         public float GetParam(DJointParameters parameter)
         {
-            return GJointGetPUParam(_This, (int)parameter);
+            return Module1.dJointGetPUParam(_This, (int)parameter);
         }
 
         /// <summary>
         /// These read straight from the native joint each time and are never cached.
         /// </summary>
-        public float Position { get { return GJointGetPUPosition(_This); } }
-        public float PositionRate { get { return GJointGetPUPositionRate(_This); } }
-        public float Angle1 { get { return GJointGetPUAngle1(_This); } }
-        public float Angle1Rate { get { return GJointGetPUAngle1Rate(_This); } }
-        public float Angle2 { get { return GJointGetPUAngle2(_This); } }
-        public float Angle2Rate { get { return GJointGetPUAngle2Rate(_This); } }
+        public float Position { get { return Module1.dJointGetPUPosition(_This); } }
+        public float PositionRate { get { return Module1.dJointGetPUPositionRate(_This); } }
+        public float Angle1 { get { return Module1.dJointGetPUAngle1(_This); } }
+        public float Angle1Rate { get { return Module1.dJointGetPUAngle1Rate(_This); } }
+        public float Angle2 { get { return Module1.dJointGetPUAngle2(_This); } }
+        public float Angle2Rate { get { return Module1.dJointGetPUAngle2Rate(_This); } }
     } // end of the PrismaticUniversal class
 } // end of the ODE.Joints namespace

@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     public unsafe class DSlider : DJoint
     {
         /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DSlider(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateSlider(world._This, _GroupOf(group)), true);
+        }
+
+        /// <summary>
         /// Created lazily and reused, so every Axis read returns the same instance, refreshed in
         /// place.
         /// </summary>
@@ -26,12 +35,12 @@ namespace Skill.Ode.Joints
                     _Axis = new DVector3();
                 }
                 // Overwrites the shared vector, so an earlier result changes along with it.
-                GJointGetSliderAxis(_This, _Axis._This);
+                Module1.dJointGetSliderAxis(_This, _Axis._This);
                 return _Axis;
             }
             set
             {
-                GJointSetSliderAxis(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetSliderAxis(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -40,22 +49,22 @@ namespace Skill.Ode.Joints
         /// </summary>
         public void SetAxisDelta(DVector3 p, DVector3 d)
         {
-            GJointSetSliderAxisDelta(_This, p._This[0], p._This[1], p._This[2], d._This[0], d._This[1], d._This[2]);
+            Module1.dJointSetSliderAxisDelta(_This, p._This[0], p._This[1], p._This[2], d._This[0], d._This[1], d._This[2]);
         }
 
         public void SetAxisDelta(float x, float y, float z, float ax, float ay, float az)
         {
-            GJointSetSliderAxisDelta(_This, x, y, z, ax, ay, az);
+            Module1.dJointSetSliderAxisDelta(_This, x, y, z, ax, ay, az);
         }
 
         public void SetParam(DJointParameters parameter, float value)
         {
-            GJointSetSliderParam(_This, (int)parameter, value);
+            Module1.dJointSetSliderParam(_This, (int)parameter, value);
         }
 
         public float GetParam(DJointParameters parameter)
         {
-            return GJointGetSliderParam(_This, (int)parameter);
+            return Module1.dJointGetSliderParam(_This, (int)parameter);
         }
 
         /// <summary>
@@ -64,10 +73,10 @@ namespace Skill.Ode.Joints
         /// </summary>
         public void AddForce(float force)
         {
-            GJointAddSliderForce(_This, force);
+            Module1.dJointAddSliderForce(_This, force);
         }
 
-        public float Position { get { return GJointGetSliderPosition(_This); } }
-        public float PositionRate { get { return GJointGetSliderPositionRate(_This); } }
+        public float Position { get { return Module1.dJointGetSliderPosition(_This); } }
+        public float PositionRate { get { return Module1.dJointGetSliderPositionRate(_This); } }
     } // end of the Slider class
 } // end of the ODE.Joints namespace

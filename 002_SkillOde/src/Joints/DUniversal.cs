@@ -6,6 +6,15 @@ namespace Skill.Ode.Joints
     public unsafe class DUniversal : DJoint
     {
         /// <summary>
+        /// Creates the joint in world, in group (null: in no group).
+        /// </summary>
+        public unsafe DUniversal(DWorld world, DJointGroup group)
+            : base(world, group)
+        {
+            _SetPointer(Module1.dJointCreateUniversal(world._This, _GroupOf(group)), true);
+        }
+
+        /// <summary>
         /// Four cached vectors, each filled lazily and refreshed on every read of its property.
         /// </summary>
         internal DVector3 _Anchor1;
@@ -32,12 +41,12 @@ namespace Skill.Ode.Joints
                 }
                 // Anchor1 reads the first anchor through the plain anchor call, while Anchor2 has
                 // its own call.
-                GJointGetUniversalAnchor(_This, _Anchor1._This);
+                Module1.dJointGetUniversalAnchor(_This, _Anchor1._This);
                 return _Anchor1;
             }
             set
             {
-                GJointSetUniversalAnchor(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetUniversalAnchor(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -49,12 +58,12 @@ namespace Skill.Ode.Joints
                 {
                     _Axis1 = new DVector3();
                 }
-                GJointGetUniversalAxis1(_This, _Axis1._This);
+                Module1.dJointGetUniversalAxis1(_This, _Axis1._This);
                 return _Axis1;
             }
             set
             {
-                GJointSetUniversalAxis1(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetUniversalAxis1(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -66,23 +75,23 @@ namespace Skill.Ode.Joints
                 {
                     _Axis2 = new DVector3();
                 }
-                GJointGetUniversalAxis2(_This, _Axis2._This);
+                Module1.dJointGetUniversalAxis2(_This, _Axis2._This);
                 return _Axis2;
             }
             set
             {
-                GJointSetUniversalAxis2(_This, value._This[0], value._This[1], value._This[2]);
+                Module1.dJointSetUniversalAxis2(_This, value._This[0], value._This[1], value._This[2]);
             }
         }
 
         public void SetParam(DJointParameters parameter, float value)
         {
-            GJointSetUniversalParam(_This, (int)parameter, value);
+            Module1.dJointSetUniversalParam(_This, (int)parameter, value);
         }
 
         public float GetParam(DJointParameters parameter)
         {
-            return GJointGetUniversalParam(_This, (int)parameter);
+            return Module1.dJointGetUniversalParam(_This, (int)parameter);
         }
 
         /// <summary>
@@ -90,7 +99,7 @@ namespace Skill.Ode.Joints
         /// </summary>
         public void AddTorques(float torque1, float torque2)
         {
-            GJointAddUniversalTorques(_This, torque1, torque2);
+            Module1.dJointAddUniversalTorques(_This, torque1, torque2);
         }
 
         /// <summary>
@@ -105,13 +114,13 @@ namespace Skill.Ode.Joints
                 {
                     _Anchor2 = new DVector3();
                 }
-                GJointGetUniversalAnchor2(_This, _Anchor2._This);
+                Module1.dJointGetUniversalAnchor2(_This, _Anchor2._This);
                 return _Anchor2;
             }
         }
-        public float Angle1 { get { return GJointGetUniversalAngle1(_This); } }
-        public float Angle2 { get { return GJointGetUniversalAngle2(_This); } }
-        public float Angle1Rate { get { return GJointGetUniversalAngle1Rate(_This); } }
-        public float Angle2Rate { get { return GJointGetUniversalAngle2Rate(_This); } }
+        public float Angle1 { get { return Module1.dJointGetUniversalAngle1(_This); } }
+        public float Angle2 { get { return Module1.dJointGetUniversalAngle2(_This); } }
+        public float Angle1Rate { get { return Module1.dJointGetUniversalAngle1Rate(_This); } }
+        public float Angle2Rate { get { return Module1.dJointGetUniversalAngle2Rate(_This); } }
     } // end of the Universal class
 } // end of the ODE.Joints namespace
