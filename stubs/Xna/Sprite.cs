@@ -1,0 +1,74 @@
+// Stands in for XNA Framework 3.1 (renders no pixels): SpriteBatch logs each DrawString's text for
+// the text screen (see Game.cs); SpriteFont and Texture2D hold what ContentManager read.
+using System;
+using Microsoft.Xna.Framework;
+
+namespace Microsoft.Xna.Framework.Graphics
+{
+    public enum SpriteBlendMode { AlphaBlend = 1 }
+    public enum SpriteSortMode { Deferred = 0 }
+    public enum SaveStateMode { SaveState = 1 }
+
+    public class Texture2D : GraphicsResource
+    {
+        internal Texture2D(GraphicsDevice graphicsDevice, int width, int height)
+            : base(graphicsDevice)
+        {
+            Width = width;
+            Height = height;
+        }
+
+        public int Width { get; private set; }
+        public int Height { get; private set; }
+    }
+
+    public class SpriteFont
+    {
+        private readonly float size;
+
+        /// <param name="size">The Size of the .spritefont description.</param>
+        internal SpriteFont(float size)
+        {
+            this.size = size;
+            LineSpacing = (int)Math.Ceiling(size);
+        }
+
+        public int LineSpacing { get; private set; }
+
+        /// <summary>A plausible size: longest line's chars * Size * 0.6 wide, LineSpacing per line high.</summary>
+        public Vector2 MeasureString(string text)
+        {
+            string[] lines = text.Split('\n');
+            int longest = 0;
+            foreach (string line in lines)
+                longest = Math.Max(longest, line.TrimEnd('\r').Length);
+            return new Vector2(longest * size * 0.6f, lines.Length * LineSpacing);
+        }
+    }
+
+    public class SpriteBatch : GraphicsResource
+    {
+        public SpriteBatch(GraphicsDevice graphicsDevice)
+            : base(graphicsDevice)
+        {
+        }
+
+        public void Begin(SpriteBlendMode blendMode, SpriteSortMode sortMode, SaveStateMode stateMode)
+        {
+        }
+
+        public void Draw(Texture2D texture, Rectangle destinationRectangle, Color color)
+        {
+        }
+
+        /// <summary>Logs the text as one screen line (a line break in it shows as "\n").</summary>
+        public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color)
+        {
+            GraphicsDevice.FrameLog.Add(text.Replace("\r", "").Replace("\n", "\\n"));
+        }
+
+        public void End()
+        {
+        }
+    }
+}
