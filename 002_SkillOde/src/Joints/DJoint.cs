@@ -6,7 +6,7 @@ namespace Skill.Ode.Joints
     /// while DOde.IsInitialized, so a wrapper that does not own its pointer never destroys the
     /// native joint.
     /// </summary>
-    public abstract class DJoint : DIUnmanagedPointer, System.IDisposable
+    public abstract class DJoint : DIRegisteredObject, System.IDisposable
     {
 
         internal bool _Free;
@@ -23,6 +23,10 @@ namespace Skill.Ode.Joints
             _This = instance;
             _Free = free;
             _Disposed = false;
+            if (instance != null && free)
+            {
+                DRegisteredObjects.Add(this);
+            }
         }
         #region IDisposable Members
 
@@ -58,6 +62,7 @@ namespace Skill.Ode.Joints
             if (!_Disposed)
             {
 
+                if (_Free) DRegisteredObjects.Remove(this);
                 //release managed memory here
                 CollectManagedMemory();
             }
@@ -92,6 +97,11 @@ namespace Skill.Ode.Joints
                 return new IntPtr(_This);
             }
         }
+        public virtual unsafe bool IsRegistered
+        {
+            get { return DRegisteredObjects.Get(new IntPtr(_This)) != null; }
+        }
+        public virtual string Name { get; set; }
         protected DJoint(DWorld world, DJointGroup container)
         {
             _World = world;
@@ -179,9 +189,7 @@ namespace Skill.Ode.Joints
             set
             {
                 _Feedback = value;
-                // value._This is dereferenced, so setting null throws after _Feedback has already
-                // been replaced.
-                Module1.dJointSetFeedback(_This, value._This);
+                Module1.dJointSetFeedback(_This, value == null ? null : value._This);
             }
         }
 
@@ -205,18 +213,16 @@ namespace Skill.Ode.Joints
 
         public static unsafe int GetConnectingJointListCount(DBody body1, DBody body2)
         {
-            // Passing a null output array asks the native call only for the number of connecting
-            // joints.
-            return Module1.dConnectingJointList(body1._This, body2._This, null);
+            // The native call fills an array, so it gets one of body1's joint count.
+            dxJoint** pJoints = stackalloc dxJoint*[Module1.dBodyGetNumJoints(body1._This)];
+            return Module1.dConnectingJointList(body1._This, body2._This, pJoints);
         }
         public static unsafe DJoint GetConnectingJointList(DBody body1, DBody body2, int index)
         {
 
             DJoint joint;
             DJoint joint1 = null;
-            dxJoint** pJoints = null;
-            // pJoints is passed in as null, so the call fills no array. The pJoints != null check
-            // below then fails, and this method returns null for every index.
+            dxJoint** pJoints = stackalloc dxJoint*[Module1.dBodyGetNumJoints(body1._This)];
             int num = Module1.dConnectingJointList(body1._This, body2._This, pJoints);
             if ((pJoints != null) && ((index >= 0) && (index < num)))
             {

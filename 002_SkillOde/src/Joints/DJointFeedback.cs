@@ -32,6 +32,13 @@ namespace Skill.Ode.Joints
 		{
 			_SetPointer(instance, false);
 		}
+		/// <summary>
+		/// Allocates a zeroed block that this instance owns and deletes on Dispose.
+		/// </summary>
+		public unsafe DJointFeedback()
+		{
+			_SetPointer((dJointFeedback*)Module1.NewFloats(16), true);
+		}
 
 		~DJointFeedback()
 		{

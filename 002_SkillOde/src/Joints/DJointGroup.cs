@@ -45,6 +45,7 @@ namespace Skill.Ode.Joints {
             if (_Joints != null) {
                 foreach (var item in _Joints) {
                     j = item;
+                    DRegisteredObjects.Remove(j);
                     j._Free = false;
                     j._Container = null;
                 }
@@ -102,6 +103,7 @@ namespace Skill.Ode.Joints {
             DJoint j = null;
             foreach (var item in _Joints) {
                 j = item;
+                DRegisteredObjects.Remove(j);
                 j._Free = false;
                 j._Container = null;
             }
