@@ -437,10 +437,20 @@ namespace Skill.Ode
 		} 
 
 		/// <summary>
-		/// Write-only; the _Mass field is never filled here.
+		/// Reads back into one cached mass; each read overwrites it.
 		/// </summary>
 		public DMass Mass
 		{
+			get
+			{
+				if( _Mass == null )
+				{ 
+					_Mass = new DMass( ); 
+				}
+				dBodyGetMass( _This, _Mass._This );
+				
+				return _Mass;
+			}
 			set
 			{
 				dBodySetMass( _This, value._This );
@@ -743,11 +753,17 @@ namespace Skill.Ode
 			add
 			{
 				_MoveHandlers = (DbodyCallbackHandler) System.Delegate.Combine(_MoveHandlers, value);
+				// ODE calls back after each step only while a handler is attached.
+				dBodySetMovedCallback( _This, &Dbody_Callback );
 			}
 			[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 			remove
 			{
 				_MoveHandlers = (DbodyCallbackHandler) System.Delegate.Remove(_MoveHandlers, value);
+				if( _MoveHandlers == null )
+				{
+					dBodySetMovedCallback( _This, null );
+				}
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]

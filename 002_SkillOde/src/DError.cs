@@ -22,11 +22,15 @@ namespace Skill.Ode
             add
             {
                 _ErrorHandlerInvoker = (DMessageFunction) Delegate.Combine(_ErrorHandlerInvoker, value);
+                unsafe { Module1.dSetErrorHandler(&Module1.Error_Callback); }
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 _ErrorHandlerInvoker = (DMessageFunction) Delegate.Remove(_ErrorHandlerInvoker, value);
+                // ODE is handed its callback only while a handler is attached; otherwise it
+                // prints its reports itself.
+                if (_ErrorHandlerInvoker == null) unsafe { Module1.dSetErrorHandler(null); }
             }
         }
 		private static void raise_ErrorHandler(Int32 value0, String value1, Object value2)
@@ -43,11 +47,13 @@ namespace Skill.Ode
             add
             {
                 _DebugHandlerInvoker = (DMessageFunction) Delegate.Combine(_DebugHandlerInvoker, value);
+                unsafe { Module1.dSetDebugHandler(&Module1.Debug_Callback); }
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 _DebugHandlerInvoker = (DMessageFunction) Delegate.Remove(_DebugHandlerInvoker, value);
+                if (_DebugHandlerInvoker == null) unsafe { Module1.dSetDebugHandler(null); }
             }
         }
 		private static void raise_DebugHandler(Int32 value0, String value1, Object value2)
@@ -62,11 +68,13 @@ namespace Skill.Ode
             add
             {
                 _MessageHandlerInvoker = (DMessageFunction) Delegate.Combine(_MessageHandlerInvoker, value);
+                unsafe { Module1.dSetMessageHandler(&Module1.Message_Callback); }
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
                 _MessageHandlerInvoker = (DMessageFunction) Delegate.Remove(_MessageHandlerInvoker, value);
+                if (_MessageHandlerInvoker == null) unsafe { Module1.dSetMessageHandler(null); }
             }
         }
 		private static void raise_MessageHandler(Int32 value0, String value1, Object value2)

@@ -88,6 +88,7 @@ namespace Skill.Ode
 
 		public static void CleanupAllDataForThread( )
 		{
+			dCleanupODEAllDataForThread( );
 		} 
 
 		/// <summary>

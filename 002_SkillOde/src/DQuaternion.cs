@@ -286,7 +286,7 @@ namespace Skill.Ode
         /// </summary>
         public override unsafe string ToString()
         {
-            string __ret = string.Format("X: {0} Y: {1} Z: {2} W: {3}", _This[0], _This[1], _This[2], _This[3]);
+            string __ret = string.Format("X: {0} Y: {1} Z: {2} W: {3}", _This[1], _This[2], _This[3], _This[0]);
             return __ret;
         }
         

@@ -99,29 +99,28 @@ namespace Skill.Ode
         }
 
         /// <summary>
-        /// Row stride 4 with 3 columns matches the padded 3x4 storage of a DMatrix3.
+        /// 3 rows of 3 columns; ODE pads each row to 4 floats, the 3x4 storage of a DMatrix3.
         /// </summary>
         public static void MakeRandomMatrix(DMatrix3 A, float range)
         {
-            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(4), (int)(3), (float)(range));
+            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(3), (int)(3), (float)(range));
         }
 
         /// <summary>
-        /// 16 is the side passed for a 4x4 matrix; the call is made with the count as the engine
-        /// expects.
+        /// The engine takes the side of the square matrix, 4, not its element count.
         /// </summary>
         public static void ClearUpperTriangle(DMatrix4 A)
         {
-            Native.NDynamics.dClearUpperTriangle(A._This, (int)(16));
+            Native.NDynamics.dClearUpperTriangle(A._This, (int)(4));
         }
 
         /// <summary>
-        /// Compared as 4 rows by 3 columns, the same padded layout used for random 3x3 matrices.
+        /// Compared as 3 rows by 3 columns, the same padded layout used for random 3x3 matrices.
         /// </summary>
         public static float GetMaxDifference(DMatrix3 A, DMatrix3 B)
         {
             float ret;
-            var _result58205 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(4), (int)(3));
+            var _result58205 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(3), (int)(3));
             ret = (float)_result58205;
             ;
             return ret;

@@ -91,9 +91,6 @@ namespace Skill.Ode
 			}
 		} 
 
-		/// <summary>
-		/// Unlike DBody, this never sets _Disposed, so Disposed stays false after Dispose.
-		/// </summary>
 		void DisposeManaged ()
 		{
 			if( ! _Disposed )
@@ -112,6 +109,7 @@ namespace Skill.Ode
 			}
 			_Free = false;
 			_This = null ;
+			_Disposed = true;
 		}
 
 		internal void AddBody(DBody b)

@@ -472,6 +472,7 @@ internal partial class Module1
         return mass;
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void Dbody_Callback(dxBody* body)
     {
         DBody dBody;
@@ -493,6 +494,7 @@ internal partial class Module1
         }
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void Error_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;
@@ -506,6 +508,7 @@ internal partial class Module1
         DError.Raise_ErrorHandler(errnum, message);
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void Debug_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;
@@ -518,6 +521,7 @@ internal partial class Module1
         DError.Raise_DebugHandler(errnum, message);
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void Message_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;

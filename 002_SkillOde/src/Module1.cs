@@ -374,6 +374,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodyGetMass(dxBody* p0, dMass* p1);
 
+    /// <summary>
+    /// ODE calls p1 with the body after each step that moves it (enabled bodies); null stops
+    /// the calls.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dBodySetMovedCallback(dxBody* p0, delegate* unmanaged[Cdecl]<dxBody*, void> p1);
+
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dBodySetForce(dxBody* p0, float p1, float p2, float p3);
@@ -516,6 +524,14 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern int dAllocateODEDataForThread(uint p0);
 
+    /// <summary>
+    /// This frees the calling thread's ODE data; ODE allows it only after dInitODE2 with
+    /// dInitFlagManualThreadCleanup and before dCloseODE.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern void dCleanupODEAllDataForThread();
+
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe float* dBodyGetAngularVel(dxBody* p0);
@@ -562,6 +578,21 @@ internal partial class Module1
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dMessage(int p0, sbyte* p1, int p2);
+
+    /// <summary>
+    /// A null pointer restores ODE's own printing of the reports.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dSetErrorHandler(delegate* unmanaged[Cdecl]<int, sbyte*, sbyte*, void> p0);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dSetDebugHandler(delegate* unmanaged[Cdecl]<int, sbyte*, sbyte*, void> p0);
+
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dSetMessageHandler(delegate* unmanaged[Cdecl]<int, sbyte*, sbyte*, void> p0);
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -979,7 +1010,7 @@ internal partial class Module1
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint dRand();
+    public static extern nuint dRand();
 
     /// <summary>
     /// Setting the same seed reproduces the whole sequence of dRand, dRandInt and dRandReal. This
@@ -987,7 +1018,7 @@ internal partial class Module1
     /// </summary>
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern void dRandSetSeed(uint p0);
+    public static extern void dRandSetSeed(nuint p0);
 
     /// <summary>
     /// This returns the largest absolute element difference between two p2 by p3 matrices.
@@ -1005,7 +1036,7 @@ internal partial class Module1
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern uint dRandGetSeed();
+    public static extern nuint dRandGetSeed();
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
