@@ -76,12 +76,12 @@ namespace Skill.Ode
     }
 
     /// <summary>
-    /// These are bit flags meant to be combined with OR. Approx1 is 0x3000, which is Approx1_1
-    /// (0x1000) combined with Approx1_2 (0x2000).
+    /// These are bit flags meant to be combined with OR. Approx1 is 0x7000, which is Approx1_1
+    /// (0x1000), Approx1_2 (0x2000) and ODE's rolling-friction Approx1_N (0x4000) combined.
     /// </summary>
     public enum DSurfaceParametersMode
     {
-        Approx1 = 0x3000,
+        Approx1 = 0x7000,
         Approx1_2 = 0x2000,
         Approx1_1 = 0x1000,
         Approx0 = 0,

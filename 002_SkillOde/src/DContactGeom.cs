@@ -109,9 +109,9 @@ namespace Skill.Ode
         {
             get
             {
-                // 52 bytes: position (16), normal (16), depth (4), two geom pointers (4 each), and
-                // two side ints (4 each). The 4-byte pointers assume a 32-bit process.
-                return 52;
+                // 64 bytes: position (16), normal (16), depth (4), padding (4), two geom pointers
+                // (8 each), and two side ints (4 each).
+                return 64;
             }
 
         }
@@ -131,9 +131,9 @@ namespace Skill.Ode
             {
 
                 *(float*)_This = *value._This;
-                *(float*)((byte*)_This + 4) = *(float*)((int)value._This + 4);
-                *(float*)((byte*)_This + 8) = *(float*)((int)value._This + 8);
-                *(float*)((byte*)_This + 12) = *(float*)((int)value._This + 12);
+                *(float*)((byte*)_This + 4) = *(float*)((long)value._This + 4);
+                *(float*)((byte*)_This + 8) = *(float*)((long)value._This + 8);
+                *(float*)((byte*)_This + 12) = *(float*)((long)value._This + 12);
 
             }
         }
@@ -152,9 +152,9 @@ namespace Skill.Ode
             set
             {
                 *(float*)((byte*)_This + 16) = *value._This;
-                *(float*)((byte*)_This + 20) = *(float*)((int)value._This + 4);
-                *(float*)((byte*)_This + 24) = *(float*)((int)value._This + 8);
-                *(float*)((byte*)_This + 28) = *(float*)((int)value._This + 12);
+                *(float*)((byte*)_This + 20) = *(float*)((long)value._This + 4);
+                *(float*)((byte*)_This + 24) = *(float*)((long)value._This + 8);
+                *(float*)((byte*)_This + 28) = *(float*)((long)value._This + 12);
             }
         }
 
@@ -177,29 +177,6 @@ namespace Skill.Ode
 
                 // Null is returned both for an empty slot and for a geom that has no wrapper in
                 // the registry.
-                if (*(dxGeom**)((byte*)_This + 36) != null)
-                {
-                    var p = DRegisteredObjects.Get(new IntPtr(*(dxGeom**)((byte*)_This + 36)));
-                    if (p != null)
-                    {
-                        return p as DGeometry;
-                    }
-                }
-                return null;
-            }
-            set
-            {
-                if (value != null)
-                    *(dxGeom**)((byte*)_This + 36) = value._Geom();
-                else
-                    *(dxGeom**)((byte*)_This + 36) = null;
-            }
-        }
-
-        public unsafe DGeometry Geom2
-        {
-            get
-            {
                 if (*(dxGeom**)((byte*)_This + 40) != null)
                 {
                     var p = DRegisteredObjects.Get(new IntPtr(*(dxGeom**)((byte*)_This + 40)));
@@ -219,29 +196,52 @@ namespace Skill.Ode
             }
         }
 
+        public unsafe DGeometry Geom2
+        {
+            get
+            {
+                if (*(dxGeom**)((byte*)_This + 48) != null)
+                {
+                    var p = DRegisteredObjects.Get(new IntPtr(*(dxGeom**)((byte*)_This + 48)));
+                    if (p != null)
+                    {
+                        return p as DGeometry;
+                    }
+                }
+                return null;
+            }
+            set
+            {
+                if (value != null)
+                    *(dxGeom**)((byte*)_This + 48) = value._Geom();
+                else
+                    *(dxGeom**)((byte*)_This + 48) = null;
+            }
+        }
+
 
         public unsafe int Side1
         {
             get
             {
-                // Side1 sits at offset 44 and Side2 at 48, the last four bytes of the 52-byte
+                // Side1 sits at offset 56 and Side2 at 60, the last four bytes of the 64-byte
                 // record.
-                return *(int*)((byte*)_This + 44);
+                return *(int*)((byte*)_This + 56);
             }
             set
             {
-                *(int*)((byte*)_This + 44) = value;
+                *(int*)((byte*)_This + 56) = value;
             }
         }
         public unsafe int Side2
         {
             get
             {
-                return *(int*)((byte*)_This + 48);
+                return *(int*)((byte*)_This + 60);
             }
             set
             {
-                *(int*)((byte*)_This + 48) = value;
+                *(int*)((byte*)_This + 60) = value;
             }
         }
 

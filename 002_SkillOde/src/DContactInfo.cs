@@ -84,9 +84,9 @@ namespace Skill.Ode
         {
             get
             {
-                // 0x74 is 116 bytes: the surface block at offset 0, the contact geometry at 0x30
-                // and the four-float direction at 100 (100 + 16 = 116).
-                int num = 0x74;
+                // 0x90 is 144 bytes: the surface block at offset 0, the contact geometry at 0x40
+                // and the four-float direction at 128 (128 + 16 = 144).
+                int num = 0x90;
                 return num;
             }
         }
@@ -132,12 +132,12 @@ namespace Skill.Ode
             {
                 if (this._Geom != null)
                 {
-                    // The contact geometry starts 0x30 (48) bytes into the contact.
-                    this._Geom._SetPointer((dContactGeom*) (((byte*) this._This) + 0x30), false);
+                    // The contact geometry starts 0x40 (64) bytes into the contact.
+                    this._Geom._SetPointer((dContactGeom*) (((byte*) this._This) + 0x40), false);
                 }
                 else
                 {
-                    this._Geom = new DContactGeom((dContactGeom*) (((byte*) this._This) + 0x30));
+                    this._Geom = new DContactGeom((dContactGeom*) (((byte*) this._This) + 0x40));
                 }
                 DContactGeom geom = this._Geom;
                 return geom;
@@ -150,25 +150,25 @@ namespace Skill.Ode
             {
                 if (this._FDirection1 != null)
                 {
-                    this._FDirection1._SetPointer((float*) (((byte*) this._This) + 100), false);
+                    this._FDirection1._SetPointer((float*) (((byte*) this._This) + 128), false);
                 }
                 else
                 {
-                    this._FDirection1 = new DVector3((float*) (((byte*) this._This) + 100));
+                    this._FDirection1 = new DVector3((float*) (((byte*) this._This) + 128));
                 }
                 DVector3 vectord = this._FDirection1;
                 return vectord;
             }
             set
             {
-                // A null value is ignored; otherwise all four floats are copied into offsets 100,
-                // 104, 108 and 112, so the caller's vector is not kept.
+                // A null value is ignored; otherwise all four floats are copied into offsets 128,
+                // 132, 136 and 140, so the caller's vector is not kept.
                 if (value != null)
                 {
-                    ((float*) (((byte*) this._This) + 100))[0] = value._This[0];
-                    ((float*) (((byte*) this._This) + 0x68))[0] = ((float*) (((byte*) value._This) + 4))[0];
-                    ((float*) (((byte*) this._This) + 0x6c))[0] = ((float*) (((byte*) value._This) + 8))[0];
-                    ((float*) (((byte*) this._This) + 0x70))[0] = ((float*) (((byte*) value._This) + 12))[0];
+                    ((float*) (((byte*) this._This) + 128))[0] = value._This[0];
+                    ((float*) (((byte*) this._This) + 0x84))[0] = ((float*) (((byte*) value._This) + 4))[0];
+                    ((float*) (((byte*) this._This) + 0x88))[0] = ((float*) (((byte*) value._This) + 8))[0];
+                    ((float*) (((byte*) this._This) + 0x8c))[0] = ((float*) (((byte*) value._This) + 12))[0];
                 }
             }
         }

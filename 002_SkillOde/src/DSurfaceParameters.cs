@@ -7,7 +7,7 @@ namespace Skill.Ode
 
     /// <summary>
     /// Typed view over the dSurfaceParameters block of a contact; each property is a float at a
-    /// fixed byte offset, and the block is 0x30 bytes long.
+    /// fixed byte offset, and the block is 60 bytes long.
     /// </summary>
     public class DSurfaceParameters : IDisposable
     {
@@ -121,73 +121,25 @@ namespace Skill.Ode
         }
 
         /// <summary>
-        /// Restitution, float at offset 12.
+        /// Restitution, float at offset 24.
         /// </summary>
         public unsafe float Bounce
         {
             get
             {
-                float num = ((float*) (((byte*) this._This) + 12))[0];
+                float num = ((float*) (((byte*) this._This) + 24))[0];
                 return num;
             }
             set
             {
-                ((float*) (((byte*) this._This) + 12))[0] = value;
+                ((float*) (((byte*) this._This) + 24))[0] = value;
             }
         }
 
         /// <summary>
-        /// Offset 0x10 (16).
+        /// Offset 0x1c (28).
         /// </summary>
         public unsafe float BounceVelocity
-        {
-            get
-            {
-                float num = ((float*) (((byte*) this._This) + 0x10))[0];
-                return num;
-            }
-            set
-            {
-                ((float*) (((byte*) this._This) + 0x10))[0] = value;
-            }
-        }
-
-        /// <summary>
-        /// Offset 20 (0x14).
-        /// </summary>
-        public unsafe float SoftErp
-        {
-            get
-            {
-                float num = ((float*) (((byte*) this._This) + 20))[0];
-                return num;
-            }
-            set
-            {
-                ((float*) (((byte*) this._This) + 20))[0] = value;
-            }
-        }
-
-        /// <summary>
-        /// Offset 0x18 (24).
-        /// </summary>
-        public unsafe float SoftCfm
-        {
-            get
-            {
-                float num = ((float*) (((byte*) this._This) + 0x18))[0];
-                return num;
-            }
-            set
-            {
-                ((float*) (((byte*) this._This) + 0x18))[0] = value;
-            }
-        }
-
-        /// <summary>
-        /// Motion fields at 0x1c, 0x20 and 0x24 (28, 32, 36).
-        /// </summary>
-        public unsafe float Motion1
         {
             get
             {
@@ -200,20 +152,26 @@ namespace Skill.Ode
             }
         }
 
-        public unsafe float Motion2
+        /// <summary>
+        /// Offset 32 (0x20).
+        /// </summary>
+        public unsafe float SoftErp
         {
             get
             {
-                float num = ((float*) (((byte*) this._This) + 0x20))[0];
+                float num = ((float*) (((byte*) this._This) + 32))[0];
                 return num;
             }
             set
             {
-                ((float*) (((byte*) this._This) + 0x20))[0] = value;
+                ((float*) (((byte*) this._This) + 32))[0] = value;
             }
         }
 
-        public unsafe float MotionN
+        /// <summary>
+        /// Offset 0x24 (36).
+        /// </summary>
+        public unsafe float SoftCfm
         {
             get
             {
@@ -227,23 +185,22 @@ namespace Skill.Ode
         }
 
         /// <summary>
-        /// Slip fields at 40 and 0x2c (44); the last field ends at byte 48, where DContactInfo
-        /// places the geometry.
+        /// Motion fields at 0x28, 0x2c and 0x30 (40, 44, 48).
         /// </summary>
-        public unsafe float Slip1
+        public unsafe float Motion1
         {
             get
             {
-                float num = ((float*) (((byte*) this._This) + 40))[0];
+                float num = ((float*) (((byte*) this._This) + 0x28))[0];
                 return num;
             }
             set
             {
-                ((float*) (((byte*) this._This) + 40))[0] = value;
+                ((float*) (((byte*) this._This) + 0x28))[0] = value;
             }
         }
 
-        public unsafe float Slip2
+        public unsafe float Motion2
         {
             get
             {
@@ -253,6 +210,49 @@ namespace Skill.Ode
             set
             {
                 ((float*) (((byte*) this._This) + 0x2c))[0] = value;
+            }
+        }
+
+        public unsafe float MotionN
+        {
+            get
+            {
+                float num = ((float*) (((byte*) this._This) + 0x30))[0];
+                return num;
+            }
+            set
+            {
+                ((float*) (((byte*) this._This) + 0x30))[0] = value;
+            }
+        }
+
+        /// <summary>
+        /// Slip fields at 52 and 0x38 (56); the last field ends at byte 60, and DContactInfo
+        /// places the geometry at 64.
+        /// </summary>
+        public unsafe float Slip1
+        {
+            get
+            {
+                float num = ((float*) (((byte*) this._This) + 52))[0];
+                return num;
+            }
+            set
+            {
+                ((float*) (((byte*) this._This) + 52))[0] = value;
+            }
+        }
+
+        public unsafe float Slip2
+        {
+            get
+            {
+                float num = ((float*) (((byte*) this._This) + 0x38))[0];
+                return num;
+            }
+            set
+            {
+                ((float*) (((byte*) this._This) + 0x38))[0] = value;
             }
         }
 

@@ -128,7 +128,7 @@ namespace Skill.Ode.Geometries
             }
         }
 
-        public unsafe DBody Body
+        public unsafe override DBody Body
         {
             get
             {
@@ -167,9 +167,8 @@ namespace Skill.Ode.Geometries
             {
                 if (IsSpace)
                     return;
-                // Reads x, y, z at byte offsets 0, 4 and 8. The pointer is cast to int, which
-                // truncates addresses wider than 32 bits.
-                Module1.dGeomSetPosition(_Geom(), *value._This, *((float*)((void*)((int)value._This + 4))), *((float*)((void*)((int)value._This + 8))));
+                // Reads x, y, z at byte offsets 0, 4 and 8.
+                Module1.dGeomSetPosition(_Geom(), *value._This, *((float*)((void*)((long)value._This + 4))), *((float*)((void*)((long)value._This + 8))));
             }
         }
 
@@ -345,7 +344,7 @@ namespace Skill.Ode.Geometries
             {
                 if (IsSpace)
                     return;
-                Module1.dGeomSetOffsetPosition(_Geom(), *value._This, *((float*)((void*)((int)value._This + 4))), *((float*)((void*)((int)value._This + 8))));
+                Module1.dGeomSetOffsetPosition(_Geom(), *value._This, *((float*)((void*)((long)value._This + 4))), *((float*)((void*)((long)value._This + 8))));
             }
         }
 
@@ -390,7 +389,7 @@ namespace Skill.Ode.Geometries
         {
             if (IsSpace)
                 return;
-            Module1.dGeomSetOffsetWorldPosition(_Geom(), *offset._This, *((float*)((void*)((int)offset._This + 4))), *((float*)((void*)((int)offset._This + 8))));
+            Module1.dGeomSetOffsetWorldPosition(_Geom(), *offset._This, *((float*)((void*)((long)offset._This + 4))), *((float*)((void*)((long)offset._This + 8))));
         }
 
 
@@ -426,10 +425,10 @@ namespace Skill.Ode.Geometries
 
         public static unsafe int Collide(DSpace o1, DSpace o2, int flags, DContactInfoArray contacts)
         {
-            // contacts._This is offset by 48 bytes before it is passed as the first contact geom,
+            // contacts._This is offset by 64 bytes before it is passed as the first contact geom,
             // and successive entries are DContactInfo.SizeInBytes apart. The return value is the
             // number of contacts written.
-            var n = Module1.dCollide(((dxGeom*)o1._This), ((dxGeom*)o2._This), flags, ((dContactGeom*)(((sbyte*)contacts._This) + 48)), DContactInfo.SizeInBytes);
+            var n = Module1.dCollide(((dxGeom*)o1._This), ((dxGeom*)o2._This), flags, ((dContactGeom*)(((sbyte*)contacts._This) + 64)), DContactInfo.SizeInBytes);
             return n;
         }
 
