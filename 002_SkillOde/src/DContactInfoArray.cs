@@ -6,8 +6,7 @@ namespace Skill.Ode
     using System.Security;
 
     /// <summary>
-    /// Wrapper over a native contact array; only the native pointer is set here, and _Array is
-    /// never filled in this file.
+    /// Wrapper over a native contact array; _Array holds a DContactInfo for each element.
     /// </summary>
     public class DContactInfoArray : DIUnmanagedPointer, IDisposable
     {
@@ -29,6 +28,20 @@ namespace Skill.Ode
         internal unsafe DContactInfoArray(dContact* instance)
         {
             this._SetPointer(instance, false);
+        }
+
+        /// <summary>
+        /// Allocates count native contacts, owned and deleted on disposal, each wrapped by an
+        /// element of _Array.
+        /// </summary>
+        public unsafe DContactInfoArray(int count)
+        {
+            this._SetPointer((dContact*) Module1.@new((nuint) (count * DContactInfo.SizeInBytes)), true);
+            this._Array = new DContactInfo[count];
+            for (int i = 0; i < count; i++)
+            {
+                this._Array[i] = new DContactInfo(this._This + i);
+            }
         }
 
         ~DContactInfoArray()

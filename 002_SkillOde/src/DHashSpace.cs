@@ -12,6 +12,13 @@ namespace Skill.Ode
     public class DHashSpace : DSpace
     {
         /// <summary>
+        /// Creates a top-level space.
+        /// </summary>
+        public DHashSpace() : this(null)
+        {
+        }
+
+        /// <summary>
         /// A null parent creates a top-level space; if creation throws, the partly built wrapper is
         /// disposed.
         /// </summary>

@@ -7,6 +7,13 @@ namespace Skill.Ode
 	public unsafe class DSimpleSpace:DSpace
 	{
 		/// <summary>
+		/// Creates a top-level space.
+		/// </summary>
+		public DSimpleSpace():this(null)
+		{
+		}
+
+		/// <summary>
 		/// Creates a space inside space, or a top-level one when space is null; on failure the
 		/// partial object is disposed.
 		/// </summary>

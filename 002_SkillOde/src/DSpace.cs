@@ -338,6 +338,29 @@ namespace Skill.Ode
             }
         }
 
+        /// <summary>
+        /// The body of a geom; a space has none, and setting it on a space does nothing.
+        /// </summary>
+        public virtual DBody Body
+        {
+            get
+            {
+                return null;
+            }
+            set
+            {
+            }
+        }
+
+        /// <summary>
+        /// Calls NearCallback with data for each pair of geoms in this space that may touch.
+        /// </summary>
+        public unsafe void Collide(object data)
+        {
+            _CurrenData = data;
+            Module1.dSpaceCollide(_Space(), _This, &Module1.Space_NearCallback);
+        }
+
         public virtual unsafe DAabb Aabb 
         {
             get

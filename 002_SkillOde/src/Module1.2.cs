@@ -530,6 +530,7 @@ internal partial class Module1
         DError.Raise_MessageHandler(errnum, message);
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void Space_NearCallback(void* data, dxGeom* o1, dxGeom* o2)
     {
         DIUnmanagedPointer d = null;

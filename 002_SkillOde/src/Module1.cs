@@ -1424,6 +1424,15 @@ internal partial class Module1
     public static extern unsafe dxGeom* dCreateCylinder(dxSpace* p0, float p1, float p2);
 
     /// <summary>
+    /// p1 holds p2 planes (a, b, c, d each), p3 holds p4 points (x, y, z each), and p5 holds, for
+    /// each plane, its vertex count and then its point indices. The geom keeps the three pointers
+    /// without copying, so the arrays must outlive it.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe dxGeom* dCreateConvex(dxSpace* p0, float* p1, uint p2, float* p3, uint p4, uint* p5);
+
+    /// <summary>
     /// This creates a triangle mesh over the data, with the per-triangle, array and ray callbacks
     /// (any may be null).
     /// </summary>
@@ -1490,6 +1499,14 @@ internal partial class Module1
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe int dCollide(dxGeom* p0, dxGeom* p1, int p2, dContactGeom* p3, int p4);
+
+    /// <summary>
+    /// p2 is called with p1 for each pair of geoms in the space that may touch; spaces inside the
+    /// space are passed to it as geoms.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dSpaceCollide(dxSpace* p0, void* p1, delegate* unmanaged[Cdecl]<void*, dxGeom*, dxGeom*, void> p2);
 
     /// <summary>
     /// Two geoms are tested only when either one's category bits meet the other's collide bits.

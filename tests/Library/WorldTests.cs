@@ -4,6 +4,7 @@ using Xunit;
 
 namespace Skill.Ode.Tests.Library
 {
+    [Collection("Ode")]
     public class WorldTests
     {
         [Fact]

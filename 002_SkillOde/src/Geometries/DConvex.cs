@@ -1,3 +1,4 @@
+using System;
 using System.Reflection;
 using Skill.Ode.Native;
 
@@ -7,16 +8,31 @@ namespace Skill.Ode.Geometries
 	public unsafe class DConvex : DGeometry
 	{
 		/// <summary>
-		/// The native pointer is not used here; the base is built with null.
+		/// ODE reads these arrays for the geom's whole life without copying them, so they are kept
+		/// as copies that the garbage collector never moves.
 		/// </summary>
-		internal DConvex(dxGeom* instance):base(null)
+		internal float[] _Planes, _Points;
+		internal uint[] _Polygons;
+
+		/// <summary>
+		/// Creates a convex hull in space (null: in no space) from planecount planes (a, b, c, d
+		/// each), pointcount points (x, y, z each) and, for each plane, its vertex count followed by
+		/// its point indices.
+		/// </summary>
+		public DConvex(DSpace space, float[] planes, uint planecount, float[] points, uint pointcount, uint[] polygons):base(space)
 		{
 			bool created = false;
 			try
 			{
-				// Registers with the parent space only when one has been set.
-				if ((_Container != null))
-					_Container.AddSpace(this);
+				_Planes = GC.AllocateArray<float>(planes.Length, true);
+				planes.CopyTo(_Planes, 0);
+				_Points = GC.AllocateArray<float>(points.Length, true);
+				points.CopyTo(_Points, 0);
+				_Polygons = GC.AllocateArray<uint>(polygons.Length, true);
+				polygons.CopyTo(_Polygons, 0);
+				fixed (float* pl = _Planes, pt = _Points)
+				fixed (uint* po = _Polygons)
+					_Create(Module1.dCreateConvex(_SpaceOf(space), pl, planecount, pt, pointcount, po));
 				created = true;
 			}
 			finally
