@@ -37,6 +37,8 @@ namespace Skill.Ode
                     _SetPointer(Module1.dHashSpaceCreate(null), true);
                 }
                 _Container = space;
+                // Listed by its parent, whose dispose then disowns it as ODE destroys it.
+                space?.AddSpace(this);
                 success = true;
             }
             finally

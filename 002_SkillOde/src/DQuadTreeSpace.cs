@@ -21,6 +21,8 @@ namespace Skill.Ode
 					this._SetPointer(NSpace.dQuadTreeSpaceCreate(null, center._This, extents._This, (int)(depth)), true);
 				// The parent is recorded only after native creation succeeds.
 				this._Container = space;
+				// Listed by its parent, whose dispose then disowns it as ODE destroys it.
+				space?.AddSpace(this);
 				created = true;
 			}
 			finally

@@ -27,6 +27,8 @@ namespace Skill.Ode
 				else
 					this._SetPointer(NSpace.dSimpleSpaceCreate(null), true);
 				this._Container = space;
+				// Listed by its parent, whose dispose then disowns it as ODE destroys it.
+				space?.AddSpace(this);
 				created = true;
 			}
 			finally

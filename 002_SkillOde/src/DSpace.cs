@@ -257,17 +257,14 @@ namespace Skill.Ode
         public unsafe void Clean()
         {
 
-            DGeometry geometry = null;
             if (IsSpace)
             {
 
                 Module1.dSpaceClean(_Space());
-                // Assumes every child is a DGeometry. Add is the only public path that fills
-                // _Spaces, so the cast holds for entries added through it.
+                // Children may be geoms or spaces created inside this one.
                 foreach (DSpace item in _Spaces.Values)
                 {
-                    geometry = (DGeometry)item;
-                    geometry._Container = null;
+                    item._Container = null;
                 }
                 _Spaces.Clear();
             }

@@ -567,6 +567,7 @@ internal partial class Module1
         d = null;
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe float HeightfieldGetHeight_Callback(void* p_user_data, int x, int z)
     {
         Skill.Ode.Geometries.DHeightfieldData dHeightfieldData;
@@ -590,6 +591,7 @@ internal partial class Module1
         return result;
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe int _TriCallback(dxGeom* TriMesh, dxGeom* RefObject, int TriangleIndex)
     {
         DIUnmanagedPointer d = null;
@@ -619,6 +621,7 @@ internal partial class Module1
         return result;
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe void _TriArrayCallback(dxGeom* TriMesh, dxGeom* RefObject, int* TriIndices, int TriCount)
     {
         int num;
@@ -652,6 +655,7 @@ internal partial class Module1
         }
     }
 
+    [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
     internal static unsafe int _TriRayCallback(dxGeom* TriMesh, dxGeom* Ray, int TriangleIndex, float u, float v)
     {
         DIUnmanagedPointer d = null;

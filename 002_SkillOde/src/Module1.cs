@@ -1471,6 +1471,29 @@ internal partial class Module1
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe dxGeom* dCreateTriMesh(dxSpace* p0, dxTriMeshData* p1, void* p2, void* p3, void* p4);
 
+    /// <summary>
+    /// p1 is called with the mesh, the other geom and each triangle they may touch; a 0 result
+    /// drops that triangle. Null removes the callback.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dGeomTriMeshSetCallback(dxGeom* p0, delegate* unmanaged[Cdecl]<dxGeom*, dxGeom*, int, int> p1);
+
+    /// <summary>
+    /// p1 is called once per collision with the indices and count of the triangles found.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dGeomTriMeshSetArrayCallback(dxGeom* p0, delegate* unmanaged[Cdecl]<dxGeom*, dxGeom*, int*, int, void> p1);
+
+    /// <summary>
+    /// p1 is called with the mesh, the ray, the triangle hit and the hit's u, v; a 0 result
+    /// ignores that hit.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dGeomTriMeshSetRayCallback(dxGeom* p0, delegate* unmanaged[Cdecl]<dxGeom*, dxGeom*, int, float, float, int> p1);
+
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomCylinderSetParams(dxGeom* p0, float p1, float p2);
@@ -1485,7 +1508,7 @@ internal partial class Module1
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint dGeomGetCollideBits(dxGeom* p0);
+    public static extern unsafe nuint dGeomGetCollideBits(dxGeom* p0);
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -1544,7 +1567,7 @@ internal partial class Module1
     /// </summary>
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe uint dGeomGetCategoryBits(dxGeom* p0);
+    public static extern unsafe nuint dGeomGetCategoryBits(dxGeom* p0);
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -1579,7 +1602,7 @@ internal partial class Module1
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void dGeomSetCollideBits(dxGeom* p0, uint p1);
+    public static extern unsafe void dGeomSetCollideBits(dxGeom* p0, nuint p1);
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
@@ -1619,7 +1642,7 @@ internal partial class Module1
 
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
-    public static extern unsafe void dGeomSetCategoryBits(dxGeom* p0, uint p1);
+    public static extern unsafe void dGeomSetCategoryBits(dxGeom* p0, nuint p1);
 
     /// <summary>
     /// This returns a pointer into the geom's storage, not a copy. It changes when the geom or its
@@ -1649,6 +1672,14 @@ internal partial class Module1
     [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
     [SuppressUnmanagedCodeSecurity]
     public static extern unsafe void dGeomHeightfieldDataBuildSingle(dxHeightfieldData* p0, float* p1, int p2, float p3, float p4, int p5, int p6, float p7, float p8, float p9, int p10);
+
+    /// <summary>
+    /// As dGeomHeightfieldDataBuildSingle, but each height is asked from p2, called with p1 and the
+    /// sample's x and z indices.
+    /// </summary>
+    [DllImport("ode", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
+    [SuppressUnmanagedCodeSecurity]
+    public static extern unsafe void dGeomHeightfieldDataBuildCallback(dxHeightfieldData* p0, void* p1, delegate* unmanaged[Cdecl]<void*, int, int, float> p2, float p3, float p4, int p5, int p6, float p7, float p8, float p9, int p10);
 
     /// <summary>
     /// Destroy this only after every heightfield geom using it is destroyed.

@@ -280,7 +280,7 @@ namespace Skill.Ode.Geometries
         {
             get
             {
-                return IsSpace ? 0x0 : Module1.dGeomGetCategoryBits(_Geom());
+                return IsSpace ? 0x0 : (uint)Module1.dGeomGetCategoryBits(_Geom());
             }
             set
             {
@@ -297,7 +297,7 @@ namespace Skill.Ode.Geometries
         {
             get
             {
-                return IsSpace ? 0x0 : Module1.dGeomGetCollideBits(_Geom());
+                return IsSpace ? 0x0 : (uint)Module1.dGeomGetCollideBits(_Geom());
             }
             set
             {

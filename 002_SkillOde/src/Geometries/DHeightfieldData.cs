@@ -8,7 +8,7 @@ namespace Skill.Ode.Geometries
 	/// Heightfield data that either stores heights in a native float array or supplies them through
 	/// a callback.
 	/// </summary>
-	public unsafe class DHeightfieldData:IDisposable,DIUnmanagedPointer
+	public unsafe class DHeightfieldData:IDisposable,DIRegisteredObject
 	{
 		internal Boolean _Free;
 		internal Boolean _Disposed;
@@ -40,12 +40,63 @@ namespace Skill.Ode.Geometries
 			this._SetPointer(instance, false);
 		}
 
+		/// <summary>
+		/// Heights (widthSamples by depthSamples, x varying fastest) are copied to a native array
+		/// this object owns and ODE reads in place, so writes through the indexer reach ODE.
+		/// </summary>
+		public DHeightfieldData(float[] heights, float width, float depth, Int32 widthSamples, Int32 depthSamples, float scale, float offset, float thickness, Boolean wrap)
+		{
+			_Build(width, depth, widthSamples, depthSamples, scale, offset, thickness, wrap);
+			_HeightData = Module1.NewFloats(_Length);
+			Marshal.Copy(heights, 0, new IntPtr(_HeightData), _Length);
+			Module1.dGeomHeightfieldDataBuildSingle(_This, _HeightData, 0, width, depth, widthSamples, depthSamples, scale, offset, thickness, wrap ? 1 : 0);
+		}
+
+		/// <summary>
+		/// Each height is asked from callback, with userData and the sample's x and z indices; the
+		/// data is registered so that ODE's calls find it.
+		/// </summary>
+		public DHeightfieldData(DHeightfieldGetHeight callback, Object userData, float width, float depth, Int32 widthSamples, Int32 depthSamples, float scale, float offset, float thickness, Boolean wrap)
+		{
+			_Build(width, depth, widthSamples, depthSamples, scale, offset, thickness, wrap);
+			_Callback = callback;
+			_UserData = userData;
+			DRegisteredObjects.Add(this);
+			Module1.dGeomHeightfieldDataBuildCallback(_This, _This, &Module1.HeightfieldGetHeight_Callback, width, depth, widthSamples, depthSamples, scale, offset, thickness, wrap ? 1 : 0);
+		}
+
+		void _Build(float width, float depth, Int32 widthSamples, Int32 depthSamples, float scale, float offset, float thickness, Boolean wrap)
+		{
+			_SetPointer(Module1.dGeomHeightfieldDataCreate(), true);
+			_Length = widthSamples * depthSamples;
+			_Width = width;
+			_Depth = depth;
+			_WidthSamples = widthSamples;
+			_DepthSamples = depthSamples;
+			_Scale = scale;
+			_Offset = offset;
+			_Thickness = thickness;
+			_Wrap = wrap;
+		}
+
+		public Boolean IsRegistered
+		{
+			get
+			{
+				return DRegisteredObjects.Get(UnmanagedPointer) != null;
+			}
+		}
+
+		public String Name { get; set; }
+
 		protected virtual void CollectManagedMemory()
 		{
 			// Releases the callback and its user state so they no longer stay reachable from this
 			// object.
 			this._Callback = default(DHeightfieldGetHeight);
 			this._UserData = default(Object);
+			// Callback-built data leaves the registry that ODE's height calls read.
+			DRegisteredObjects.Remove(this);
 		}
 
 		public virtual Boolean Disposed
@@ -96,9 +147,9 @@ namespace Skill.Ode.Geometries
 		}
 
 		/// <summary>
-		/// Row x is multiplied by _WidthSamples: with 4 width samples, [2, 1] reads offset 2 * 4 +
-		/// 1 = 9. Without a height array it asks the callback, and with neither it returns
-		/// MinHeight.
+		/// Row z is multiplied by _WidthSamples, as ODE reads: with 4 width samples, [2, 1] reads
+		/// offset 2 + 1 * 4 = 6. Without a height array it asks the callback, and with neither it
+		/// returns MinHeight.
 		/// </summary>
 		public float this[Int32 x, Int32 z]
 		{
@@ -106,7 +157,7 @@ namespace Skill.Ode.Geometries
 			{
 				float ret;
 				if (_HeightData != null)
-					ret = *(float*)(((float *)(_HeightData)) + ((((x * _WidthSamples) + z))));
+					ret = *(float*)(((float *)(_HeightData)) + ((((z * _WidthSamples) + x))));
 				else if (_Callback != null)
 					ret = (float)_Callback(_UserData, x, z);
 				else
@@ -117,7 +168,7 @@ namespace Skill.Ode.Geometries
 			set
 			{
 				if ((_HeightData != null))
-					*(float*)(((float *)(_HeightData)) + ((((x * _WidthSamples) + z)))) = value;
+					*(float*)(((float *)(_HeightData)) + ((((z * _WidthSamples) + x)))) = value;
 			}
 		}
 

@@ -26,6 +26,17 @@ namespace Skill.Ode.Geometries
 			this._SetPointer(instance, false);
 		}
 
+		/// <summary>
+		/// Allocates triangleCount triangles; this instance owns the memory and deletes it on
+		/// dispose.
+		/// </summary>
+		public DIndexBuffer(Int32 triangleCount)
+		{
+			this._SetPointer((UInt32*)Module1.@new((nuint)(triangleCount * TriangleStride)), true);
+			this.triangleCount = triangleCount;
+			this.sizeInByte = triangleCount * TriangleStride;
+		}
+
 		protected void CollectManagedMemory()
 		{
 		}

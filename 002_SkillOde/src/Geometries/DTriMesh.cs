@@ -44,7 +44,7 @@ namespace Skill.Ode.Geometries
         /// <value>
         /// The Callback value
         /// </value>
-        public DTriCallback Callback
+        public unsafe DTriCallback Callback
         {
             get
             {
@@ -59,6 +59,15 @@ namespace Skill.Ode.Geometries
                 }
                 return result;
             }
+            set
+            {
+                if (!this.IsSpace)
+                {
+                    // ODE calls Module1's _TriCallback only while a managed callback is set.
+                    this.callback = value;
+                    Module1.dGeomTriMeshSetCallback(this._Geom(), value != null ? &Module1._TriCallback : null);
+                }
+            }
         } 
         #endregion
         #region ArrayCallback
@@ -68,7 +77,7 @@ namespace Skill.Ode.Geometries
         /// <value>
         /// The ArrayCallback value
         /// </value>
-        public DTriArrayCallback ArrayCallback
+        public unsafe DTriArrayCallback ArrayCallback
         {
             get
             {
@@ -83,6 +92,15 @@ namespace Skill.Ode.Geometries
                 }
                 return result;
             }
+            set
+            {
+                if (!this.IsSpace)
+                {
+                    // ODE calls Module1's _TriArrayCallback only while a managed callback is set.
+                    this.arrayCallback = value;
+                    Module1.dGeomTriMeshSetArrayCallback(this._Geom(), value != null ? &Module1._TriArrayCallback : null);
+                }
+            }
         } 
         #endregion
         #region RayCallback
@@ -92,7 +110,7 @@ namespace Skill.Ode.Geometries
         /// <value>
         /// The RayCallback value
         /// </value>
-        public DTriRayCallback RayCallback
+        public unsafe DTriRayCallback RayCallback
         {
             get
             {
@@ -106,6 +124,15 @@ namespace Skill.Ode.Geometries
                     result = this.rayCallback;
                 }
                 return result;
+            }
+            set
+            {
+                if (!this.IsSpace)
+                {
+                    // ODE calls Module1's _TriRayCallback only while a managed callback is set.
+                    this.rayCallback = value;
+                    Module1.dGeomTriMeshSetRayCallback(this._Geom(), value != null ? &Module1._TriRayCallback : null);
+                }
             }
         } 
         #endregion

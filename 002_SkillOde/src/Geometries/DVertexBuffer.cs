@@ -27,6 +27,16 @@ namespace Skill.Ode.Geometries {
             _SetPointer(instance, false);
         }
 
+        /// <summary>
+        /// Allocates vertexCount vertices, cleared to zero; this instance owns the memory and
+        /// deletes it on dispose.
+        /// </summary>
+        public unsafe DVertexBuffer(int vertexCount) {
+            _SetPointer(Module1.NewFloats(vertexCount * 3), true);
+            this.vertexCount = vertexCount;
+            sizeInByte = vertexCount * VertexStride;
+        }
+
         ~DVertexBuffer() {
             Dispose(false);
         }
