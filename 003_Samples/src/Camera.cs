@@ -512,4 +512,13 @@ namespace Samples
 			}
 		}
 	}
+
+	/// <summary>
+	/// Whether the camera keeps its position and turns its target, or keeps its target.
+	/// </summary>
+	public enum CameraStyle
+	{
+		PositionBased,
+		TargetBased
+	}
 }

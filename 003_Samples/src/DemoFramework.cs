@@ -517,4 +517,24 @@ namespace Samples
 
 		#endregion
     }
+
+    /// <summary>
+    /// A text drawn for one frame.
+    /// </summary>
+    public class DisplayString
+    {
+        public string Text { get; set; }
+        public Vector2 Position { get; set; }
+        public Color Color { get; set; }
+    }
+
+    /// <summary>
+    /// A line drawn for one frame, in world space.
+    /// </summary>
+    public class DisplayLine
+    {
+        public Vector3 From { get; set; }
+        public Vector3 To { get; set; }
+        public Color Color { get; set; }
+    }
 }

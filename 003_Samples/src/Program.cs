@@ -38,6 +38,9 @@ namespace Samples
                 MenuApp chain2 = new MenuApp("Chain2", new Demos.Chain2(this));
                 Menu.Root.Add(chain2);
 
+                MenuApp crash = new MenuApp("Crash", new Demos.Crash(this));
+                Menu.Root.Add(crash);
+
 
                 MenuApp hinge = new MenuApp("Hinge", new Demos.Hinge(this));
                 Menu.Root.Add(hinge);

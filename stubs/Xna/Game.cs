@@ -32,6 +32,15 @@ namespace Microsoft.Xna.Framework
 {
     public class GameTime
     {
+        public GameTime()
+        {
+        }
+
+        public GameTime(TimeSpan totalRealTime, TimeSpan elapsedRealTime, TimeSpan totalGameTime, TimeSpan elapsedGameTime)
+        {
+            ElapsedGameTime = elapsedGameTime;
+        }
+
         public TimeSpan ElapsedGameTime { get; internal set; }
     }
 

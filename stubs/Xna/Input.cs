@@ -33,6 +33,11 @@ namespace Microsoft.Xna.Framework.Input
     {
         private ulong bits0, bits1, bits2, bits3; // one bit per key value 0..255
 
+        public KeyboardState(params Keys[] keys)
+            : this((IEnumerable<Keys>)keys)
+        {
+        }
+
         internal KeyboardState(IEnumerable<Keys> keys)
         {
             bits0 = bits1 = bits2 = bits3 = 0;

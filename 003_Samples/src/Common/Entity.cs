@@ -61,5 +61,15 @@ namespace Samples.Common
 			if(Display != null)
 				Display.Transform = Geometry.WorldMatrix.ToXna();
 		}
+
+		/// <summary>
+		/// Disposes the geometry.
+		/// </summary>
+		public virtual void Dispose()
+		{
+			if (Geometry != null)
+				Geometry.Dispose();
+			Geometry = null;
+		}
 	}
 }

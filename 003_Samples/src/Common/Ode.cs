@@ -17,8 +17,8 @@ namespace Samples.Common
         {
             if (!DOde.IsInitialized)
             {
-                DOde.Initialize2(DOde.DInitializeOdeFlags.MANUAL_THREAD_CLEANUP);
-                DOde.AllocateDataForThread(DOde.DAllocateOdeDataFlags.ALL);
+                DOde.Initialize2(DOde.DInitializeOdeFlags.ManualThreadCleanup);
+                DOde.AllocateDataForThread(DOde.DAllocateOdeDataFlags.MaskAll);
             }
 
             World = new DWorld();

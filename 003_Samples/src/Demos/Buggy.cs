@@ -76,7 +76,7 @@ namespace Samples.Demos
 
                     // Unbounded friction with a 0.1 slip in both directions, plus soft ERP and
                     // CFM, gives a springy contact that can slide a little.
-                    ci.Surface.Mode = DSurfaceParametersMode.Slip1 | DSurfaceParametersMode.Slip2 | DSurfaceParametersMode.SoftErp | DSurfaceParametersMode.SoftCfm
+                    ci.Surface.Mode = DSurfaceParametersMode.Slip1 | DSurfaceParametersMode.Slip2 | DSurfaceParametersMode.SoftERP | DSurfaceParametersMode.SoftCFM
                                       | DSurfaceParametersMode.Approx1_1 | DSurfaceParametersMode.Approx1_2;
 
                     ci.Surface.Mu = float.PositiveInfinity;
@@ -168,7 +168,7 @@ namespace Samples.Demos
 
             // Velocity2 and Fmax2 drive the spin about Axis2 with torque limited to 0.1.
             joint[0].SetParam(DJointParameters.Velocity2, -speed);
-            joint[0].SetParam(DJointParameters.Fmax2, 0.1f);
+            joint[0].SetParam(DJointParameters.FMax2, 0.1f);
             // Steering works as a proportional controller. The error is clamped to ±0.1 and then
             // multiplied by 10, so the turn rate stays within ±1 rad/s. For example, an error of
             // 0.05 gives 0.5.
@@ -181,10 +181,10 @@ namespace Samples.Demos
             v *= 10.0f;
 
             joint[0].SetParam(DJointParameters.Velocity, v);
-            joint[0].SetParam(DJointParameters.Fmax, 0.2f);
+            joint[0].SetParam(DJointParameters.FMax, 0.2f);
             joint[0].SetParam(DJointParameters.LoStop, -0.75f);
             joint[0].SetParam(DJointParameters.HiStop, 0.75f);
-            joint[0].SetParam(DJointParameters.Fudge_Factor, 0.1f);
+            joint[0].SetParam(DJointParameters.FudgeFactor, 0.1f);
 
             // Contacts must be created before Step and removed after it, otherwise they pile up in
             // the group.

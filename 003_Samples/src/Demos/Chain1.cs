@@ -48,7 +48,7 @@ namespace Samples.Demos
 				return;
 			}
 
-			contact[0].Surface.Mode = DSurfaceParametersMode.None;
+			contact[0].Surface.Mode = DSurfaceParametersMode.Approx0;
 			// Low friction lets the spheres slide on the ground and on each other.
 			contact[0].Surface.Mu = 0.1f;
 			contact[0].Surface.Mu2 = 0;

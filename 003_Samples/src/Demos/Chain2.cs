@@ -47,7 +47,7 @@ namespace Samples.Demos
 				return;
 			}
 
-			contact[0].Surface.Mode = DSurfaceParametersMode.None;
+			contact[0].Surface.Mode = DSurfaceParametersMode.Approx0;
 			// In ODE, a maximal Mu gives contacts with no sliding.
 			contact[0].Surface.Mu = float.MaxValue;
 

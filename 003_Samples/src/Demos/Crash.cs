@@ -6,6 +6,7 @@ using Skill;
 using Skill.Ode.Geometries;
 using Skill.Ode;
 using Skill.Ode.Joints;
+using Skill.Ode.Extension;
 
 using Vector3 = Skill.Ode.DVector3;
 using Quaternion = Skill.Ode.DQuaternion;
@@ -92,6 +93,9 @@ namespace Samples.Demos
         private float speed;
         private float cannon_angle = 0;
         private float cannon_elevation = -1.2f;
+        private System.Collections.Generic.List<DGeometry> shownGeoms = new System.Collections.Generic.List<DGeometry>();
+        private System.Collections.Generic.List<DisplayGeometry> displays = new System.Collections.Generic.List<DisplayGeometry>();
+        private System.Collections.Generic.List<IDisposable> fixedParts = new System.Collections.Generic.List<IDisposable>();
         #endregion
         #region Collision
         DNearCallback callback;
@@ -113,10 +117,10 @@ namespace Samples.Demos
             {
                 for (i = 0; i < n; i++)
                 {
-                    contacts[i].Surface.Mode = (DSurfaceParametersMode.Slip1 | DSurfaceParametersMode.Slip2 | DSurfaceParametersMode.ApproximateOne | DSurfaceParametersMode.SoftErp | DSurfaceParametersMode.SoftCfm);
+                    contacts[i].Surface.Mode = (DSurfaceParametersMode.Slip1 | DSurfaceParametersMode.Slip2 | DSurfaceParametersMode.Approx1 | DSurfaceParametersMode.SoftERP | DSurfaceParametersMode.SoftCFM);
                     // Any contact that involves a sphere (wheels or ball) gets high friction for
                     // grip; box on box or box on plane gets 0.5.
-                    if (o1.ClassID == DGeometryClasses.Sphere || o2.ClassID == DGeometryClasses.Sphere)
+                    if (o1.ClassID == (int)OdeClassses.SphereClass || o2.ClassID == (int)OdeClassses.SphereClass)
                     {
                         contacts[i].Surface.Mu = 20;
                     }
@@ -164,6 +168,7 @@ namespace Samples.Demos
             body[bodyI].Mass = m;
             box[boxI] = new DBox(space, LENGTH, HEIGHT, WIDTH);
             box[boxI].Body = body[bodyI];
+            Show(box[boxI], new DisplayBox(Framework.GraphicsDevice, Color.Blue, new Microsoft.Xna.Framework.Vector3(LENGTH, HEIGHT, WIDTH)));
 
             // create wheel bodies
             Quaternion quaternion = Quaternion.FromAxisAndAngle(1, 0, 0, (float)(Math.PI * 0.5f));
@@ -176,6 +181,7 @@ namespace Samples.Demos
                 body[bodyI + k].Mass = m;
                 sphere[sphereI + k - 1] = new DSphere(space, RADIUS);
                 sphere[sphereI + k - 1].Body = body[bodyI + k];
+                Show(sphere[sphereI + k - 1], new DisplaySphere(Framework.GraphicsDevice, Color.Green, RADIUS));
             }
             // Wheels sit at the lower chassis edge, 0.4 of the length from centre less half a
             // radius: 1.4 - 0.25 = 1.15 along X, and 1.25 to either side in Z.
@@ -213,6 +219,8 @@ namespace Samples.Demos
             DFixed j = new DFixed(world, null);
             j.Attach(body[bodyI], fixedBody);
             j.SetFixed();
+            fixedParts.Add(j);
+            fixedParts.Add(fixedBody);
 
             bodyI += 5;
             jointI += 4;
@@ -291,6 +299,7 @@ namespace Samples.Demos
                     wall_bodies[wb].Mass = m;
                     wall_boxes[wb] = new DBox(space, 1, 1, 1);
                     wall_boxes[wb].Body = wall_bodies[wb];
+                    Show(wall_boxes[wb], new DisplayBox(Framework.GraphicsDevice, wallColor ? Color.Gold : Color.Gray, new Microsoft.Xna.Framework.Vector3(1, 1, 1)));
                     wb++;
                 }
             }
@@ -301,6 +310,26 @@ namespace Samples.Demos
             cannon_ball_body.Mass = m;
             cannon_ball_geom.Body = cannon_ball_body;
             cannon_ball_body.Position = new Vector3(CANNON_X, CANNON_BALL_RADIUS, CANNON_Z);
+            Show(cannon_ball_geom, new DisplaySphere(Framework.GraphicsDevice, Color.White, CANNON_BALL_RADIUS));
+            UpdateDisplays();
+        }
+
+        /// <summary>
+        /// Draws geom with display, which follows the geom after each step.
+        /// </summary>
+        private void Show(DGeometry geom, DisplayGeometry display)
+        {
+            shownGeoms.Add(geom);
+            displays.Add(display);
+            Framework.Add(display);
+        }
+
+        private void UpdateDisplays()
+        {
+            for (int i = 0; i < displays.Count; i++)
+            {
+                displays[i].Transform = shownGeoms[i].WorldMatrix.ToXna();
+            }
         }
         #endregion
 
@@ -323,12 +352,12 @@ namespace Samples.Demos
                 joint[i].Body2.Enable();
             }
 
-            // With doFast, which Initialize sets, collisions are found but the world is never
-            // stepped, so nothing moves.
+            // With doFast, which Initialize sets, the world takes ODE's faster iterative step.
             if (doFast)
             {
                 space.NearCallback = callback;
                 space.Collide(null);
+                world.QuickStep(0.05f);
 
                 contactgroup.Empty();
             }
@@ -379,6 +408,7 @@ namespace Samples.Demos
                     }
                 }
             }
+            UpdateDisplays();
 
         }
 
@@ -388,8 +418,8 @@ namespace Samples.Demos
 
             // The ODE setup is done per Initialize and undone by DOde.Close in Quit; the calls
             // must stay paired.
-            DOde.Initialize2(DOde.DInitializeOdeFlags.AllowInternalThreading);
-            DOde.AllocateDataForThread(DOde.DAllocateOdeDataFlags.All);
+            DOde.Initialize2(DOde.DInitializeOdeFlags.ManualThreadCleanup);
+            DOde.AllocateDataForThread(DOde.DAllocateOdeDataFlags.MaskAll);
 
             bodies = 0;
             joints = 0;
@@ -400,6 +430,14 @@ namespace Samples.Demos
 
         public override void Quit()
         {
+            // The car joints and hidden bodies are not in a group or a space: they go first.
+            for (int i = 0; i < joints; i++)
+                joint[i].Dispose();
+            foreach (IDisposable part in fixedParts)
+                part.Dispose();
+            fixedParts.Clear();
+            shownGeoms.Clear();
+            displays.Clear();
 
             contactgroup.Dispose();
 
