@@ -24,26 +24,13 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public class SpriteFont
     {
-        private readonly float size;
-
         /// <param name="size">The Size of the .spritefont description.</param>
         internal SpriteFont(float size)
         {
-            this.size = size;
             LineSpacing = (int)Math.Ceiling(size);
         }
 
         public int LineSpacing { get; private set; }
-
-        /// <summary>A plausible size: longest line's chars * Size * 0.6 wide, LineSpacing per line high.</summary>
-        public Vector2 MeasureString(string text)
-        {
-            string[] lines = text.Split('\n');
-            int longest = 0;
-            foreach (string line in lines)
-                longest = Math.Max(longest, line.TrimEnd('\r').Length);
-            return new Vector2(longest * size * 0.6f, lines.Length * LineSpacing);
-        }
     }
 
     public class SpriteBatch : GraphicsResource
