@@ -6,7 +6,7 @@ using Skill;
 using Skill.Ode.Geometries;
 using Skill.Ode;
 using Skill.Ode.Joints;
-using Skill.Ode.Extension;
+using Samples.Common;
 
 using Vector3 = Skill.Ode.DVector3;
 using Quaternion = Skill.Ode.DQuaternion;
@@ -93,8 +93,7 @@ namespace Samples.Demos
         private float speed;
         private float cannon_angle = 0;
         private float cannon_elevation = -1.2f;
-        private System.Collections.Generic.List<DGeometry> shownGeoms = new System.Collections.Generic.List<DGeometry>();
-        private System.Collections.Generic.List<DisplayGeometry> displays = new System.Collections.Generic.List<DisplayGeometry>();
+        private System.Collections.Generic.List<Entity<DGeometry>> shown = new System.Collections.Generic.List<Entity<DGeometry>>();
         private System.Collections.Generic.List<IDisposable> fixedParts = new System.Collections.Generic.List<IDisposable>();
         #endregion
         #region Collision
@@ -319,16 +318,16 @@ namespace Samples.Demos
         /// </summary>
         private void Show(DGeometry geom, DisplayGeometry display)
         {
-            shownGeoms.Add(geom);
-            displays.Add(display);
+            // The space disposes the geoms, so these entities are only cleared, never disposed.
+            shown.Add(new Entity<DGeometry>(world, geom) { Display = display });
             Framework.Add(display);
         }
 
         private void UpdateDisplays()
         {
-            for (int i = 0; i < displays.Count; i++)
+            foreach (Entity<DGeometry> e in shown)
             {
-                displays[i].Transform = shownGeoms[i].WorldMatrix.ToXna();
+                e.UpdateDisplay();
             }
         }
         #endregion
@@ -436,8 +435,7 @@ namespace Samples.Demos
             foreach (IDisposable part in fixedParts)
                 part.Dispose();
             fixedParts.Clear();
-            shownGeoms.Clear();
-            displays.Clear();
+            shown.Clear();
 
             contactgroup.Dispose();
 
