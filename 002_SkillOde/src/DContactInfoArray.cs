@@ -31,12 +31,13 @@ namespace Skill.Ode
         }
 
         /// <summary>
-        /// Allocates count native contacts, owned and deleted on disposal, each wrapped by an
+        /// Allocates count native contacts, cleared, owned and deleted on disposal, each wrapped by an
         /// element of _Array.
         /// </summary>
         public unsafe DContactInfoArray(int count)
         {
             this._SetPointer((dContact*) Module1.@new((nuint) (count * DContactInfo.SizeInBytes)), true);
+            NativeMemory.Clear(this._This, (nuint) (count * DContactInfo.SizeInBytes));
             this._Array = new DContactInfo[count];
             for (int i = 0; i < count; i++)
             {

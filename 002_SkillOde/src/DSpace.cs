@@ -261,9 +261,10 @@ namespace Skill.Ode
             {
 
                 Module1.dSpaceClean(_Space());
-                // Children may be geoms or spaces created inside this one.
+                // Children may be geoms or spaces created inside this one; each leaves the native space too.
                 foreach (DSpace item in _Spaces.Values)
                 {
+                    Module1.dSpaceRemove(_Space(), (dxGeom*)item._This);
                     item._Container = null;
                 }
                 _Spaces.Clear();

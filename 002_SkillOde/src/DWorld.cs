@@ -350,8 +350,7 @@ namespace Skill.Ode
 			{
 				bool ret;
 				
-				// Any engine value other than 1 reads as false.
-				ret = ( dWorldGetAutoDisableFlag( _This ) == 1 ) ? true : false;
+				ret = ( dWorldGetAutoDisableFlag( _This ) != 0 ) ? true : false;
 				
 				return ret;
 			}

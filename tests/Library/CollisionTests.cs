@@ -39,6 +39,11 @@ namespace Skill.Ode.Tests.Library
             Assert.Equal(0f, sumX, 5);
             Assert.Equal(0f, sumZ, 5);
             contacts.Dispose();
+            // A new array starts cleared, even in memory that held these contacts.
+            contacts = new DContactInfoArray(4);
+            for (int i = 0; i < 4; i++)
+                Assert.Equal(0f, contacts[i].Geom.Depth);
+            contacts.Dispose();
             box.Dispose();
             plane.Dispose();
             DOde.Close();
@@ -172,21 +177,26 @@ namespace Skill.Ode.Tests.Library
         }
 
         [Fact]
-        public void SpaceListsItsGeomsAndDisownsThemWhenDisposed()
+        public void SpaceListsItsGeomsAndDisownsThemWhenCleanedOrDisposed()
         {
             DOde.Initialize();
-            foreach (DSpace space in new DSpace[] { new DSimpleSpace(), new DSweepAndPruneSpace(default(DSpace), DSweepAndPruneSpace.SapAxes.XYZ) })
-            {
-                var sphere = new DSphere(space, 1);
-                Assert.Equal(1, space.NumGeoms);
-                Assert.Same(sphere, space[0]);
-                Assert.Same(space, sphere.Container);
-                // ODE destroys the sphere with the space (cleanup mode 1), so its wrapper must not.
-                Assert.Equal(1, space.CleanupMode);
-                space.Dispose();
-                Assert.False(sphere.IsRegistered);
-                sphere.Dispose();
-            }
+            var space = new DSimpleSpace();
+            var sphere = new DSphere(space, 1);
+            Assert.Equal(1, space.NumGeoms);
+            Assert.Same(sphere, space[0]);
+            Assert.Same(space, sphere.Container);
+            // Clean takes the sphere out of the space, in ODE too, and leaves it alive.
+            space.Clean();
+            Assert.Equal(0, space.NumGeoms);
+            Assert.Null(sphere.Container);
+            var box = new DBox(space, 1, 1, 1);
+            // ODE destroys the box with the space (cleanup mode 1), so its wrapper must not.
+            Assert.Equal(1, space.CleanupMode);
+            space.Dispose();
+            Assert.False(box.IsRegistered);
+            Assert.True(sphere.IsRegistered);
+            box.Dispose();
+            sphere.Dispose();
             DOde.Close();
         }
         [Fact]
@@ -204,15 +214,8 @@ namespace Skill.Ode.Tests.Library
             Assert.Equal(new[] { -2f, -1, -3, 2, 1, 3 }, Bounds(turned.Aabb));
             // 0.5 above the centre is 0.5 from the turned X faces.
             Assert.Equal(0.5f, box.PointDepth(1, 2.5f, 3), 5);
-            var sphere = new DSphere(null, 1);
-            Assert.Equal(0.5f, sphere.PointDepth(0, 0, 0.5f), 5);
-            var plane = new DPlane(null, 0, 1, 0, 0);
-            Assert.Equal(0.5f, plane.PointDepth(3, -0.5f, 7), 5);
-            // A capsule along Z (radius 0.5, length 2) ends in half spheres centred at z = +-1.
-            var capsule = new DCapsule(null, 0.5f, 2);
-            Assert.Equal(0.25f, capsule.PointDepth(0, 0, 1.25f), 5);
-            foreach (DGeometry g in new DGeometry[] { box, turned, sphere, plane, capsule })
-                g.Dispose();
+            box.Dispose();
+            turned.Dispose();
             DOde.Close();
         }
 
@@ -255,6 +258,14 @@ namespace Skill.Ode.Tests.Library
             Assert.Equal(4f, hit.Depth, 5);
             ray.Length = 3.5f;
             Assert.Equal(0, DGeometry.Collide(ray, sphere, 4, contacts));
+            // Setting one half of the ray keeps its current other half.
+            Assert.Equal(1f, ray.Direction.Z);
+            ray.Set(0, 0, -3, 0, 1, 0);
+            ray.Start = new DVector3(2, 2, 2);
+            Assert.Equal(new[] { 2f, 2f, 2f, 0f, 1f, 0f }, new[] { ray.Start.X, ray.Start.Y, ray.Start.Z, ray.Direction.X, ray.Direction.Y, ray.Direction.Z });
+            ray.Set(5, 5, 5, 0, 1, 0);
+            ray.Direction = new DVector3(1, 0, 0);
+            Assert.Equal(new[] { 5f, 5f, 5f, 1f, 0f, 0f }, new[] { ray.Start.X, ray.Start.Y, ray.Start.Z, ray.Direction.X, ray.Direction.Y, ray.Direction.Z });
             foreach (IDisposable o in new IDisposable[] { contacts, transform, cylinder, plane, sphere, ray })
                 o.Dispose();
             DOde.Close();

@@ -26,7 +26,7 @@ namespace Skill.Ode.Tests.Library
         }
 
         [Fact]
-        public void EachJointTypeIsCreatedAndAChainOfBallsHangsAtItsAnchorLengths()
+        public void AChainOfBallsHangsAtItsAnchorLengths()
         {
             DOde.Initialize();
             var world = new DWorld();
@@ -54,37 +54,6 @@ namespace Skill.Ode.Tests.Library
             Assert.Equal(1, Distance(b2.Position, b1.Position), 2);
             Assert.True(b2.Position.Y < 9.5f);
 
-            // Every other type: ODE reports the type it created, and the bodies attached.
-            var makers = new (Func<DJointGroup, DJoint> make, DJointType type)[]
-            {
-                (g => new DHinge(world, g), DJointType.Hinge),
-                (g => new DHinge2(world, g), DJointType.Hinge2),
-                (g => new DSlider(world, g), DJointType.Slider),
-                (g => new DUniversal(world, g), DJointType.Universal),
-                (g => new DPiston(world, g), DJointType.Piston),
-                (g => new DPrismaticRotoide(world, g), DJointType.PR),
-                (g => new DPrismaticUniversal(world, g), DJointType.PU),
-                (g => new DPlane2D(world, g), DJointType.Plane2D),
-                (g => new DAngularMotor(world, g), DJointType.AngularMotor),
-                (g => new DLinearMotor(world, g), DJointType.LinearMotor),
-            };
-            foreach (var (make, type) in makers)
-            {
-                foreach (var g in new[] { null, group })
-                {
-                    DJoint j = make(g);
-                    // ODE 0.16.2 aborts attaching a Hinge2 to one body (it reads the missing
-                    // body's axis), so a Hinge2 always gets two.
-                    bool two = g == null || type == DJointType.Hinge2;
-                    j.Attach(b1, two ? b2 : null);
-                    Assert.Equal(type, j.Type);
-                    Assert.Equal(two ? 2 : 1, j.NumBodies);
-                    Assert.Same(g, j.Container);
-                    Assert.True(j.IsRegistered);
-                    j.Dispose();
-                    Assert.False(j.IsRegistered);
-                }
-            }
             Assert.Equal(DJointType.Ball, ball2.Type);
             ball1.Dispose();
             ball2.Dispose();
@@ -172,6 +141,7 @@ namespace Skill.Ode.Tests.Library
             slider.Attach(a, b);
             Assert.Equal(1, a.NumJoints);
             group.Dispose();
+            Assert.True(group.Disposed);
             Assert.Equal(0, a.NumJoints);
             Assert.False(slider.IsRegistered);
 

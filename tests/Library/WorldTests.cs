@@ -138,6 +138,7 @@ namespace Skill.Ode.Tests.Library
             world.CFM = 1;
             world.AutoDisableFlag = true;
             world.AutoDisableSteps = 3;
+            Assert.True(world.AutoDisableFlag);
             var body = new DBody(world);
             Assert.Equal(1, body.AutoDisableFlag);
             Assert.Equal(3, body.AutoDisableSteps);

@@ -75,8 +75,8 @@ namespace Skill.Ode.Geometries
                 }
                 return ret;
             }
-            // When no direction is cached yet, the current ray is read first so the direction is
-            // kept unchanged while the start is replaced.
+            // The current ray is read first, into its own memory (value may be the cache), so the
+            // direction is kept unchanged while the start is replaced.
             set
             {
                 if (this.IsSpace)
@@ -84,16 +84,9 @@ namespace Skill.Ode.Geometries
                 }
                 else
                 {
-                    if ((_Direction == null))
-                    {
-                        _Direction = new DVector3();
-                        if ((_Start == null))
-                            _Start = new DVector3();
-                        Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
-                    }
-                    // A cached direction from an earlier read is reused as it is, so a direction
-                    // changed natively since then would be overwritten.
-                    Native.NGeometry.dGeomRaySet(_Geom(), value._This[0], value._This[1], value._This[2], _Direction._This[0], _Direction._This[1], _Direction._This[2]);
+                    float* start = stackalloc float[4], direction = stackalloc float[4];
+                    Native.NGeometry.dGeomRayGet(_Geom(), start, direction);
+                    Native.NGeometry.dGeomRaySet(_Geom(), value._This[0], value._This[1], value._This[2], direction[0], direction[1], direction[2]);
                 }
             }
         }
@@ -120,8 +113,7 @@ namespace Skill.Ode.Geometries
                 ;
                 return ret;
             }
-            // Mirrors the Start setter: the start is fetched only when it is not cached, then
-            // reused with the new direction.
+            // Mirrors the Start setter: the current start is read, then kept with the new direction.
             set
             {
                 if (this.IsSpace)
@@ -129,14 +121,9 @@ namespace Skill.Ode.Geometries
                 }
                 else
                 {
-                    if ((_Start == null))
-                    {
-                        _Start = new DVector3();
-                        if ((_Direction == null))
-                            _Direction = new DVector3();
-                        Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
-                    }
-                    Native.NGeometry.dGeomRaySet(_Geom(), _Start._This[0], _Start._This[1], _Start._This[2], value._This[0], value._This[1], value._This[2]);
+                    float* start = stackalloc float[4], direction = stackalloc float[4];
+                    Native.NGeometry.dGeomRayGet(_Geom(), start, direction);
+                    Native.NGeometry.dGeomRaySet(_Geom(), start[0], start[1], start[2], value._This[0], value._This[1], value._This[2]);
                 }
             }
         }

@@ -86,6 +86,7 @@ namespace Skill.Ode.Joints {
             }
             _Free = false;
             _This = null;
+            _Disposed = true;
         }
 
         public virtual unsafe IntPtr UnmanagedPointer {
