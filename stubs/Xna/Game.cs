@@ -5,21 +5,28 @@
 // Update, then Draw (skipped once Exit was called), with GameTime.ElapsedGameTime = 1/60 s
 // (166667 ticks, as XNA). After the loop: OnExiting, then UnloadContent.
 //
-// Keyboard (standard input): each line is one frame's keyboard, the Keys names on it (exact names,
-// separated by spaces) held down for that frame; an empty line is a frame with no key. At the start
-// of each frame the next waiting line is taken; if none is waiting (standard input is read on a
-// background thread), or after standard input ended, no key is down that frame. Unknown names are
-// reported on standard error and ignored. The mouse never has a button pressed.
+// Keyboard and mouse (standard input): each line is one frame's input, the Keys names on it (exact
+// names, separated by spaces) held down for that frame; an empty line is a frame with no key. On the
+// same line, `Mouse=X,Y` moves the pointer to pixel (X, Y), where it stays until moved again, and
+// `LeftButton` holds the left mouse button down during that frame. At the start of each frame the
+// next waiting line is taken; if none is waiting (standard input is read on a background thread),
+// or after standard input ended, no key or button is down that frame. Unknown names are reported
+// on standard error and ignored.
 //
 // Screen (standard output): after each frame that took an input line, what that frame drew:
 //   frame N                                  N = the number of the input line the frame took (1-based)
-//   <text>                                   one line per SpriteBatch.DrawString: the text itself
-//                                            (a line break inside it is written as \n)
-//   mesh 12 triangles at (1.00, 2.50, 0.00)  one line per GraphicsDevice.DrawIndexedPrimitives:
-//                                            primitive count, and M41..M43 of the World of the
-//                                            active BasicEffect (the one whose Begin or
-//                                            CurrentTechnique pass Begin is in force); without an
-//                                            active effect the " at (...)" part is left out
+//   <text> at (80.00, 90.00)                 one line per SpriteBatch.DrawString: the text itself
+//                                            (a line break inside it is written as \n) and the
+//                                            position it is drawn at, in pixels
+//   mesh 12 triangles at (1.00, 2.50, 0.00) on screen (400.00, 300.00)
+//                                            one line per GraphicsDevice.DrawIndexedPrimitives:
+//                                            primitive count, M41..M43 of the World of the active
+//                                            BasicEffect (the one whose Begin or CurrentTechnique
+//                                            pass Begin is in force), and that point projected
+//                                            through its View and Projection onto the 800x600
+//                                            screen, as XNA projects ("behind the camera" in
+//                                            place of "on screen (...)" when it is); without an
+//                                            active effect all after the count is left out
 // in the order drawn. Numbers use two decimals and '.'. Frames without an input line print nothing.
 using System;
 using System.Diagnostics;
@@ -32,15 +39,6 @@ namespace Microsoft.Xna.Framework
 {
     public class GameTime
     {
-        public GameTime()
-        {
-        }
-
-        public GameTime(TimeSpan totalRealTime, TimeSpan elapsedRealTime, TimeSpan totalGameTime, TimeSpan elapsedGameTime)
-        {
-            ElapsedGameTime = elapsedGameTime;
-        }
-
         public TimeSpan ElapsedGameTime { get; internal set; }
     }
 

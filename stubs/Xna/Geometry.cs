@@ -6,20 +6,17 @@ namespace Microsoft.Xna.Framework
     public struct Plane
     {
         public Vector3 Normal;
-        public float D;
 
-        internal Plane(float a, float b, float c, float d)
+        internal Plane(float a, float b, float c)
         {
             Normal = new Vector3(a, b, c);
-            D = d;
         }
 
-        /// <summary>Scales Normal to unit length and D with it; a zero normal gives NaN, as XNA.</summary>
+        /// <summary>Scales Normal to unit length; a zero normal gives NaN, as XNA.</summary>
         internal void Normalize()
         {
             float inv = 1f / (float)Math.Sqrt(Normal.X * Normal.X + Normal.Y * Normal.Y + Normal.Z * Normal.Z);
             Normal = Normal * inv;
-            D *= inv;
         }
     }
 
@@ -43,7 +40,7 @@ namespace Microsoft.Xna.Framework
             set
             {
                 matrix = value;
-                near = new Plane(-value.M13, -value.M23, -value.M33, -value.M43);
+                near = new Plane(-value.M13, -value.M23, -value.M33);
                 near.Normalize();
             }
         }

@@ -1,6 +1,7 @@
 // Stands in for XNA Framework 3.1 (renders no pixels): Color, GraphicsDevice, render states,
 // vertex/index buffers and declarations. They keep what they are given; the device only logs
-// DrawIndexedPrimitives calls for the text screen (see Game.cs).
+// DrawIndexedPrimitives calls for the text screen (see Game.cs), with where the shape's world
+// position falls on the 800x600 screen.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -99,6 +100,15 @@ namespace Microsoft.Xna.Framework.Graphics
             {
                 Matrix w = ActiveEffect.World;
                 line += " at (" + Format(w.M41) + ", " + Format(w.M42) + ", " + Format(w.M43) + ")";
+                // As XNA's Viewport.Project: clip = position * View * Projection, divided by its w.
+                Matrix m = ActiveEffect.View * ActiveEffect.Projection;
+                float x = w.M41 * m.M11 + w.M42 * m.M21 + w.M43 * m.M31 + m.M41;
+                float y = w.M41 * m.M12 + w.M42 * m.M22 + w.M43 * m.M32 + m.M42;
+                float clipW = w.M41 * m.M14 + w.M42 * m.M24 + w.M43 * m.M34 + m.M44;
+                if (clipW <= 0f)
+                    line += " behind the camera";
+                else
+                    line += " on screen (" + Format((x / clipW + 1f) * 0.5f * viewport.Width) + ", " + Format((1f - y / clipW) * 0.5f * viewport.Height) + ")";
             }
             FrameLog.Add(line);
         }
@@ -108,7 +118,7 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        private static string Format(float value)
+        internal static string Format(float value)
         {
             double rounded = Math.Round(value, 2, MidpointRounding.AwayFromZero);
             if (rounded == 0)

@@ -1,5 +1,5 @@
-// Stands in for XNA Framework 3.1 (renders no pixels): the keyboard is standard input, one line a
-// frame (format in Game.cs); the mouse never has a button pressed.
+// Stands in for XNA Framework 3.1 (renders no pixels): the keyboard and the mouse are standard
+// input, one line a frame (format in Game.cs).
 using System;
 using System.Collections.Concurrent;
 using System.Collections.Generic;
@@ -32,11 +32,6 @@ namespace Microsoft.Xna.Framework.Input
     public struct KeyboardState
     {
         private ulong bits0, bits1, bits2, bits3; // one bit per key value 0..255
-
-        public KeyboardState(params Keys[] keys)
-            : this((IEnumerable<Keys>)keys)
-        {
-        }
 
         internal KeyboardState(IEnumerable<Keys> keys)
         {
@@ -93,11 +88,13 @@ namespace Microsoft.Xna.Framework.Input
 
         /// <summary>
         /// Called at the start of each frame: takes the next waiting line as this frame's keys and
-        /// returns its 1-based line number, or 0 (no key down) when no line is waiting.
+        /// mouse and returns its 1-based line number, or 0 (no key or button down) when no line is
+        /// waiting.
         /// </summary>
         internal static int NextFrame()
         {
             string line;
+            Mouse.Current = new MouseState(Mouse.Current.X, Mouse.Current.Y, ButtonState.Released);
             if (!lines.TryDequeue(out line))
             {
                 current = new KeyboardState();
@@ -108,7 +105,13 @@ namespace Microsoft.Xna.Framework.Input
             foreach (string name in line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 Keys key;
-                if (Enum.TryParse(name, false, out key) && Enum.IsDefined(typeof(Keys), key) && key.ToString() == name)
+                string[] point = name.StartsWith("Mouse=") ? name.Substring(6).Split(',') : null;
+                int x, y;
+                if (name == "LeftButton")
+                    Mouse.Current = new MouseState(Mouse.Current.X, Mouse.Current.Y, ButtonState.Pressed);
+                else if (point != null && point.Length == 2 && int.TryParse(point[0], out x) && int.TryParse(point[1], out y))
+                    Mouse.Current = new MouseState(x, y, Mouse.Current.LeftButton);
+                else if (Enum.TryParse(name, false, out key) && Enum.IsDefined(typeof(Keys), key) && key.ToString() == name)
                     down.Add(key);
                 else
                     Console.Error.WriteLine("XNA stand-in: line " + linesTaken + ": no key named \"" + name + "\"; ignored");
@@ -120,16 +123,26 @@ namespace Microsoft.Xna.Framework.Input
 
     public struct MouseState
     {
-        public int X { get { return 0; } }
-        public int Y { get { return 0; } }
-        public ButtonState LeftButton { get { return ButtonState.Released; } }
+        internal MouseState(int x, int y, ButtonState leftButton)
+        {
+            X = x;
+            Y = y;
+            LeftButton = leftButton;
+        }
+
+        public int X { get; private set; }
+        public int Y { get; private set; }
+        public ButtonState LeftButton { get; private set; }
     }
 
     public static class Mouse
     {
+        // This frame's pointer and button, set by Keyboard.NextFrame from the input line.
+        internal static MouseState Current;
+
         public static MouseState GetState()
         {
-            return new MouseState();
+            return Current;
         }
     }
 }

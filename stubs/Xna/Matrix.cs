@@ -163,17 +163,9 @@ namespace Microsoft.Xna.Framework
                 -Vector3.Dot(x, cameraPosition), -Vector3.Dot(y, cameraPosition), -Vector3.Dot(z, cameraPosition), 1f);
         }
 
-        /// <summary>Right-handed projection to depth 0..1, as XNA (same argument checks).</summary>
+        /// <summary>Right-handed projection to depth 0..1, as XNA.</summary>
         public static Matrix CreatePerspectiveFieldOfView(float fieldOfView, float aspectRatio, float nearPlaneDistance, float farPlaneDistance)
         {
-            if (fieldOfView <= 0f || fieldOfView >= 3.141593f)
-                throw new ArgumentOutOfRangeException("fieldOfView");
-            if (nearPlaneDistance <= 0f)
-                throw new ArgumentOutOfRangeException("nearPlaneDistance");
-            if (farPlaneDistance <= 0f)
-                throw new ArgumentOutOfRangeException("farPlaneDistance");
-            if (nearPlaneDistance >= farPlaneDistance)
-                throw new ArgumentOutOfRangeException("nearPlaneDistance");
             float yScale = 1f / (float)Math.Tan(fieldOfView * 0.5f);
             Matrix m = new Matrix();
             m.M11 = yScale / aspectRatio;

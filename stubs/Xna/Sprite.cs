@@ -1,5 +1,5 @@
-// Stands in for XNA Framework 3.1 (renders no pixels): SpriteBatch logs each DrawString's text for
-// the text screen (see Game.cs); SpriteFont and Texture2D hold what ContentManager read.
+// Stands in for XNA Framework 3.1 (renders no pixels): SpriteBatch logs each DrawString's text and
+// position for the text screen (see Game.cs); SpriteFont holds what ContentManager read.
 using System;
 using Microsoft.Xna.Framework;
 
@@ -11,15 +11,10 @@ namespace Microsoft.Xna.Framework.Graphics
 
     public class Texture2D : GraphicsResource
     {
-        internal Texture2D(GraphicsDevice graphicsDevice, int width, int height)
+        internal Texture2D(GraphicsDevice graphicsDevice)
             : base(graphicsDevice)
         {
-            Width = width;
-            Height = height;
         }
-
-        public int Width { get; private set; }
-        public int Height { get; private set; }
     }
 
     public class SpriteFont
@@ -48,10 +43,10 @@ namespace Microsoft.Xna.Framework.Graphics
         {
         }
 
-        /// <summary>Logs the text as one screen line (a line break in it shows as "\n").</summary>
+        /// <summary>Logs the text as one screen line (a line break in it shows as "\n") with its position.</summary>
         public void DrawString(SpriteFont spriteFont, string text, Vector2 position, Color color)
         {
-            GraphicsDevice.FrameLog.Add(text.Replace("\r", "").Replace("\n", "\\n"));
+            GraphicsDevice.FrameLog.Add(text.Replace("\r", "").Replace("\n", "\\n") + " at (" + GraphicsDevice.Format(position.X) + ", " + GraphicsDevice.Format(position.Y) + ")");
         }
 
         public void End()

@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Input;
 using Samples;
 using Skill.Ode;
 using Xunit;
@@ -83,14 +81,31 @@ namespace Skill.Ode.Tests.Samples
             return frame.Where(l => l.StartsWith("mesh ")).ToList();
         }
 
+        /// <summary>The numbers in the parentheses that follow label in a printed line.</summary>
+        static float[] Numbers(string line, string label = " at (")
+        {
+            int start = line.IndexOf(label) + label.Length;
+            return line.Substring(start, line.IndexOf(')', start) - start).Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+        }
+
+        static string Text(string line)
+        {
+            return line.Substring(0, line.LastIndexOf(" at ("));
+        }
+
         [Fact]
-        public void MenuWrapsSavesItsPositionAndRestoresIt()
+        public void MenuSlidesOutTheSelectionWrapsSavesItsPositionAndRestoresIt()
         {
             string folder = NewFolder();
-            var frames = Run(folder, new[] { "", "Up", "", "Escape" });
-            Assert.Equal(new[] { "Ode Demos" }.Concat(MenuItems), frames[1].Take(7));
+            var keys = Enumerable.Repeat("", 10).Append("Up").Concat(Enumerable.Repeat("", 10)).Append("Escape");
+            var frames = Run(folder, keys);
+            Assert.Equal(new[] { "Ode Demos" }.Concat(MenuItems), frames[1].Take(7).Select(Text));
             Assert.Contains(frames[1], l => l.StartsWith("Memory : "));
-            // Up from the first item wraps to the last one, which is saved at exit.
+            // The selected entry has slid 20 pixels right of the others; Up from the first item
+            // wraps to the last one, which slides out as the first slides back.
+            Assert.Equal(new[] { 110f, 90f }, new[] { Numbers(frames[10][1])[0], Numbers(frames[10][6])[0] });
+            Assert.Equal(new[] { 90f, 110f }, new[] { Numbers(frames[21][1])[0], Numbers(frames[21][6])[0] });
+            // The last item is saved at exit.
             Assert.Equal("5", File.ReadAllLines(Path.Combine(folder, "LaseDemo.txt"))[1]);
 
             // The next start begins there: Down wraps back to the first item.
@@ -118,8 +133,8 @@ namespace Skill.Ode.Tests.Samples
             Assert.Equal(first.Count, last.Count);
             Assert.NotEqual(first, last);
             // Escape went back to the menu, and the demo started again from the same place.
-            Assert.Contains(name, frames[enter + 62]);
-            Assert.Equal(first, Meshes(frames[enter + 64]));
+            Assert.Contains(frames[enter + 62], l => Text(l) == name);
+            Assert.Equal(first.Select(l => Numbers(l)), Meshes(frames[enter + 64]).Select(l => Numbers(l)));
         }
 
         [Fact]
@@ -130,18 +145,12 @@ namespace Skill.Ode.Tests.Samples
             keys.Add("Escape");
             var frames = Run(NewFolder(), keys);
 
-            Assert.Contains("Press: Up to increase speed.", frames[5]);
-            Assert.DoesNotContain("Press: Up to increase speed.", frames[4]);
+            Assert.Contains(frames[5], l => l.StartsWith("Press: Up to increase speed."));
+            Assert.DoesNotContain(frames[4], l => l.StartsWith("Press: Up to increase speed."));
             // The chassis is the second shape: it moves along X and stays above the ground.
-            float[] start = Position(Meshes(frames[5])[1]), end = Position(Meshes(frames[83])[1]);
+            float[] start = Numbers(Meshes(frames[5])[1]), end = Numbers(Meshes(frames[83])[1]);
             Assert.True(Math.Abs(end[0] - start[0]) > 0.5f);
             Assert.InRange(end[1], 0.1f, 1f);
-        }
-
-        static float[] Position(string mesh)
-        {
-            string inside = mesh.Substring(mesh.IndexOf('(') + 1).TrimEnd(')');
-            return inside.Split(',').Select(s => float.Parse(s, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
         }
 
         class Framework : DemoFramework
@@ -158,25 +167,29 @@ namespace Skill.Ode.Tests.Samples
         }
 
         [Fact]
-        public void CameraKeysMoveTheCamera()
+        public void CameraKeysAndMouseDragMoveTheViewNotTheShapes()
         {
-            var framework = new Framework();
-            var camera = new Camera(new Vector3(0, 5, -20), MathHelper.Pi, 0, 0, Vector3.Up, 300f);
-            camera.Update();
-            var handler = new CameraHandler(framework, camera, 0.0001f, 0.005f);
-            var frame = new GameTime(TimeSpan.Zero, TimeSpan.Zero, TimeSpan.Zero, TimeSpan.FromMilliseconds(20));
+            // Chain1 (opened at line 5), left alone and with the camera moved: W flies it forward
+            // for 30 frames, then the pointer goes to the centre, the left button is pressed there
+            // and it drags the pointer 100 pixels left.
+            var moves = Enumerable.Repeat("W", 30).Concat(new[] { "Mouse=400,300", "LeftButton" })
+                .Concat(new[] { 380, 360, 340, 320, 300 }.Select(x => "LeftButton Mouse=" + x + ",300")).ToList();
+            var still = EnterDemo(2, 0);
+            still.InsertRange(5, Enumerable.Repeat("", moves.Count));
+            still.Add("Escape");
+            var moved = EnterDemo(2, 0);
+            moved.InsertRange(5, moves);
+            moved.Add("Escape");
+            Dictionary<int, List<string>> a = Run(NewFolder(), still), b = Run(NewFolder(), moved);
 
-            // Turned half round, the camera looks along +Z: W moves it forward, S back; Q rises, E sinks.
-            foreach (var step in new (Keys, float, float, float)[] { (Keys.W, 0, 0, 0.1f), (Keys.S, 0, 0, -0.1f), (Keys.Q, 0, 0.1f, 0), (Keys.E, 0, -0.1f, 0), (Keys.A, 0.1f, 0, 0), (Keys.D, -0.1f, 0, 0) })
-            {
-                Vector3 before = camera.Position;
-                framework.Keyboard = new KeyboardState(step.Item1);
-                handler.Update(frame);
-                Vector3 moved = camera.Position - before;
-                Assert.Equal(step.Item2, moved.X, 4);
-                Assert.Equal(step.Item3, moved.Y, 4);
-                Assert.Equal(step.Item4, moved.Z, 4);
-            }
+            List<string> shapes = Meshes(a[35]), flown = Meshes(b[35]);
+            Assert.Equal(shapes.Select(l => Numbers(l)), flown.Select(l => Numbers(l)));
+            Assert.NotEqual(shapes.Select(l => Numbers(l, "on screen (")[0]), flown.Select(l => Numbers(l, "on screen (")[0]));
+            // The ground (the first shape) does not move: pressing alone does not turn the view,
+            // dragging does.
+            Func<int, float[]> ground = line => Numbers(Meshes(b[line])[0], "on screen (");
+            Assert.Equal(ground(36), ground(37));
+            Assert.NotEqual(ground(37), ground(42));
         }
 
         [Fact]

@@ -8,8 +8,7 @@ namespace Skill.Ode.Joints {
         /// Creates the joint in world, in group (null: in no group).
         /// </summary>
         public unsafe DAngularMotor(DWorld world, DJointGroup group)
-            : base(world, group)
-        {
+            : base(world, group) {
             _SetPointer(Module1.dJointCreateAMotor(world._This, _GroupOf(group)), true);
         }
 

@@ -7,8 +7,7 @@ namespace Skill.Ode.Joints {
         /// Creates the joint in world, in group (null: in no group).
         /// </summary>
         public unsafe DLinearMotor(DWorld world, DJointGroup group)
-            : base(world, group)
-        {
+            : base(world, group) {
             _SetPointer(Module1.dJointCreateLMotor(world._This, _GroupOf(group)), true);
         }
 

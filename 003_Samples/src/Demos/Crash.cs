@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework.Graphics;
 using Microsoft.Xna.Framework;
@@ -93,8 +94,8 @@ namespace Samples.Demos
         private float speed;
         private float cannon_angle = 0;
         private float cannon_elevation = -1.2f;
-        private System.Collections.Generic.List<Entity<DGeometry>> shown = new System.Collections.Generic.List<Entity<DGeometry>>();
-        private System.Collections.Generic.List<IDisposable> fixedParts = new System.Collections.Generic.List<IDisposable>();
+        private List<Entity<DGeometry>> shown = new List<Entity<DGeometry>>();
+        private List<IDisposable> fixedParts = new List<IDisposable>();
         #endregion
         #region Collision
         DNearCallback callback;
@@ -312,7 +313,8 @@ namespace Samples.Demos
             Show(cannon_ball_geom, new DisplaySphere(Framework.GraphicsDevice, Color.White, CANNON_BALL_RADIUS));
             UpdateDisplays();
         }
-
+        #endregion
+        #region Displays
         /// <summary>
         /// Draws geom with display, which follows the geom after each step.
         /// </summary>
