@@ -1,5 +1,6 @@
 // Stands in for XNA Framework 3.1 (renders no pixels): BasicEffect keeps its parameters; Begin and
-// a pass Begin make it the device's active effect, whose World is what DrawIndexedPrimitives logs.
+// a pass Begin make it the device's active effect, whose World DrawIndexedPrimitives logs, placed
+// on the screen through its View and Projection.
 using Microsoft.Xna.Framework;
 
 namespace Microsoft.Xna.Framework.Graphics
