@@ -102,13 +102,12 @@ namespace Microsoft.Xna.Framework.Graphics
                 line += " at (" + Format(w.M41) + ", " + Format(w.M42) + ", " + Format(w.M43) + ")";
                 // As XNA's Viewport.Project: clip = position * View * Projection, divided by its w.
                 Matrix m = ActiveEffect.View * ActiveEffect.Projection;
-                float x = w.M41 * m.M11 + w.M42 * m.M21 + w.M43 * m.M31 + m.M41;
-                float y = w.M41 * m.M12 + w.M42 * m.M22 + w.M43 * m.M32 + m.M42;
+                Vector3 clip = Vector3.Transform(new Vector3(w.M41, w.M42, w.M43), m);
                 float clipW = w.M41 * m.M14 + w.M42 * m.M24 + w.M43 * m.M34 + m.M44;
                 if (clipW <= 0f)
                     line += " behind the camera";
                 else
-                    line += " on screen (" + Format((x / clipW + 1f) * 0.5f * viewport.Width) + ", " + Format((1f - y / clipW) * 0.5f * viewport.Height) + ")";
+                    line += " on screen (" + Format((clip.X / clipW + 1f) * 0.5f * viewport.Width) + ", " + Format((1f - clip.Y / clipW) * 0.5f * viewport.Height) + ")";
             }
             FrameLog.Add(line);
         }
