@@ -547,7 +547,7 @@ internal partial class Module1
         IntPtr p = new IntPtr(data);
         d = DRegisteredObjects.Get(p);
         // data must be the address the owning DSpace was registered under. The geoms are looked up
-        // as DSpace, so a non-space geom arrives as null.
+        // as DSpace, which every DGeometry is.
         if (d != null)
         {
             owner = (DSpace)((object)d as DSpace);
@@ -559,7 +559,7 @@ internal partial class Module1
                 ptr2 = new IntPtr((void*)o2);
                 d = DRegisteredObjects.Get(ptr2);
                 dSpace = (DSpace)((object)d as DSpace);
-                // Either argument may be null when a geom is unregistered or is not a DSpace.
+                // Either argument may be null when a geom is unregistered.
                 owner.NearCallback(owner._CurrenData, dSpace2, dSpace);
             }
         }

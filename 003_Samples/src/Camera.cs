@@ -37,6 +37,7 @@ namespace Samples
 		        {
 		            aspectratio = value.AspectRatio;
 					projection = Matrix.CreatePerspectiveFieldOfView(fov, aspectratio, nearPlane, farPlane);
+					changed = true;
 		        }
 		    }
 		}
@@ -71,6 +72,7 @@ namespace Samples
 			{
 				fov = value;
 				projection = Matrix.CreatePerspectiveFieldOfView(fov, aspectratio, nearPlane, farPlane);
+				changed = true;
 			}
 			get { return fov; }
 		}
@@ -81,6 +83,7 @@ namespace Samples
 			{
 				nearPlane = value;
 				projection = Matrix.CreatePerspectiveFieldOfView(fov, aspectratio, nearPlane, farPlane);
+				changed = true;
 			}
 			get { return nearPlane; }
 		}
@@ -94,6 +97,7 @@ namespace Samples
 				{
 					farPlane = value;
 					projection = Matrix.CreatePerspectiveFieldOfView(fov, aspectratio, nearPlane, farPlane);
+					changed = true;
 					RaiseFarChanged();
 				}
 			}
@@ -434,6 +438,7 @@ namespace Samples
 					if (currentStyle == CameraStyle.PositionBased)
 					{
 						look = target - position;
+						look.Normalize();
 					}
 				}
 			}
@@ -485,13 +490,15 @@ namespace Samples
 		
 		public void RebuildYawPitch()
 		{
-			// Acos and Asin need look to have unit length. For example, look (0, 0, 1) gives Yaw =
-			// pi and pitch = 0.
-			if (look.X < 0) { Yaw = (float) (System.Math.PI - System.Math.Acos(look.Z)); }
-			else { Yaw = (float) (System.Math.PI + System.Math.Acos(look.Z)); }
-			// Pitch is written to the field, so unlike Yaw it triggers no clamp and no direction
-			// rebuild.
+			// Pitch is written to the field first, so unlike Yaw it triggers no clamp and no
+			// direction rebuild, and the Yaw setter rebuilds look from it. Asin needs look to have
+			// unit length, Acos its level part scaled to unit length (a straight vertical look,
+			// with no level part, gives Acos(0)). For example, look (0, 0, 1) gives Yaw = pi and
+			// pitch = 0.
 			pitch = (float) System.Math.Asin(look.Y);
+			double level = System.Math.Max(System.Math.Sqrt(look.X * look.X + look.Z * look.Z), 1e-9);
+			if (look.X < 0) { Yaw = (float) (System.Math.PI - System.Math.Acos(look.Z / level)); }
+			else { Yaw = (float) (System.Math.PI + System.Math.Acos(look.Z / level)); }
 		}
 
 		public virtual void Update()

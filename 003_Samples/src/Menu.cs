@@ -102,7 +102,7 @@ namespace Samples
                 // The saved line ends with '|', so the last piece is empty and matches no folder.
                 // The first piece is the root's own name, which is not among its children, so it
                 // is skipped too.
-                string[] split = line.Split(new char[] { '|' });
+                string[] split = line?.Split(new char[] { '|' });
                 if (split != null && split.Length > 0)
                 {
                     for (int i = 0; i < split.Length; i++)

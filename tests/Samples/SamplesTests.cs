@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Graphics;
 using Samples;
 using Skill.Ode;
 using Xunit;
@@ -190,6 +192,46 @@ namespace Skill.Ode.Tests.Samples
             Func<int, float[]> ground = line => Numbers(Meshes(b[line])[0], "on screen (");
             Assert.Equal(ground(36), ground(37));
             Assert.NotEqual(ground(37), ground(42));
+        }
+
+        [Fact]
+        public void CameraRebuildsItsViewForEachSettingAndKeepsLookAtUnitLength()
+        {
+            var camera = new Camera(new Vector3(0, 5, -20), MathHelper.Pi, -MathHelper.Pi / 20f, 0, Vector3.Up, 300f);
+            camera.Update();
+            // Each projection setting reaches ViewProjection at the next Update.
+            foreach (Action change in new Action[] { () => camera.FieldOfView = 1, () => camera.NearClipPlane = 1,
+                () => camera.FarClipPlane = 50, () => camera.Viewport = new Viewport { Width = 400, Height = 400 } })
+            {
+                Matrix before = camera.ViewProjection;
+                change();
+                camera.Update();
+                Assert.NotEqual(before, camera.ViewProjection);
+                Assert.Equal(camera.View * camera.Projection, camera.ViewProjection);
+            }
+            // A target 5 away gives a unit look, so Move goes the given distance.
+            camera.TargetPosition = new Vector3(0, 5, -15);
+            camera.Move(0, 0, 2);
+            Assert.Equal(new Vector3(0, 5, -18), camera.Position);
+            // A look with a new yaw and a pitch gives back that yaw and pitch, and keeps its direction.
+            Vector3 look = Matrix.CreateFromYawPitchRoll(1, 0.3f, 0).Forward;
+            camera.Direction = look;
+            camera.RebuildYawPitch();
+            Vector3 turned = camera.Direction;
+            Assert.Equal(new[] { 1f, 0.3f, look.X, look.Y, look.Z }.Select(v => MathF.Round(v, 4)),
+                new[] { camera.Yaw, camera.Pitch, turned.X, turned.Y, turned.Z }.Select(v => MathF.Round(v, 4)));
+        }
+
+        [Fact]
+        public void DisposingOneOdeLeavesTheLibraryToAnotherStillInUse()
+        {
+            var first = new global::Samples.Common.Ode();
+            var second = new global::Samples.Common.Ode();
+            first.Dispose();
+            Assert.True(DOde.IsInitialized);
+            second.World.Step(0.1f);
+            second.Dispose();
+            Assert.False(DOde.IsInitialized);
         }
 
         [Fact]

@@ -6,10 +6,12 @@ namespace Samples.Common
 {
     /// <summary>
     /// Owns one world and one joint group. The first instance also initializes ODE for the calling
-    /// thread.
+    /// thread, and the last one disposed closes it.
     /// </summary>
     public class Ode : IDisposable
     {
+        static int instances;
+
         public DWorld World { get; private set; }
         public DJointGroup Group { get; private set; }
 
@@ -23,6 +25,7 @@ namespace Samples.Common
 
             World = new DWorld();
             Group = new DJointGroup();
+            instances++;
         }
 
 
@@ -30,6 +33,7 @@ namespace Samples.Common
 
         public void Dispose()
         {
+			bool live = this.World != null;
 			if (this.World != null)
 				this.World.Dispose();
 			if (this.Group != null)
@@ -37,8 +41,8 @@ namespace Samples.Common
 			this.World = null;
 			this.Group = null;
 				
-            // Closes ODE for the whole library, even if another instance still holds a world.
-            if (DOde.IsInitialized)
+            // Closes ODE for the whole library once no other instance still holds a world.
+            if (live && --instances == 0 && DOde.IsInitialized)
                 DOde.Close();
         }
 
