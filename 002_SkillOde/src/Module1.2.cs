@@ -4,32 +4,31 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.InteropServices;
 using System.Threading;
-using h;
 using Skill.Ode;
 
 internal partial class Module1
 {
     // Start-up state and steps named by the code below and held by no other file.
-    internal static bool bs, bt, bu, cg;
-    internal static int bv;
-    internal static uint ck, __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
-    internal static unsafe delegate*<void>* cl, cm;
+    internal static bool initializedInDefaultDomain, needsUninitialization, initializedInOtherDomain, cRuntimeStarted;
+    internal static int appDomainCount;
+    internal static uint __exit_list_size, __native_dllmain_reason = uint.MaxValue, __native_vcclrit_reason = uint.MaxValue;
+    internal static unsafe delegate*<void>* __onexitbegin_m, __onexitend_m;
     internal static __enative_startup_state __native_startup_state;
 
-    internal static bool de() => isDefaultDomain;
-    internal static bool df() => !isDefaultDomain;
-    internal static void di() { }
-    internal static unsafe void ea(LanguageSupport* __instance) { }
-    internal static void ed() { }
+    internal static bool InDefaultDomain() => isDefaultDomain;
+    internal static bool InOtherDomain() => !isDefaultDomain;
+    internal static void InitializeDefaultDomainCore() { }
+    internal static unsafe void InitializeCore(LanguageSupport* __instance) { }
+    internal static void UninitializeProcess() { }
     internal static void _exit_callback() { }
     internal static void _app_exit_callback() { }
 
     /// <summary>
     /// The lock object of the exit lists, kept through a GCHandle stored in atExitLock.
     /// </summary>
-    internal static unsafe void ep(object value) => atExitLock = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
-    internal static unsafe object eq() => atExitLock == null ? null : GCHandle.FromIntPtr(new IntPtr(atExitLock)).Target;
-    internal static unsafe void er()
+    internal static unsafe void AllocateLockHandle(object value) => atExitLock = GCHandle.ToIntPtr(GCHandle.Alloc(value)).ToPointer();
+    internal static unsafe object GetLockObject() => atExitLock == null ? null : GCHandle.FromIntPtr(new IntPtr(atExitLock)).Target;
+    internal static unsafe void FreeLockHandle()
     {
         if (atExitLock != null)
         {
@@ -41,27 +40,27 @@ internal partial class Module1
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInDllMain()
     {
-        // "!= false" is a no-op around the comparison. uint.MaxValue marks that no DllMain reason
-        // is set, so any other value means a DllMain call is under way.
-        return __native_dllmain_reason != uint.MaxValue != false;
+        // uint.MaxValue marks that no DllMain reason is set, so any other value means a DllMain
+        // call is under way.
+        return __native_dllmain_reason != uint.MaxValue;
     }
 
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInProcessAttach()
     {
-        return __native_dllmain_reason == 1U != false;
+        return __native_dllmain_reason == 1U;
     }
 
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInProcessDetach()
     {
-        return __native_dllmain_reason == 0U != false;
+        return __native_dllmain_reason == 0U;
     }
 
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsInVcclrit()
     {
-        return __native_vcclrit_reason != uint.MaxValue != false;
+        return __native_vcclrit_reason != uint.MaxValue;
     }
 
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -69,7 +68,7 @@ internal partial class Module1
     {
         // Managed code is allowed when not inside DllMain, when vcclrit is active, or when the
         // DllMain reason is neither attach (1) nor detach (0).
-        return __native_dllmain_reason == uint.MaxValue || (__native_vcclrit_reason != uint.MaxValue || (__native_dllmain_reason != 1U && __native_dllmain_reason != 0U)) != false;
+        return __native_dllmain_reason == uint.MaxValue || (__native_vcclrit_reason != uint.MaxValue || (__native_dllmain_reason != 1U && __native_dllmain_reason != 0U));
     }
 
     internal static unsafe int DoNothing(void* cookie)
@@ -81,13 +80,13 @@ internal partial class Module1
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool NeedsInitialization()
     {
-        return (de() && !bs || df() && (!bu && __native_startup_state == __enative_startup_state.uninitialized)) != false;
+        return (InDefaultDomain() && !initializedInDefaultDomain || InOtherDomain() && (!initializedInOtherDomain && __native_startup_state == __enative_startup_state.uninitialized));
     }
 
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool NeedsUninitialization()
     {
-        return bt;
+        return needsUninitialization;
     }
 
     internal static void ResetRegistered()
@@ -127,14 +126,14 @@ internal partial class Module1
 
     internal static unsafe void InitializeDefaultAppDomain(LanguageSupport* __instance)
     {
-        SetHandleTarget((ab*)__instance, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
-        di();
+        SetHandleTarget((MessageHandle*)__instance, "The C++ module failed to load while attempting to initialize the default appdomain.\n");
+        InitializeDefaultDomainCore();
     }
 
     [System.Diagnostics.DebuggerStepThrough]
     internal static unsafe void RegisterDomainUnload(LanguageSupport* __instance)
     {
-        SetHandleTarget((ab*)__instance, "The C++ module failed to load during registration for the unload events.\n");
+        SetHandleTarget((MessageHandle*)__instance, "The C++ module failed to load during registration for the unload events.\n");
         RegisterModuleUninitializer(new System.EventHandler(DomainUnload));
     }
 
@@ -146,15 +145,15 @@ internal partial class Module1
     internal static unsafe int UninitializeDefaultDomain(void* cookie)
     {
         _exit_callback();
-        bs = false;
-        if (cg)
+        initializedInDefaultDomain = false;
+        if (cRuntimeStarted)
         {
             _cexit();
             __native_startup_state = __enative_startup_state.uninitialized;
-            cg = false;
+            cRuntimeStarted = false;
         }
 
-        bu = false;
+        initializedInOtherDomain = false;
         return 0;
     }
 
@@ -168,11 +167,11 @@ internal partial class Module1
         {
             // The decrement comes before the app-domain callbacks, so the last domain to leave
             // sees 0 and also runs the process-wide teardown.
-            bool result = Interlocked.Decrement(ref bv) == 0;
+            bool result = Interlocked.Decrement(ref appDomainCount) == 0;
             _app_exit_callback();
             if (result)
             {
-                ed();
+                UninitializeProcess();
             }
         }
     }
@@ -183,11 +182,11 @@ internal partial class Module1
     {
         try
         {
-            bool flag = Interlocked.Decrement(ref bv) == 0;
+            bool flag = Interlocked.Decrement(ref appDomainCount) == 0;
             UninitializeAppDomain();
             if (flag)
             {
-                ed();
+                UninitializeProcess();
             }
         }
         catch (System.Exception ex)
@@ -206,27 +205,27 @@ internal partial class Module1
     internal static unsafe void Initialize(LanguageSupport* __instance)
     {
         bool flag = false;
-        // The empty try with work in finally makes the increment of bv and the setting of flag
+        // The empty try with work in finally makes the increment of appDomainCount and the setting of flag
         // atomic with respect to thread aborts. Without it an abort could leave the counter raised
         // while flag stays false, so Cleanup would never undo it.
         RuntimeHelpers.PrepareConstrainedRegions();
         try
         {
-            SetHandleTarget((ab*)__instance, "The C++ module failed to load.\n");
+            SetHandleTarget((MessageHandle*)__instance, "The C++ module failed to load.\n");
             RuntimeHelpers.PrepareConstrainedRegions();
             try
             {
             }
             finally
             {
-                Interlocked.Increment(ref bv);
+                Interlocked.Increment(ref appDomainCount);
                 flag = true;
             }
-            ea(__instance);
+            InitializeCore(__instance);
         }
         catch (System.Exception ex)
         {
-            // Cleanup is called only if bv was incremented, which keeps increments and decrements
+            // Cleanup is called only if appDomainCount was incremented, which keeps increments and decrements
             // paired.
             if (flag)
             {
@@ -234,7 +233,7 @@ internal partial class Module1
             }
             // The message stored by SetHandleTarget becomes the reported failure text, so later
             // SetHandleTarget calls decide which stage is blamed.
-            ThrowModuleLoadException(GetHandleTarget((ab*)__instance), ex);
+            ThrowModuleLoadException(GetHandleTarget((MessageHandle*)__instance), ex);
         }
         catch
         {
@@ -242,52 +241,52 @@ internal partial class Module1
             {
                 Cleanup(__instance, null);
             }
-            ThrowModuleLoadException(GetHandleTarget((ab*)__instance), (System.Exception)null);
+            ThrowModuleLoadException(GetHandleTarget((MessageHandle*)__instance), null);
         }
     }
 
     internal static unsafe LanguageSupport* ConstructLanguageSupport(LanguageSupport* __instance)
     {
-        AllocateHandle((ab*)__instance);
+        AllocateHandle((MessageHandle*)__instance);
         return __instance;
     }
 
     internal static unsafe void DestroyLanguageSupport(LanguageSupport* __instance) => 
-        FreeHandle((ab*)__instance);
+        FreeHandle((MessageHandle*)__instance);
 
     [System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ab* AllocateHandle(ab* pAB)
+    internal static unsafe MessageHandle* AllocateHandle(MessageHandle* pHandle)
     {
         // The handle starts with a null target and is stored as a 32-bit int in the first field of
-        // pAB. This assumes a handle value that fits in 32 bits.
+        // pHandle. This assumes a handle value that fits in 32 bits.
         IntPtr num = (IntPtr)GCHandle.Alloc(null);
-        *((int*)pAB) = num.ToInt32();
-        return pAB;
+        *((int*)pHandle) = num.ToInt32();
+        return pHandle;
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe void FreeHandle(ab* pAB)
+    internal static unsafe void FreeHandle(MessageHandle* pHandle)
     {
         // This reverses AllocateHandle. The slot is zeroed after Free so a stale handle value is
         // not reused.
-        IntPtr ptr = new IntPtr(*((int*)pAB));
+        IntPtr ptr = new IntPtr(*((int*)pHandle));
         GCHandle handle = (GCHandle)ptr;
         handle.Free();
-        *((int*)pAB) = 0;
+        *((int*)pHandle) = 0;
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
-    internal static unsafe ab* SetHandleTarget(ab* pAB, string t)
+    internal static unsafe MessageHandle* SetHandleTarget(MessageHandle* pHandle, string t)
     {
-        IntPtr ptr = new IntPtr(*((int*)pAB));
+        IntPtr ptr = new IntPtr(*((int*)pHandle));
         GCHandle handle = (GCHandle)ptr;
         handle.Target = t;
-        return pAB;
+        return pHandle;
     }
 
-    internal static unsafe string GetHandleTarget(ab* pAB)
+    internal static unsafe string GetHandleTarget(MessageHandle* pHandle)
     {
-        IntPtr ptr = new IntPtr(*((int*)pAB));
+        IntPtr ptr = new IntPtr(*((int*)pHandle));
         GCHandle handle = (GCHandle)ptr;
         return (string)handle.Target;
     }
@@ -308,14 +307,14 @@ internal partial class Module1
     internal static unsafe void SetLockObject(object value)
     {
         atExitLock = null;
-        ep(value);
+        AllocateLockHandle(value);
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
     [return: MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsLockInitialized()
     {
-        return eq() != null != false;
+        return GetLockObject() != null;
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -327,7 +326,7 @@ internal partial class Module1
         {
             object value = new object();
             atExitLock = null;
-            ep(value);
+            AllocateLockHandle(value);
             atExitRefCount = 0;
         }
 
@@ -337,23 +336,23 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
     internal static void RemoveLockReference()
     {
-        // When the last reference goes, er() tears down the lock. This must pair exactly with
+        // When the last reference goes, FreeLockHandle() tears down the lock. This must pair exactly with
         // AddLockReference or the lock is released early.
         --atExitRefCount;
         if (atExitRefCount == 0)
-            er();
+            FreeLockHandle();
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
     internal static void EnterLock()
     {
-        Monitor.Enter(eq());
+        Monitor.Enter(GetLockObject());
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
     internal static void ExitLock()
     {
-        Monitor.Exit(eq());
+        Monitor.Exit(GetLockObject());
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
@@ -365,7 +364,7 @@ internal partial class Module1
         // exit only when they entered.
         if (IsLockInitialized())
         {
-            Monitor.Enter(eq());
+            Monitor.Enter(GetLockObject());
             result = true;
         }
 
@@ -379,7 +378,7 @@ internal partial class Module1
         bool result = false;
         if (IsLockInitialized())
         {
-            Monitor.Exit(eq());
+            Monitor.Exit(GetLockObject());
             result = true;
         }
 
@@ -399,23 +398,22 @@ internal partial class Module1
     {
         --atExitRefCount;
         if (atExitRefCount == 0)
-            er();
+            FreeLockHandle();
     }
 
 	[System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_m()
     {
-        bool __bAlreadyInitialized = true;
         int num = 0;
-        // The 128-byte block holds 32 entries of 4 bytes each, matching ck = 32. Begin and end
+        // The 128-byte block holds 32 entries of 4 bytes each, matching __exit_list_size = 32. Begin and end
         // both start at the encoded block start, meaning the list is empty.
-        if (InitializeLock() == __bAlreadyInitialized)
+        if (InitializeLock())
         {
             IntPtr ptr = System.Runtime.InteropServices.Marshal.AllocHGlobal(128);
             // The stored pointer is encoded, so reads must decode it before use.
-            cl = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
-            cm = cl;
-            ck = 32u;
+            __onexitbegin_m = (delegate*<void>*)_encode_pointer(ptr.ToPointer());
+            __onexitend_m = __onexitbegin_m;
+            __exit_list_size = 32u;
             num = 1;
         }
 
@@ -425,8 +423,7 @@ internal partial class Module1
 	[System.Diagnostics.DebuggerStepThrough]
     internal static unsafe int _initatexit_app_domain()
     {
-        bool __bAlreadyInitialized = true;
-        if (InitializeLock() == __bAlreadyInitialized)
+        if (InitializeLock())
         {
             // This is the per-app-domain list, sized the same way: 128 bytes holds 32 slots.
             // Unlike _initatexit_m it returns 1 even when lock setup fails.
@@ -485,7 +482,7 @@ internal partial class Module1
             obj = DRegisteredObjects.Get(p);
             if (obj != null)
             {
-                dBody = (DBody)((object)obj as DBody);
+                dBody = obj as DBody;
                 if (dBody != null)
                 {
                     dBody.Raise_Move();
@@ -498,7 +495,6 @@ internal partial class Module1
     internal static unsafe void Error_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;
-        message = null;
         // A null native message is passed on as a null string rather than an empty one.
         if (msg != null)
         {
@@ -512,7 +508,6 @@ internal partial class Module1
     internal static unsafe void Debug_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;
-        message = null;
         if (msg != null)
         {
             message = new string(msg);
@@ -525,7 +520,6 @@ internal partial class Module1
     internal static unsafe void Message_Callback(int errnum, sbyte* msg, sbyte* ap)
     {
         string message = null;
-        message = null;
         if (msg != null)
         {
             message = new string(msg);
@@ -550,15 +544,15 @@ internal partial class Module1
         // as DSpace, which every DGeometry is.
         if (d != null)
         {
-            owner = (DSpace)((object)d as DSpace);
+            owner = d as DSpace;
             if (owner != null && owner.NearCallback != null)
             {
                 ptr3 = new IntPtr((void*)o1);
                 d = DRegisteredObjects.Get(ptr3);
-                dSpace2 = (DSpace)((object)d as DSpace);
+                dSpace2 = d as DSpace;
                 ptr2 = new IntPtr((void*)o2);
                 d = DRegisteredObjects.Get(ptr2);
-                dSpace = (DSpace)((object)d as DSpace);
+                dSpace = d as DSpace;
                 // Either argument may be null when a geom is unregistered.
                 owner.NearCallback(owner._CurrenData, dSpace2, dSpace);
             }
@@ -578,7 +572,7 @@ internal partial class Module1
         d = DRegisteredObjects.Get(p);
         if (d != null)
         {
-            dHeightfieldData = (Skill.Ode.Geometries.DHeightfieldData)((object)d as Skill.Ode.Geometries.DHeightfieldData);
+            dHeightfieldData = d as Skill.Ode.Geometries.DHeightfieldData;
             if (dHeightfieldData != null && dHeightfieldData._Callback != null)
             {
                 result = dHeightfieldData._Callback(dHeightfieldData._UserData, x, z);
@@ -603,14 +597,14 @@ internal partial class Module1
         d = DRegisteredObjects.Get(p);
         if (d != null)
         {
-            dTriMesh = (Skill.Ode.Geometries.DTriMesh)((object)d as Skill.Ode.Geometries.DTriMesh);
+            dTriMesh = d as Skill.Ode.Geometries.DTriMesh;
             // The result of "as" is dereferenced without a check, so the address must be
             // registered as a DTriMesh.
             if (dTriMesh.Callback != null)
             {
                 ptr2 = new IntPtr((void*)RefObject);
                 d = DRegisteredObjects.Get(ptr2);
-                dGeometry = (Skill.Ode.Geometries.DGeometry)((object)d as Skill.Ode.Geometries.DGeometry);
+                dGeometry = d as Skill.Ode.Geometries.DGeometry;
                 result = dTriMesh.Callback(dTriMesh, dGeometry, TriangleIndex);
                 return result;
             }
@@ -635,19 +629,18 @@ internal partial class Module1
         d = DRegisteredObjects.Get(p);
         if (d != null)
         {
-            dTriMesh = (Skill.Ode.Geometries.DTriMesh)((object)d as Skill.Ode.Geometries.DTriMesh);
+            dTriMesh = d as Skill.Ode.Geometries.DTriMesh;
             if (dTriMesh.ArrayCallback != null)
             {
                 ptr2 = new IntPtr((void*)RefObject);
                 d = DRegisteredObjects.Get(ptr2);
-                dGeometry = (Skill.Ode.Geometries.DGeometry)((object)d as Skill.Ode.Geometries.DGeometry);
+                dGeometry = d as Skill.Ode.Geometries.DGeometry;
                 // A fresh managed copy of the indices is made for each call. With TriCount 0 the
                 // callback gets an empty array.
                 array = new int[TriCount];
                 for (num = 0; num < TriCount; num++)
                 {
-                    // num*4/4 equals num, so this is a plain index copy.
-                    array[num] = TriIndices[num * 4 / 4];
+                    array[num] = TriIndices[num];
                 }
 
                 dTriMesh.ArrayCallback(dTriMesh, dGeometry, array);
@@ -667,12 +660,12 @@ internal partial class Module1
         d = DRegisteredObjects.Get(p);
         if (d != null)
         {
-            dTriMesh = (Skill.Ode.Geometries.DTriMesh)((object)d as Skill.Ode.Geometries.DTriMesh);
+            dTriMesh = d as Skill.Ode.Geometries.DTriMesh;
             if (dTriMesh.RayCallback != null)
             {
                 ptr2 = new IntPtr((void*)Ray);
                 d = DRegisteredObjects.Get(ptr2);
-                dRay = (Skill.Ode.Geometries.DRay)((object)d as Skill.Ode.Geometries.DRay);
+                dRay = d as Skill.Ode.Geometries.DRay;
                 result = dTriMesh.RayCallback(dTriMesh, dRay, TriangleIndex, u, v);
                 return result;
             }

@@ -15,11 +15,11 @@ internal partial class Module1
     internal static int initialized;
 
     /// <summary>
-    /// This is a Main.Progress.State rather than a bool, so start-up can tell "not started" from
+    /// This is a Progress.State rather than a bool, so start-up can tell "not started" from
     /// "in progress" from "done". A re-entrant call during start-up then shows up as in progress.
     /// </summary>
     [FixedAddressValueType]
-    internal static Main.Progress.State initializedVtables;
+    internal static Progress.State initializedVtables;
 
     /// <summary>
     /// Per-process work must run once, even when several app domains load this module. This flag
@@ -29,7 +29,7 @@ internal partial class Module1
     internal static bool isDefaultDomain;
 
     [FixedAddressValueType]
-    internal static Main.Progress.State initializedNative;
+    internal static Progress.State initializedNative;
 
     [FixedAddressValueType]
     internal static int uninitialized;
@@ -40,10 +40,10 @@ internal partial class Module1
     /// per-process work.
     /// </summary>
     [FixedAddressValueType]
-    internal static Main.Progress.State initializedPerProcess;
+    internal static Progress.State initializedPerProcess;
 
     [FixedAddressValueType]
-    internal static Main.Progress.State initializedPerAppDomain;
+    internal static Progress.State initializedPerAppDomain;
 
     /// <summary>
     /// This is the count of entries in the app-domain exit list bounded by the begin and end

@@ -79,25 +79,14 @@ internal static class Geometry
 
 // Types of Module1's start-up code (Module1.2.cs): it has to compile; no job runs it.
 internal struct LanguageSupport { internal int handle; }
-internal struct ab { internal int handle; }
+internal struct MessageHandle { internal int handle; }
 internal struct _EXCEPTION_POINTERS { }
 internal enum __enative_startup_state { uninitialized, initializing, initialized }
 internal class ThisModule { }
 
-namespace Main
+internal class Progress
 {
-    internal class Progress
-    {
-        internal enum State { wait, started, done }
-    }
-}
-
-namespace h
-{
-    /// <summary>
-    /// The same Progress as Main.Progress, under the name Module1.2.cs imports.
-    /// </summary>
-    internal class Progress : Main.Progress { }
+    internal enum State { wait, started, done }
 }
 
 namespace Skill.Ode.Native
