@@ -7,7 +7,7 @@ namespace Skill.Ode
     public partial class DMass : DIUnmanagedPointer, System.IDisposable
     {
         /// <summary>
-        /// When true, _DestroyPointer passes _This to CLib.delete, so this wrapper owns the native
+        /// When true, _DestroyPointer passes _This to Module1.delete, so this wrapper owns the native
         /// dMass.
         /// </summary>
         internal bool _Free;
@@ -162,7 +162,7 @@ namespace Skill.Ode
             if (((_Free 
                         && (_This != null))))
             {
-                global::Skill.Ode.CLib.delete(_This);
+                Module1.delete(_This);
             }
             _This = ((global::dMass*)(0));
             _Free = false;
@@ -175,7 +175,7 @@ namespace Skill.Ode
         public static unsafe bool Check(global::Skill.Ode.DMass m)
         {
             System.Boolean __ret;
-            if ((global::Skill.Ode.CLib.dMassCheck(m._This) == 1))
+            if ((Module1.dMassCheck(m._This) == 1))
             {
                 __ret = true;
             }
@@ -189,7 +189,7 @@ namespace Skill.Ode
         
         public unsafe void SetZero()
         {
-            global::Skill.Ode.CLib.dMassSetZero(_This);
+            Module1.dMassSetZero(_This);
         }
         
         /// <summary>
@@ -214,7 +214,7 @@ namespace Skill.Ode
         public unsafe void SetParameters(float themass, float cgx, float cgy, float cgz, float I11, float I22, float I33, float I12, 
                 float I13, float I23)
         {
-            global::Skill.Ode.CLib.dMassSetParameters(_This, themass, cgx, cgy, cgz, I11, 
+            Module1.dMassSetParameters(_This, themass, cgx, cgy, cgz, I11, 
                     I22, I33, I12, I13, I23);
         }
         
@@ -230,28 +230,28 @@ namespace Skill.Ode
         
         public unsafe void SetSphere(float density, float radius)
         {
-            global::Skill.Ode.CLib.dMassSetSphere(_This, density, radius);
+            Module1.dMassSetSphere(_This, density, radius);
         }
         
         public static unsafe DMass FromSphere(float density, float radius)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetSphere(r_ret._This, density, radius);
+            Module1.dMassSetSphere(r_ret._This, density, radius);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetSphereTotal(float total_mass, float radius)
         {
-            global::Skill.Ode.CLib.dMassSetSphereTotal(_This, total_mass, radius);
+            Module1.dMassSetSphereTotal(_This, total_mass, radius);
         }
         
         public static unsafe DMass FromSphereTotal(float total_mass, float radius)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetSphereTotal(r_ret._This, total_mass, radius);
+            Module1.dMassSetSphereTotal(r_ret._This, total_mass, radius);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -261,56 +261,56 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetCapsule(float density, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCapsule(_This, density, direction, radius, length);
+            Module1.dMassSetCapsule(_This, density, direction, radius, length);
         }
         
         public static unsafe DMass FromCapsule(float density, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCapsule(r_ret._This, density, direction, radius, length);
+            Module1.dMassSetCapsule(r_ret._This, density, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetCapsuleTotal(float total_mass, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCapsuleTotal(_This, total_mass, direction, radius, length);
+            Module1.dMassSetCapsuleTotal(_This, total_mass, direction, radius, length);
         }
         
         public static unsafe DMass FromCapsuleTotal(float total_mass, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCapsuleTotal(r_ret._This, total_mass, direction, radius, length);
+            Module1.dMassSetCapsuleTotal(r_ret._This, total_mass, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetCylinder(float density, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCylinder(_This, density, direction, radius, length);
+            Module1.dMassSetCylinder(_This, density, direction, radius, length);
         }
         
         public static unsafe DMass FromCylinder(float density, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCylinder(r_ret._This, density, direction, radius, length);
+            Module1.dMassSetCylinder(r_ret._This, density, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetCylinderTotal(float total_mass, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCylinderTotal(_This, total_mass, direction, radius, length);
+            Module1.dMassSetCylinderTotal(_This, total_mass, direction, radius, length);
         }
         
         public static unsafe DMass FromCylinderTotal(float total_mass, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCylinderTotal(r_ret._This, total_mass, direction, radius, length);
+            Module1.dMassSetCylinderTotal(r_ret._This, total_mass, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -320,14 +320,14 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetCappedCylinder(float density, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCapsule(_This, density, direction, radius, length);
+            Module1.dMassSetCapsule(_This, density, direction, radius, length);
         }
         
         public static unsafe DMass FromCappedCylinder(float density, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCapsule(r_ret._This, density, direction, radius, length);
+            Module1.dMassSetCapsule(r_ret._This, density, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -337,14 +337,14 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetCappedCylinderTotal(float total_mass, int direction, float radius, float length)
         {
-            global::Skill.Ode.CLib.dMassSetCapsuleTotal(_This, total_mass, direction, radius, length);
+            Module1.dMassSetCapsuleTotal(_This, total_mass, direction, radius, length);
         }
         
         public static unsafe DMass FromCappedCylinderTotal(float total_mass, int direction, float radius, float length)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetCapsuleTotal(r_ret._This, total_mass, direction, radius, length);
+            Module1.dMassSetCapsuleTotal(r_ret._This, total_mass, direction, radius, length);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -354,19 +354,19 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetBox(float density, global::Skill.Ode.DVector3 l)
         {
-            global::Skill.Ode.CLib.dMassSetBox(_This, density, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
+            Module1.dMassSetBox(_This, density, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
         }
         
         public unsafe void SetBox(float density, float lx, float ly, float lz)
         {
-            global::Skill.Ode.CLib.dMassSetBox(_This, density, lx, ly, lz);
+            Module1.dMassSetBox(_This, density, lx, ly, lz);
         }
         
         public static unsafe DMass FromBox(float density, global::Skill.Ode.DVector3 l)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetBox(r_ret._This, density, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
+            Module1.dMassSetBox(r_ret._This, density, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -375,26 +375,26 @@ namespace Skill.Ode
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetBox(r_ret._This, density, lx, ly, lz);
+            Module1.dMassSetBox(r_ret._This, density, lx, ly, lz);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetBoxTotal(float total_mass, global::Skill.Ode.DVector3 l)
         {
-            global::Skill.Ode.CLib.dMassSetBoxTotal(_This, total_mass, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
+            Module1.dMassSetBoxTotal(_This, total_mass, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
         }
         
         public unsafe void SetBoxTotal(float total_mass, float lx, float ly, float lz)
         {
-            global::Skill.Ode.CLib.dMassSetBoxTotal(_This, total_mass, lx, ly, lz);
+            Module1.dMassSetBoxTotal(_This, total_mass, lx, ly, lz);
         }
         
         public static unsafe DMass FromBoxTotal(float total_mass, global::Skill.Ode.DVector3 l)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetBoxTotal(r_ret._This, total_mass, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
+            Module1.dMassSetBoxTotal(r_ret._This, total_mass, (*(l._This + 0)), (*(l._This + 1)), (*(l._This + 2)));
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -403,7 +403,7 @@ namespace Skill.Ode
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetBoxTotal(r_ret._This, total_mass, lx, ly, lz);
+            Module1.dMassSetBoxTotal(r_ret._This, total_mass, lx, ly, lz);
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -413,28 +413,28 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetTrimesh(float density, global::Skill.Ode.Geometries.DTriMesh mesh)
         {
-            global::Skill.Ode.CLib.dMassSetTrimesh(_This, density, mesh._Geom());
+            Module1.dMassSetTrimesh(_This, density, mesh._Geom());
         }
         
         public static unsafe DMass FromTrimesh(float density, global::Skill.Ode.Geometries.DTriMesh mesh)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetTrimesh(r_ret._This, density, mesh._Geom());
+            Module1.dMassSetTrimesh(r_ret._This, density, mesh._Geom());
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
         
         public unsafe void SetTrimeshTotal(float total_mass, global::Skill.Ode.Geometries.DTriMesh mesh)
         {
-            global::Skill.Ode.CLib.dMassSetTrimeshTotal(_This, total_mass, mesh._Geom());
+            Module1.dMassSetTrimeshTotal(_This, total_mass, mesh._Geom());
         }
         
         public static unsafe DMass FromTrimeshTotal(float total_mass, global::Skill.Ode.Geometries.DTriMesh mesh)
         {
             global::Skill.Ode.DMass r_ret = default(global::Skill.Ode.DMass);
             r_ret = new global::Skill.Ode.DMass();
-            global::Skill.Ode.CLib.dMassSetTrimeshTotal(r_ret._This, total_mass, mesh._Geom());
+            Module1.dMassSetTrimeshTotal(r_ret._This, total_mass, mesh._Geom());
             global::Skill.Ode.DMass __ret = r_ret;
             return __ret;
         }
@@ -444,22 +444,22 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void Adjust(float newmass)
         {
-            global::Skill.Ode.CLib.dMassAdjust(_This, newmass);
+            Module1.dMassAdjust(_This, newmass);
         }
         
         public unsafe void Translate(global::Skill.Ode.DVector3 t)
         {
-            global::Skill.Ode.CLib.dMassTranslate(_This, (*(t._This + 0)), (*(t._This + 1)), (*(t._This + 2)));
+            Module1.dMassTranslate(_This, (*(t._This + 0)), (*(t._This + 1)), (*(t._This + 2)));
         }
         
         public unsafe void Translate(float x, float y, float z)
         {
-            global::Skill.Ode.CLib.dMassTranslate(_This, x, y, z);
+            Module1.dMassTranslate(_This, x, y, z);
         }
         
         public unsafe void Rotate(DMatrix3 r)
         {
-            global::Skill.Ode.CLib.dMassRotate(_This, r._This);
+            Module1.dMassRotate(_This, r._This);
         }
         
         /// <summary>
@@ -467,7 +467,7 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void Add(DMass b)
         {
-            global::Skill.Ode.CLib.dMassAdd(_This, b._This);
+            Module1.dMassAdd(_This, b._This);
         }
         
         protected virtual void Dispose([MarshalAsAttribute(UnmanagedType.U1)] bool disposing)

@@ -7,7 +7,7 @@ namespace Skill.Ode
     public partial class DMatrix3 : DIUnmanagedPointer, System.IDisposable
     {
         /// <summary>
-        /// Set only by _SetPointer; when true, _DestroyPointer hands _This to CLib.delete, so this
+        /// Set only by _SetPointer; when true, _DestroyPointer hands _This to Module1.delete, so this
         /// wrapper owns the native buffer.
         /// </summary>
         internal bool _Free;
@@ -81,7 +81,7 @@ namespace Skill.Ode
             if (((_Free 
                         && (_This != null))))
             {
-                global::Skill.Ode.CLib.delete(_This);
+                Module1.delete(_This);
             }
             _This = ((global::System.Single*)(0));
             _Free = false;
@@ -314,7 +314,7 @@ namespace Skill.Ode
         
         public unsafe void SetIdentity()
         {
-            global::Skill.Ode.CLib.dRSetIdentity(_This);
+            Module1.dRSetIdentity(_This);
         }
         
         /// <summary>
@@ -322,17 +322,17 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetFromAxisAndAngle(global::Skill.Ode.DVector4 axis, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dRFromAxisAndAngle(_This, axis.X, axis.Y, axis.Z, angle);
+            Module1.dRFromAxisAndAngle(_This, axis.X, axis.Y, axis.Z, angle);
         }
         
         public unsafe void SetFromAxisAndAngle(global::Skill.Ode.DVector3 axis, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dRFromAxisAndAngle(_This, axis.X, axis.Y, axis.Z, angle);
+            Module1.dRFromAxisAndAngle(_This, axis.X, axis.Y, axis.Z, angle);
         }
         
         public unsafe void SetFromAxisAndAngle(global::System.Single ax, global::System.Single ay, global::System.Single az, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dRFromAxisAndAngle(_This, ax, ay, az, angle);
+            Module1.dRFromAxisAndAngle(_This, ax, ay, az, angle);
         }
         
         public static DMatrix3 FromAxisAndAngle(global::Skill.Ode.DVector4 axis, global::System.Single angle)
@@ -364,7 +364,7 @@ namespace Skill.Ode
         
         public unsafe void SetFromEulerAngles(global::System.Single phi, global::System.Single theta, global::System.Single psi)
         {
-            global::Skill.Ode.CLib.dRFromEulerAngles(_This, phi, theta, psi);
+            Module1.dRFromEulerAngles(_This, phi, theta, psi);
         }
         
         public static DMatrix3 FromEulerAngles(global::System.Single phi, global::System.Single theta, global::System.Single psi)
@@ -381,17 +381,17 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetFrom2Axes(global::Skill.Ode.DVector4 a, global::Skill.Ode.DVector4 b)
         {
-            global::Skill.Ode.CLib.dRFrom2Axes(_This, a.X, a.Y, a.Z, b.X, b.Y, b.Z);
+            Module1.dRFrom2Axes(_This, a.X, a.Y, a.Z, b.X, b.Y, b.Z);
         }
         
         public unsafe void SetFrom2Axes(global::Skill.Ode.DVector3 a, global::Skill.Ode.DVector3 b)
         {
-            global::Skill.Ode.CLib.dRFrom2Axes(_This, a.X, a.Y, a.Z, b.X, b.Y, b.Z);
+            Module1.dRFrom2Axes(_This, a.X, a.Y, a.Z, b.X, b.Y, b.Z);
         }
         
         public unsafe void SetFrom2Axes(global::System.Single ax, global::System.Single ay, global::System.Single az, global::System.Single bx, global::System.Single by, global::System.Single bz)
         {
-            global::Skill.Ode.CLib.dRFrom2Axes(_This, ax, ay, az, bx, by, bz);
+            Module1.dRFrom2Axes(_This, ax, ay, az, bx, by, bz);
         }
         
         public static DMatrix3 From2Axes(global::Skill.Ode.DVector4 a, global::Skill.Ode.DVector4 b)
@@ -427,17 +427,17 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetFromZAxis(global::Skill.Ode.DVector4 a)
         {
-            global::Skill.Ode.CLib.dRFromZAxis(_This, a.X, a.Y, a.Z);
+            Module1.dRFromZAxis(_This, a.X, a.Y, a.Z);
         }
         
         public unsafe void SetFromZAxis(global::Skill.Ode.DVector3 a)
         {
-            global::Skill.Ode.CLib.dRFromZAxis(_This, a.X, a.Y, a.Z);
+            Module1.dRFromZAxis(_This, a.X, a.Y, a.Z);
         }
         
         public unsafe void SetFromZAxis(global::System.Single ax, global::System.Single ay, global::System.Single az)
         {
-            global::Skill.Ode.CLib.dRFromZAxis(_This, ax, ay, az);
+            Module1.dRFromZAxis(_This, ax, ay, az);
         }
         
         public static DMatrix3 FromZAxis(global::Skill.Ode.DVector4 a)
@@ -469,7 +469,7 @@ namespace Skill.Ode
         
         public unsafe void SetFromQuaternion(global::Skill.Ode.DQuaternion q)
         {
-            global::Skill.Ode.CLib.dRfromQ(_This, q._This);
+            Module1.dRfromQ(_This, q._This);
         }
         
         /// <summary>
@@ -480,7 +480,7 @@ namespace Skill.Ode
         {
             global::Skill.Ode.DMatrix3 r_ret = default(global::Skill.Ode.DMatrix3);
             r_ret = new global::Skill.Ode.DMatrix3();
-            global::Skill.Ode.CLib.dRfromQ(r_ret._This, q._This);
+            Module1.dRfromQ(r_ret._This, q._This);
             global::Skill.Ode.DMatrix3 __ret = r_ret;
             return __ret;
         }
@@ -490,12 +490,12 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetZero()
         {
-            global::Skill.Ode.CLib.dSetZero(_This, 12);
+            Module1.dSetZero(_This, 12);
         }
         
         public unsafe void SetValue(global::System.Single value)
         {
-            global::Skill.Ode.CLib.dSetValue(_This, 12, value);
+            Module1.dSetValue(_This, 12, value);
         }
         
         /// <summary>
@@ -504,7 +504,7 @@ namespace Skill.Ode
         /// </summary>
         public static unsafe void Multiply0(global::Skill.Ode.DMatrix3 A, global::Skill.Ode.DMatrix3 B, global::Skill.Ode.DMatrix3 C)
         {
-            global::Skill.Ode.CLib.dMultiply0(A._This, B._This, C._This, 3, 3, 3);
+            Module1.dMultiply0(A._This, B._This, C._This, 3, 3, 3);
         }
         
         /// <summary>
@@ -512,7 +512,7 @@ namespace Skill.Ode
         /// </summary>
         public static unsafe void Multiply1(global::Skill.Ode.DMatrix3 A, global::Skill.Ode.DMatrix3 B, global::Skill.Ode.DMatrix3 C)
         {
-            global::Skill.Ode.CLib.dMultiply1(A._This, B._This, C._This, 3, 3, 3);
+            Module1.dMultiply1(A._This, B._This, C._This, 3, 3, 3);
         }
         
         /// <summary>
@@ -520,7 +520,7 @@ namespace Skill.Ode
         /// </summary>
         public static unsafe void Multiply2(global::Skill.Ode.DMatrix3 A, global::Skill.Ode.DMatrix3 B, global::Skill.Ode.DMatrix3 C)
         {
-            global::Skill.Ode.CLib.dMultiply2(A._This, B._This, C._This, 3, 3, 3);
+            Module1.dMultiply2(A._This, B._This, C._This, 3, 3, 3);
         }
         
         /// <summary>

@@ -1,5 +1,4 @@
 using System;
-using Skill.Ode.Native;
 using System.Runtime.InteropServices;
 
 namespace Skill.Ode
@@ -72,7 +71,7 @@ namespace Skill.Ode
 		{
 			if (_Free)
 				if (_This != null)
-					Native.NDynamics.delete(_This);
+					Module1.delete(_This);
 			// Clearing the pointer and the ownership flag makes a second dispose, or the
 			// finalizer, do nothing.
 			_This = default(float*);
@@ -134,12 +133,12 @@ namespace Skill.Ode
 		public void SetZero()
 		{
 			// 48 is the full 6 * 8 element count, so every entry is cleared.
-			Native.NDynamics.dSetZero(_This, (int)(48));
+			Module1.dSetZero(_This, (int)(48));
 		}
 
 		public void SetValue(float value)
 		{
-			Native.NDynamics.dSetValue(_This, (int)(48), (float)(value));
+			Module1.dSetValue(_This, (int)(48), (float)(value));
 		}
 
 		/// <summary>

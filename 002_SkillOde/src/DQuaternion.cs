@@ -7,7 +7,7 @@ namespace Skill.Ode
     public partial class DQuaternion : DIUnmanagedPointer, System.IDisposable
     {
         /// <summary>
-        /// When true, _DestroyPointer passes _This to CLib.delete, so this wrapper owns the four
+        /// When true, _DestroyPointer passes _This to Module1.delete, so this wrapper owns the four
         /// floats.
         /// </summary>
         internal bool _Free;
@@ -91,7 +91,7 @@ namespace Skill.Ode
             if (((_Free 
                         && (_This != null))))
             {
-                global::Skill.Ode.CLib.delete(_This);
+                Module1.delete(_This);
             }
             _This = ((global::System.Single*)(0));
             _Free = false;
@@ -177,7 +177,7 @@ namespace Skill.Ode
         
         public unsafe void SetIdentity()
         {
-            global::Skill.Ode.CLib.dQSetIdentity(_This);
+            Module1.dQSetIdentity(_This);
         }
         
         /// <summary>
@@ -185,17 +185,17 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetFromAxisAndAngle(global::Skill.Ode.DVector4 a, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dQFromAxisAndAngle(_This, a.X, a.Y, a.Z, angle);
+            Module1.dQFromAxisAndAngle(_This, a.X, a.Y, a.Z, angle);
         }
         
         public unsafe void SetFromAxisAndAngle(global::Skill.Ode.DVector3 a, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dQFromAxisAndAngle(_This, a.X, a.Y, a.Z, angle);
+            Module1.dQFromAxisAndAngle(_This, a.X, a.Y, a.Z, angle);
         }
         
         public unsafe void SetFromAxisAndAngle(global::System.Single ax, global::System.Single ay, global::System.Single az, global::System.Single angle)
         {
-            global::Skill.Ode.CLib.dQFromAxisAndAngle(_This, ax, ay, az, angle);
+            Module1.dQFromAxisAndAngle(_This, ax, ay, az, angle);
         }
         
         public static DQuaternion FromAxisAndAngle(global::Skill.Ode.DVector4 a, global::System.Single angle)
@@ -231,34 +231,34 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void Multiply0(global::Skill.Ode.DQuaternion qb, global::Skill.Ode.DQuaternion qc)
         {
-            global::Skill.Ode.CLib.dQMultiply0(_This, qb._This, qc._This);
+            Module1.dQMultiply0(_This, qb._This, qc._This);
         }
         
         public unsafe void Multiply1(global::Skill.Ode.DQuaternion qb, global::Skill.Ode.DQuaternion qc)
         {
-            global::Skill.Ode.CLib.dQMultiply1(_This, qb._This, qc._This);
+            Module1.dQMultiply1(_This, qb._This, qc._This);
         }
         
         public unsafe void Multiply2(global::Skill.Ode.DQuaternion qb, global::Skill.Ode.DQuaternion qc)
         {
-            global::Skill.Ode.CLib.dQMultiply2(_This, qb._This, qc._This);
+            Module1.dQMultiply2(_This, qb._This, qc._This);
         }
         
         public unsafe void Multiply3(global::Skill.Ode.DQuaternion qb, global::Skill.Ode.DQuaternion qc)
         {
-            global::Skill.Ode.CLib.dQMultiply3(_This, qb._This, qc._This);
+            Module1.dQMultiply3(_This, qb._This, qc._This);
         }
         
         public unsafe void SetFromRotation(global::Skill.Ode.DMatrix3 r)
         {
-            global::Skill.Ode.CLib.dQfromR(_This, r._This);
+            Module1.dQfromR(_This, r._This);
         }
         
         public static unsafe DQuaternion FromRotation(global::Skill.Ode.DMatrix3 r)
         {
             global::Skill.Ode.DQuaternion r_ret = default(global::Skill.Ode.DQuaternion);
             r_ret = new global::Skill.Ode.DQuaternion();
-            global::Skill.Ode.CLib.dQfromR(r_ret._This, r._This);
+            Module1.dQfromR(r_ret._This, r._This);
             global::Skill.Ode.DQuaternion __ret = r_ret;
             return __ret;
         }
@@ -269,14 +269,14 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void SetDQfromW(global::Skill.Ode.DVector3 w, global::Skill.Ode.DQuaternion q)
         {
-            global::Skill.Ode.CLib.dDQfromW(_This, w._This, q._This);
+            Module1.dDQfromW(_This, w._This, q._This);
         }
         
         public static unsafe DQuaternion DQfromW(global::Skill.Ode.DVector3 w, global::Skill.Ode.DQuaternion q)
         {
             global::Skill.Ode.DQuaternion r_ret = default(global::Skill.Ode.DQuaternion);
             r_ret = new global::Skill.Ode.DQuaternion();
-            global::Skill.Ode.CLib.dDQfromW(r_ret._This, w._This, q._This);
+            Module1.dDQfromW(r_ret._This, w._This, q._This);
             global::Skill.Ode.DQuaternion __ret = r_ret;
             return __ret;
         }

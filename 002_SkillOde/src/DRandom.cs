@@ -1,5 +1,4 @@
 using System;
-using Skill.Ode.Native;
 using Skill.Ode.Geometries;
 using Skill.Ode;
 using System.Runtime.InteropServices;
@@ -20,7 +19,7 @@ namespace Skill.Ode
         public static Boolean TestRand()
         {
             Boolean ret;
-            if ((Native.NDynamics.dTestRand() == 1))
+            if ((Module1.dTestRand() == 1))
                 ret = true;
             else
                 ret = false;
@@ -31,7 +30,7 @@ namespace Skill.Ode
         public static UInt32 GetRandom()
         {
             UInt32 ret;
-            var _result57889 = Native.NDynamics.dRand();
+            var _result57889 = Module1.dRand();
             ret = (UInt32)_result57889;
             ;
             return ret;
@@ -42,14 +41,14 @@ namespace Skill.Ode
             get
             {
                 UInt32 ret;
-                var _result58507 = Native.NDynamics.dRandGetSeed();
+                var _result58507 = Module1.dRandGetSeed();
                 ret = (UInt32)_result58507;
                 ;
                 return ret;
             }
             set
             {
-                Native.NDynamics.dRandSetSeed((uint)(value));
+                Module1.dRandSetSeed((uint)(value));
             }
         }
 
@@ -59,7 +58,7 @@ namespace Skill.Ode
         public static Int32 GetRandInt(Int32 n)
         {
             Int32 ret;
-            var _result58620 = Native.NDynamics.dRandInt((int)(n));
+            var _result58620 = Module1.dRandInt((int)(n));
             ret = (Int32)_result58620;
             ;
             return ret;
@@ -68,7 +67,7 @@ namespace Skill.Ode
         public static float GetRandReal()
         {
             float ret;
-            var _result57888 = Native.NDynamics.dRandReal();
+            var _result57888 = Module1.dRandReal();
             ret = (float)_result57888;
             ;
             return ret;
@@ -76,12 +75,12 @@ namespace Skill.Ode
 
         public static void MakeRandomVector(DVector4 A, float range)
         {
-            Native.NDynamics.dMakeRandomVector(A._This, (int)(4), (float)(range));
+            Module1.dMakeRandomVector(A._This, (int)(4), (float)(range));
         }
 
         public static void MakeRandomVector(DVector3 A, float range)
         {
-            Native.NDynamics.dMakeRandomVector(A._This, (int)(3), (float)(range));
+            Module1.dMakeRandomVector(A._This, (int)(3), (float)(range));
         }
 
         /// <summary>
@@ -90,12 +89,12 @@ namespace Skill.Ode
         /// </summary>
         public static void MakeRandomQuaternion(DQuaternion A, float range)
         {
-            Native.NDynamics.dMakeRandomVector(A._This, (int)(4), (float)(range));
+            Module1.dMakeRandomVector(A._This, (int)(4), (float)(range));
         }
 
         public static void MakeRandomMatrix(DMatrix4 A, float range)
         {
-            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(4), (int)(4), (float)(range));
+            Module1.dMakeRandomMatrix(A._This, (int)(4), (int)(4), (float)(range));
         }
 
         /// <summary>
@@ -103,7 +102,7 @@ namespace Skill.Ode
         /// </summary>
         public static void MakeRandomMatrix(DMatrix3 A, float range)
         {
-            Native.NDynamics.dMakeRandomMatrix(A._This, (int)(3), (int)(3), (float)(range));
+            Module1.dMakeRandomMatrix(A._This, (int)(3), (int)(3), (float)(range));
         }
 
         /// <summary>
@@ -111,7 +110,7 @@ namespace Skill.Ode
         /// </summary>
         public static void ClearUpperTriangle(DMatrix4 A)
         {
-            Native.NDynamics.dClearUpperTriangle(A._This, (int)(4));
+            Module1.dClearUpperTriangle(A._This, (int)(4));
         }
 
         /// <summary>
@@ -120,7 +119,7 @@ namespace Skill.Ode
         public static float GetMaxDifference(DMatrix3 A, DMatrix3 B)
         {
             float ret;
-            var _result58205 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(3), (int)(3));
+            var _result58205 = Module1.dMaxDifference(A._This, B._This, (int)(3), (int)(3));
             ret = (float)_result58205;
             ;
             return ret;
@@ -129,7 +128,7 @@ namespace Skill.Ode
         public static float GetMaxDifference(DMatrix4 A, DMatrix4 B)
         {
             float ret;
-            var _result58206 = Native.NDynamics.dMaxDifference(A._This, B._This, (int)(4), (int)(4));
+            var _result58206 = Module1.dMaxDifference(A._This, B._This, (int)(4), (int)(4));
             ret = (float)_result58206;
             ;
             return ret;
@@ -138,7 +137,7 @@ namespace Skill.Ode
         public static float GetMaxDifferenceLowerTriangle(DMatrix4 A, DMatrix4 B)
         {
             float ret;
-            var _result58204 = Native.NDynamics.dMaxDifferenceLowerTriangle(A._This, B._This, (int)(4));
+            var _result58204 = Module1.dMaxDifferenceLowerTriangle(A._This, B._This, (int)(4));
             ret = (float)_result58204;
             ;
             return ret;

@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode
 {
@@ -23,9 +22,9 @@ namespace Skill.Ode
 			try
 			{
 				if ((space != null))
-					this._SetPointer(NSpace.dSimpleSpaceCreate(space._Space()), true);
+					this._SetPointer(Module1.dSimpleSpaceCreate(space._Space()), true);
 				else
-					this._SetPointer(NSpace.dSimpleSpaceCreate(null), true);
+					this._SetPointer(Module1.dSimpleSpaceCreate(null), true);
 				this._Container = space;
 				// Listed by its parent, whose dispose then disowns it as ODE destroys it.
 				space?.AddSpace(this);

@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode
 {
@@ -16,9 +15,9 @@ namespace Skill.Ode
 			try
 			{
 				if ((space != null))
-					this._SetPointer(NSpace.dSweepAndPruneSpaceCreate(space._Space(), (int)axisorder), true);
+					this._SetPointer(Module1.dSweepAndPruneSpaceCreate(space._Space(), (int)axisorder), true);
                 else
-					this._SetPointer(NSpace.dSweepAndPruneSpaceCreate(null, (int)axisorder), true);
+					this._SetPointer(Module1.dSweepAndPruneSpaceCreate(null, (int)axisorder), true);
 				this._Container = space;
 				// Listed by its parent, whose dispose then disowns it as ODE destroys it.
 				space?.AddSpace(this);

@@ -1,5 +1,4 @@
 using System;
-using Skill.Ode.Native;
 using System.Runtime.InteropServices;
 using Skill.Ode.Geometries;
 
@@ -12,7 +11,7 @@ namespace Skill.Ode
 		/// </summary>
 		public static void ClosestLineSegmentPoints(DVector3 a1, DVector3 a2, DVector3 b1, DVector3 b2, DVector3 cp1, DVector3 cp2)
 		{
-			Native.NCollision.dClosestLineSegmentPoints(a1._This, a2._This, b1._This, b2._This, cp1._This, cp2._This);
+			Module1.dClosestLineSegmentPoints(a1._This, a2._This, b1._This, b2._This, cp1._This, cp2._This);
 		}
 
 		/// <summary>
@@ -22,7 +21,7 @@ namespace Skill.Ode
 		public static Boolean BoxTouchesBox(DVector3 _p1, DMatrix3 R1, DVector3 side1, DVector3 _p2, DMatrix3 R2, DVector3 side2)
 		{
 			Boolean ret;
-			if ((Native.NCollision.dBoxTouchesBox(_p1._This, R1._This, side1._This, _p2._This, R2._This, side2._This) == 1))
+			if ((Module1.dBoxTouchesBox(_p1._This, R1._This, side1._This, _p2._This, R2._This, side2._This) == 1))
 				ret = true;
 			else
 				ret = false;
@@ -35,7 +34,7 @@ namespace Skill.Ode
 		/// </summary>
 		public static void InfiniteAABB(DGeometry geom, DAabb aabb)
 		{
-			Native.NGeometry.dInfiniteAABB(geom._Geom(), aabb._This);
+			Module1.dInfiniteAABB(geom._Geom(), aabb._This);
 		}
 	}
 }

@@ -88,17 +88,3 @@ internal class Progress
 {
     internal enum State { wait, started, done }
 }
-
-namespace Skill.Ode.Native
-{
-    // Module1's externs under the names the wrappers call them by.
-    internal class NGeometry : Module1 { }
-    internal class NDynamics : Module1 { }
-    internal class NCollision : Module1 { }
-    internal class NSpace : Module1 { }
-}
-
-namespace Skill.Ode
-{
-    internal class CLib : Module1 { }
-}

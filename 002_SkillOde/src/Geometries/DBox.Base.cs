@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -44,7 +43,7 @@ namespace Skill.Ode.Geometries
                 {
                     if ((_Lengths == null))
                         _Lengths = new DVector3();
-                    Native.NGeometry.dGeomBoxGetLengths(_Geom(), _Lengths._This);
+                    Module1.dGeomBoxGetLengths(_Geom(), _Lengths._This);
                     ret = (DVector3)_Lengths;
                     ;
                 }
@@ -56,7 +55,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomBoxSetLengths(_Geom(), value._This[0], value._This[1], value._This[2]);
+                    Module1.dGeomBoxSetLengths(_Geom(), value._This[0], value._This[1], value._This[2]);
             }
         }
 
@@ -70,7 +69,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12594 = Native.NGeometry.dGeomBoxPointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+				var _result12594 = Module1.dGeomBoxPointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 				ret = (float)_result12594;
 				;
 			}
@@ -84,7 +83,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12595 = Native.NGeometry.dGeomBoxPointDepth(_Geom(), x, y, z);
+				var _result12595 = Module1.dGeomBoxPointDepth(_Geom(), x, y, z);
 				ret = (float)_result12595;
 				;
 			}

@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -24,7 +23,7 @@ namespace Skill.Ode.Geometries
 			{
 			}
 			else
-				Native.NGeometry.dGeomCapsuleSetParams(_Geom(), radius, length);
+				Module1.dGeomCapsuleSetParams(_Geom(), radius, length);
 		}
 
 		/// <summary>
@@ -37,7 +36,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12592 = Native.NGeometry.dGeomCapsulePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+				var _result12592 = Module1.dGeomCapsulePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 				ret = (float)_result12592;
 				;
 			}
@@ -51,7 +50,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12593 = Native.NGeometry.dGeomCapsulePointDepth(_Geom(), x, y, z);
+				var _result12593 = Module1.dGeomCapsulePointDepth(_Geom(), x, y, z);
 				ret = (float)_result12593;
 				;
 			}

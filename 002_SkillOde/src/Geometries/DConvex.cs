@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {

@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -24,7 +23,7 @@ namespace Skill.Ode.Geometries
 			{
 			}
 			else
-				Native.NGeometry.dGeomCylinderSetParams(_Geom(), radius, length);
+				Module1.dGeomCylinderSetParams(_Geom(), radius, length);
 		}
 	}
 }

@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 using Skill.Ode;
 
 namespace Skill.Ode.Geometries
@@ -53,9 +52,9 @@ namespace Skill.Ode.Geometries
                 {
                     this._Data = value;
                     if ((_Data != null))
-                        Native.NGeometry.dGeomHeightfieldSetHeightfieldData(_Geom(), _Data._This);
+                        Module1.dGeomHeightfieldSetHeightfieldData(_Geom(), _Data._This);
                     else
-                        Native.NGeometry.dGeomHeightfieldSetHeightfieldData(_Geom(), null);
+                        Module1.dGeomHeightfieldSetHeightfieldData(_Geom(), null);
                 }
             }
         }

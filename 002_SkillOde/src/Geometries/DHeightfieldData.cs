@@ -1,5 +1,4 @@
 using System;
-using Skill.Ode.Native;
 using System.Runtime.InteropServices;
 
 namespace Skill.Ode.Geometries
@@ -137,9 +136,9 @@ namespace Skill.Ode.Geometries
 			// both in place.
 			if (_Free && _This != null)
 			{
-				Native.NGeometry.dGeomHeightfieldDataDestroy(_This);
+				Module1.dGeomHeightfieldDataDestroy(_This);
 				if (_HeightData != null)
-					Native.NGeometry.delete(_HeightData);
+					Module1.delete(_HeightData);
 			}
 			_This = default(dxHeightfieldData*);
 			_Free = false;
@@ -332,7 +331,7 @@ namespace Skill.Ode.Geometries
 		{
 			this._MinHeight = minHeight;
 			this._MaxHeight = maxHeight;
-			Native.NGeometry.dGeomHeightfieldDataSetBounds(_This, minHeight, maxHeight);
+			Module1.dGeomHeightfieldDataSetBounds(_This, minHeight, maxHeight);
 		}
 
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)]Boolean disposing)

@@ -1,5 +1,4 @@
 using System;
-using Skill.Ode.Native;
 using System.Runtime.InteropServices;
 
 namespace Skill.Ode.Geometries
@@ -65,7 +64,7 @@ namespace Skill.Ode.Geometries
 		{
 			if (_Free)
 				if (_This != null)
-					Native.NGeometry.delete(_This);
+					Module1.delete(_This);
 			_This = default(UInt32*);
 			_Free = false;
 			_Disposed = true;

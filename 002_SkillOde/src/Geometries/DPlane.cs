@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -37,7 +36,7 @@ namespace Skill.Ode.Geometries
                 {
                     if ((_Normal == null))
                         _Normal = new DVector4();
-                    Native.NGeometry.dGeomPlaneGetParams(_Geom(), _Normal._This);
+                    Module1.dGeomPlaneGetParams(_Geom(), _Normal._This);
                     ret = (DVector4)_Normal;
                     ;
                 }
@@ -49,7 +48,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomPlaneSetParams(_Geom(), value._This[0], value._This[1], value._This[2], value._This[3]);
+                    Module1.dGeomPlaneSetParams(_Geom(), value._This[0], value._This[1], value._This[2], value._This[3]);
             }
         }
 
@@ -67,7 +66,7 @@ namespace Skill.Ode.Geometries
                 {
                     if ((_Normal == null))
                         _Normal = new DVector4();
-                    Native.NGeometry.dGeomPlaneGetParams(_Geom(), _Normal._This);
+                    Module1.dGeomPlaneGetParams(_Geom(), _Normal._This);
                     var _result12630 = (float)_Normal._This[3];
                     ret = (float)_result12630;
                     ;
@@ -85,9 +84,9 @@ namespace Skill.Ode.Geometries
                         _Normal = new DVector4();
                     // The current parameters are read first so that only d changes and the normal
                     // is written back as it was.
-                    Native.NGeometry.dGeomPlaneGetParams(_Geom(), _Normal._This);
+                    Module1.dGeomPlaneGetParams(_Geom(), _Normal._This);
                     _Normal._This[3] = value;
-                    Native.NGeometry.dGeomPlaneSetParams(_Geom(), _Normal._This[0], _Normal._This[1], _Normal._This[2], _Normal._This[3]);
+                    Module1.dGeomPlaneSetParams(_Geom(), _Normal._This[0], _Normal._This[1], _Normal._This[2], _Normal._This[3]);
                 }
             }
         }
@@ -101,7 +100,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomPlaneSetParams(_Geom(), normalAndD._This[0], normalAndD._This[1], normalAndD._This[2], normalAndD._This[3]);
+                Module1.dGeomPlaneSetParams(_Geom(), normalAndD._This[0], normalAndD._This[1], normalAndD._This[2], normalAndD._This[3]);
         }
 
         public void SetParams(DVector3 normal, float d)
@@ -110,7 +109,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomPlaneSetParams(_Geom(), normal._This[0], normal._This[1], normal._This[2], d);
+                Module1.dGeomPlaneSetParams(_Geom(), normal._This[0], normal._This[1], normal._This[2], d);
         }
 
         public void SetParams(float a, float b, float c, float d)
@@ -119,7 +118,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomPlaneSetParams(_Geom(), a, b, c, d);
+                Module1.dGeomPlaneSetParams(_Geom(), a, b, c, d);
         }
 
         /// <summary>
@@ -132,7 +131,7 @@ namespace Skill.Ode.Geometries
                 ret = float.NaN;
             else
             {
-                var _result12638 = Native.NGeometry.dGeomPlanePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+                var _result12638 = Module1.dGeomPlanePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
                 ret = (float)_result12638;
                 ;
             }
@@ -146,7 +145,7 @@ namespace Skill.Ode.Geometries
                 ret = float.NaN;
             else
             {
-                var _result12639 = Native.NGeometry.dGeomPlanePointDepth(_Geom(), x, y, z);
+                var _result12639 = Module1.dGeomPlanePointDepth(_Geom(), x, y, z);
                 ret = (float)_result12639;
                 ;
             }

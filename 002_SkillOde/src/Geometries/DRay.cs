@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -37,7 +36,7 @@ namespace Skill.Ode.Geometries
                     ret = float.NaN;
                 else
                 {
-                    var _result12641 = Native.NGeometry.dGeomRayGetLength(_Geom());
+                    var _result12641 = Module1.dGeomRayGetLength(_Geom());
                     ret = (float)_result12641;
                     ;
                 }
@@ -49,7 +48,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomRaySetLength(_Geom(), value);
+                    Module1.dGeomRaySetLength(_Geom(), value);
             }
         }
 
@@ -69,7 +68,7 @@ namespace Skill.Ode.Geometries
                         _Start = new DVector3();
                     if ((_Direction == null))
                         _Direction = new DVector3();
-                    Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    Module1.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
                     ret = (DVector3)_Start;
                     ;
                 }
@@ -85,8 +84,8 @@ namespace Skill.Ode.Geometries
                 else
                 {
                     float* start = stackalloc float[4], direction = stackalloc float[4];
-                    Native.NGeometry.dGeomRayGet(_Geom(), start, direction);
-                    Native.NGeometry.dGeomRaySet(_Geom(), value._This[0], value._This[1], value._This[2], direction[0], direction[1], direction[2]);
+                    Module1.dGeomRayGet(_Geom(), start, direction);
+                    Module1.dGeomRaySet(_Geom(), value._This[0], value._This[1], value._This[2], direction[0], direction[1], direction[2]);
                 }
             }
         }
@@ -107,7 +106,7 @@ namespace Skill.Ode.Geometries
                         _Start = new DVector3();
                     if ((_Direction == null))
                         _Direction = new DVector3();
-                    Native.NGeometry.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
+                    Module1.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
                     ret = (DVector3)_Direction;
                 }
                 ;
@@ -122,8 +121,8 @@ namespace Skill.Ode.Geometries
                 else
                 {
                     float* start = stackalloc float[4], direction = stackalloc float[4];
-                    Native.NGeometry.dGeomRayGet(_Geom(), start, direction);
-                    Native.NGeometry.dGeomRaySet(_Geom(), start[0], start[1], start[2], value._This[0], value._This[1], value._This[2]);
+                    Module1.dGeomRayGet(_Geom(), start, direction);
+                    Module1.dGeomRaySet(_Geom(), start[0], start[1], start[2], value._This[0], value._This[1], value._This[2]);
                 }
             }
         }
@@ -134,7 +133,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomRaySet(_Geom(), start._This[0], start._This[1], start._This[2], direction._This[0], direction._This[1], direction._This[2]);
+                Module1.dGeomRaySet(_Geom(), start._This[0], start._This[1], start._This[2], direction._This[0], direction._This[1], direction._This[2]);
         }
 
         public void Set(float px, float py, float pz, float dx, float dy, float dz)
@@ -143,7 +142,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomRaySet(_Geom(), px, py, pz, dx, dy, dz);
+                Module1.dGeomRaySet(_Geom(), px, py, pz, dx, dy, dz);
         }
 
         /// <summary>
@@ -156,7 +155,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomRayGet(_Geom(), start._This, direction._This);
+                Module1.dGeomRayGet(_Geom(), start._This, direction._This);
         }
 
         /// <summary>
@@ -168,7 +167,7 @@ namespace Skill.Ode.Geometries
             {
             }
             else
-                Native.NGeometry.dGeomRaySetParams(_Geom(), firstContact, backfaceCull);
+                Module1.dGeomRaySetParams(_Geom(), firstContact, backfaceCull);
         }
 
         /// <summary>
@@ -183,7 +182,7 @@ namespace Skill.Ode.Geometries
                     ret = default(Int32);
                 else
                 {
-                    var _result12653 = Native.NGeometry.dGeomRayGetClosestHit(_Geom());
+                    var _result12653 = Module1.dGeomRayGetClosestHit(_Geom());
                     ret = (Int32)_result12653;
                     ;
                 }
@@ -195,7 +194,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomRaySetClosestHit(_Geom(), value);
+                    Module1.dGeomRaySetClosestHit(_Geom(), value);
             }
         }
 	}

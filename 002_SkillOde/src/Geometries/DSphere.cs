@@ -1,5 +1,4 @@
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -27,7 +26,7 @@ namespace Skill.Ode.Geometries
                     ret = float.NaN;
                 else
                 {
-                    var _result12624 = Native.NGeometry.dGeomSphereGetRadius(_Geom());
+                    var _result12624 = Module1.dGeomSphereGetRadius(_Geom());
                     ret = (float)_result12624;
                     ;
                 }
@@ -39,7 +38,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomSphereSetRadius(_Geom(), value);
+                    Module1.dGeomSphereSetRadius(_Geom(), value);
             }
         }
 
@@ -53,7 +52,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12618 = Native.NGeometry.dGeomSpherePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
+				var _result12618 = Module1.dGeomSpherePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 				ret = (float)_result12618;
 				;
 			}
@@ -67,7 +66,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12619 = Native.NGeometry.dGeomSpherePointDepth(_Geom(), x, y, z);
+				var _result12619 = Module1.dGeomSpherePointDepth(_Geom(), x, y, z);
 				ret = (float)_result12619;
 				;
 			}

@@ -1,6 +1,5 @@
 using System;
 using System.Reflection;
-using Skill.Ode.Native;
 
 namespace Skill.Ode.Geometries
 {
@@ -51,9 +50,9 @@ namespace Skill.Ode.Geometries
                 {
                     this._Geometry = value;
                     if ((_Geometry != null))
-                        Native.NGeometry.dGeomTransformSetGeom(_Geom(), _Geometry._Geom());
+                        Module1.dGeomTransformSetGeom(_Geom(), _Geometry._Geom());
                     else
-                        Native.NGeometry.dGeomTransformSetGeom(_Geom(), null);
+                        Module1.dGeomTransformSetGeom(_Geom(), null);
                 }
             }
         }
@@ -70,7 +69,7 @@ namespace Skill.Ode.Geometries
                     ret = System.Int32.MinValue;
                 else
                 {
-                    var _result12606 = Native.NGeometry.dGeomTransformGetCleanup(_Geom());
+                    var _result12606 = Module1.dGeomTransformGetCleanup(_Geom());
                     ret = (Int32)_result12606;
                     ;
                 }
@@ -82,7 +81,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomTransformSetCleanup(_Geom(), value);
+                    Module1.dGeomTransformSetCleanup(_Geom(), value);
             }
         }
 
@@ -98,7 +97,7 @@ namespace Skill.Ode.Geometries
                     ret = System.Int32.MinValue;
                 else
                 {
-                    var _result12609 = Native.NGeometry.dGeomTransformGetInfo(_Geom());
+                    var _result12609 = Module1.dGeomTransformGetInfo(_Geom());
                     ret = (Int32)_result12609;
                     ;
                 }
@@ -110,7 +109,7 @@ namespace Skill.Ode.Geometries
                 {
                 }
                 else
-                    Native.NGeometry.dGeomTransformSetInfo(_Geom(), value);
+                    Module1.dGeomTransformSetInfo(_Geom(), value);
             }
         }
 	}
