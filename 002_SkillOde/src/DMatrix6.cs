@@ -49,9 +49,7 @@ namespace Skill.Ode
 			get
 			{
 				Boolean ret;
-				var _result4271 = _Disposed;
-				ret = (Boolean)_result4271;
-				;
+				ret = _Disposed;
 				return ret;
 			}
 		}
@@ -84,9 +82,7 @@ namespace Skill.Ode
 			get
 			{
 				IntPtr ret;
-				var _result4300 = new IntPtr(_This);
-				ret = (IntPtr)_result4300;
-				;
+				ret = new IntPtr(_This);
 				return ret;
 			}
 		}
@@ -100,9 +96,7 @@ namespace Skill.Ode
 			get
 			{
 				float ret;
-				var _result4296 = *(float*)(((float *)(_This)) + ((((8 * i) + j))));
-				ret = (float)_result4296;
-				;
+				ret = _This[8 * i + j];
 				return ret;
 			}
 			set
@@ -119,9 +113,7 @@ namespace Skill.Ode
 			get
 			{
 				float ret;
-				var _result4297 = *(float*)(((float *)(_This)) + ((index)));
-				ret = (float)_result4297;
-				;
+				ret = _This[index];
 				return ret;
 			}
 			set

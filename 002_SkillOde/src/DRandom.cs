@@ -30,9 +30,7 @@ namespace Skill.Ode
         public static UInt32 GetRandom()
         {
             UInt32 ret;
-            var _result57889 = Module1.dRand();
-            ret = (UInt32)_result57889;
-            ;
+            ret = (UInt32)Module1.dRand();
             return ret;
         }
 
@@ -41,9 +39,7 @@ namespace Skill.Ode
             get
             {
                 UInt32 ret;
-                var _result58507 = Module1.dRandGetSeed();
-                ret = (UInt32)_result58507;
-                ;
+                ret = (UInt32)Module1.dRandGetSeed();
                 return ret;
             }
             set
@@ -58,18 +54,14 @@ namespace Skill.Ode
         public static Int32 GetRandInt(Int32 n)
         {
             Int32 ret;
-            var _result58620 = Module1.dRandInt((int)(n));
-            ret = (Int32)_result58620;
-            ;
+            ret = Module1.dRandInt(n);
             return ret;
         }
 
         public static float GetRandReal()
         {
             float ret;
-            var _result57888 = Module1.dRandReal();
-            ret = (float)_result57888;
-            ;
+            ret = Module1.dRandReal();
             return ret;
         }
 
@@ -119,27 +111,21 @@ namespace Skill.Ode
         public static float GetMaxDifference(DMatrix3 A, DMatrix3 B)
         {
             float ret;
-            var _result58205 = Module1.dMaxDifference(A._This, B._This, (int)(3), (int)(3));
-            ret = (float)_result58205;
-            ;
+            ret = Module1.dMaxDifference(A._This, B._This, 3, 3);
             return ret;
         }
 
         public static float GetMaxDifference(DMatrix4 A, DMatrix4 B)
         {
             float ret;
-            var _result58206 = Module1.dMaxDifference(A._This, B._This, (int)(4), (int)(4));
-            ret = (float)_result58206;
-            ;
+            ret = Module1.dMaxDifference(A._This, B._This, 4, 4);
             return ret;
         }
 
         public static float GetMaxDifferenceLowerTriangle(DMatrix4 A, DMatrix4 B)
         {
             float ret;
-            var _result58204 = Module1.dMaxDifferenceLowerTriangle(A._This, B._This, (int)(4));
-            ret = (float)_result58204;
-            ;
+            ret = Module1.dMaxDifferenceLowerTriangle(A._This, B._This, 4);
             return ret;
         }
     }

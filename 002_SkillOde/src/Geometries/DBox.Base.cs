@@ -69,9 +69,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12594 = Module1.dGeomBoxPointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
-				ret = (float)_result12594;
-				;
+				ret = Module1.dGeomBoxPointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 			}
 			return ret;
 		}
@@ -83,9 +81,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12595 = Module1.dGeomBoxPointDepth(_Geom(), x, y, z);
-				ret = (float)_result12595;
-				;
+				ret = Module1.dGeomBoxPointDepth(_Geom(), x, y, z);
 			}
 			return ret;
 		}

@@ -36,9 +36,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12592 = Module1.dGeomCapsulePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
-				ret = (float)_result12592;
-				;
+				ret = Module1.dGeomCapsulePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 			}
 			return ret;
 		}
@@ -50,9 +48,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12593 = Module1.dGeomCapsulePointDepth(_Geom(), x, y, z);
-				ret = (float)_result12593;
-				;
+				ret = Module1.dGeomCapsulePointDepth(_Geom(), x, y, z);
 			}
 			return ret;
 		}

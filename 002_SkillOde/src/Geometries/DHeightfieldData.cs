@@ -104,9 +104,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Boolean ret;
-				var _result12627 = _Disposed;
-				ret = (Boolean)_result12627;
-				;
+				ret = _Disposed;
 				return ret;
 			}
 		}
@@ -123,9 +121,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				IntPtr ret;
-				var _result12705 = new IntPtr(_This);
-				ret = (IntPtr)_result12705;
-				;
+				ret = new IntPtr(_This);
 				return ret;
 			}
 		}
@@ -179,9 +175,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12702 = *(float*)(((float *)(_HeightData)) + ((index)));
-				ret = (float)_result12702;
-				;
+				ret = _HeightData[index];
 				return ret;
 			}
 			set
@@ -195,9 +189,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12713 = _Length;
-				ret = (Int32)_result12713;
-				;
+				ret = _Length;
 				return ret;
 			}
 		}
@@ -207,9 +199,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12714 = _Width;
-				ret = (float)_result12714;
-				;
+				ret = _Width;
 				return ret;
 			}
 		}
@@ -219,9 +209,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12715 = _Depth;
-				ret = (float)_result12715;
-				;
+				ret = _Depth;
 				return ret;
 			}
 		}
@@ -231,9 +219,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12716 = _WidthSamples;
-				ret = (Int32)_result12716;
-				;
+				ret = _WidthSamples;
 				return ret;
 			}
 		}
@@ -243,9 +229,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12717 = _DepthSamples;
-				ret = (Int32)_result12717;
-				;
+				ret = _DepthSamples;
 				return ret;
 			}
 		}
@@ -255,9 +239,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12718 = _Scale;
-				ret = (float)_result12718;
-				;
+				ret = _Scale;
 				return ret;
 			}
 		}
@@ -267,9 +249,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12719 = _Offset;
-				ret = (float)_result12719;
-				;
+				ret = _Offset;
 				return ret;
 			}
 		}
@@ -279,9 +259,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12720 = _Thickness;
-				ret = (float)_result12720;
-				;
+				ret = _Thickness;
 				return ret;
 			}
 		}
@@ -292,9 +270,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Boolean ret;
-				var _result12721 = _Wrap;
-				ret = (Boolean)_result12721;
-				;
+				ret = _Wrap;
 				return ret;
 			}
 		}
@@ -304,9 +280,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12722 = _MinHeight;
-				ret = (float)_result12722;
-				;
+				ret = _MinHeight;
 				return ret;
 			}
 		}
@@ -316,9 +290,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				float ret;
-				var _result12723 = _MaxHeight;
-				ret = (float)_result12723;
-				;
+				ret = _MaxHeight;
 				return ret;
 			}
 		}

@@ -46,9 +46,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Boolean ret;
-				var _result12691 = _Disposed;
-				ret = (Boolean)_result12691;
-				;
+				ret = _Disposed;
 				return ret;
 			}
 		}
@@ -75,9 +73,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				IntPtr ret;
-				var _result12692 = new IntPtr(_This);
-				ret = (IntPtr)_result12692;
-				;
+				ret = new IntPtr(_This);
 				return ret;
 			}
 		}
@@ -97,9 +93,7 @@ namespace Skill.Ode.Geometries
 		public void SetData(UInt32[] data, Int32 startIndex, Int32 lenght)
 		{
 			IntPtr d;
-			var _result12695 = UnmanagedPointer;
-			d = (IntPtr)_result12695;
-			;
+			d = UnmanagedPointer;
 			System.Runtime.InteropServices.Marshal.Copy(((Int32[])((Object)data)), startIndex, d, lenght);
 		}
 
@@ -136,9 +130,7 @@ namespace Skill.Ode.Geometries
 			DTriangle ret;
 			UInt32* t;
 			t = ((UInt32 *)((byte *)_This + (triangleIndex * 3) * 4));
-			var _result12694 = new DTriangle(t);
-			ret = (DTriangle)_result12694;
-			;
+			ret = new DTriangle(t);
 			return ret;
 		}
 
@@ -150,9 +142,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12693 = triangleCount * 3;
-				ret = (Int32)_result12693;
-				;
+				ret = triangleCount * 3;
 				return ret;
 			}
 		}
@@ -165,9 +155,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12689 = 12;
-				ret = (Int32)_result12689;
-				;
+				ret = 12;
 				return ret;
 			}
 		}
@@ -177,9 +165,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Int32 ret;
-				var _result12690 = triangleCount;
-				ret = (Int32)_result12690;
-				;
+				ret = triangleCount;
 				return ret;
 			}
 		}

@@ -67,9 +67,7 @@ namespace Skill.Ode.Geometries
                     if ((_Normal == null))
                         _Normal = new DVector4();
                     Module1.dGeomPlaneGetParams(_Geom(), _Normal._This);
-                    var _result12630 = (float)_Normal._This[3];
-                    ret = (float)_result12630;
-                    ;
+                    ret = _Normal._This[3];
                 }
                 return ret;
             }
@@ -131,9 +129,7 @@ namespace Skill.Ode.Geometries
                 ret = float.NaN;
             else
             {
-                var _result12638 = Module1.dGeomPlanePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
-                ret = (float)_result12638;
-                ;
+                ret = Module1.dGeomPlanePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
             }
             return ret;
         }
@@ -145,9 +141,7 @@ namespace Skill.Ode.Geometries
                 ret = float.NaN;
             else
             {
-                var _result12639 = Module1.dGeomPlanePointDepth(_Geom(), x, y, z);
-                ret = (float)_result12639;
-                ;
+                ret = Module1.dGeomPlanePointDepth(_Geom(), x, y, z);
             }
             return ret;
         }

@@ -36,9 +36,7 @@ namespace Skill.Ode.Geometries
                     ret = float.NaN;
                 else
                 {
-                    var _result12641 = Module1.dGeomRayGetLength(_Geom());
-                    ret = (float)_result12641;
-                    ;
+                    ret = Module1.dGeomRayGetLength(_Geom());
                 }
                 return ret;
             }
@@ -182,9 +180,7 @@ namespace Skill.Ode.Geometries
                     ret = default(Int32);
                 else
                 {
-                    var _result12653 = Module1.dGeomRayGetClosestHit(_Geom());
-                    ret = (Int32)_result12653;
-                    ;
+                    ret = Module1.dGeomRayGetClosestHit(_Geom());
                 }
                 return ret;
             }

@@ -26,9 +26,7 @@ namespace Skill.Ode.Geometries
                     ret = float.NaN;
                 else
                 {
-                    var _result12624 = Module1.dGeomSphereGetRadius(_Geom());
-                    ret = (float)_result12624;
-                    ;
+                    ret = Module1.dGeomSphereGetRadius(_Geom());
                 }
                 return ret;
             }
@@ -52,9 +50,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12618 = Module1.dGeomSpherePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
-				ret = (float)_result12618;
-				;
+				ret = Module1.dGeomSpherePointDepth(_Geom(), p._This[0], p._This[1], p._This[2]);
 			}
 			return ret;
 		}
@@ -66,9 +62,7 @@ namespace Skill.Ode.Geometries
 				ret = float.NaN;
 			else
 			{
-				var _result12619 = Module1.dGeomSpherePointDepth(_Geom(), x, y, z);
-				ret = (float)_result12619;
-				;
+				ret = Module1.dGeomSpherePointDepth(_Geom(), x, y, z);
 			}
 			return ret;
 		}

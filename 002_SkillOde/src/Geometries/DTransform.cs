@@ -69,9 +69,7 @@ namespace Skill.Ode.Geometries
                     ret = System.Int32.MinValue;
                 else
                 {
-                    var _result12606 = Module1.dGeomTransformGetCleanup(_Geom());
-                    ret = (Int32)_result12606;
-                    ;
+                    ret = Module1.dGeomTransformGetCleanup(_Geom());
                 }
                 return ret;
             }
@@ -97,9 +95,7 @@ namespace Skill.Ode.Geometries
                     ret = System.Int32.MinValue;
                 else
                 {
-                    var _result12609 = Module1.dGeomTransformGetInfo(_Geom());
-                    ret = (Int32)_result12609;
-                    ;
+                    ret = Module1.dGeomTransformGetInfo(_Geom());
                 }
                 return ret;
             }

@@ -34,9 +34,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				Boolean ret;
-				var _result12699 = _Disposed;
-				ret = (Boolean)_result12699;
-				;
+				ret = _Disposed;
 				return ret;
 			}
 		}
@@ -63,9 +61,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				IntPtr ret;
-				var _result12700 = new IntPtr(_This);
-				ret = (IntPtr)_result12700;
-				;
+				ret = new IntPtr(_This);
 				return ret;
 			}
 		}
@@ -79,9 +75,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				UInt32 ret;
-				var _result12698 = (UInt32)(*(Int32*)((Int32 *)(_This)));
-				ret = (UInt32)_result12698;
-				;
+				ret = _This[0];
 				return ret;
 			}
 			set
@@ -98,9 +92,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				UInt32 ret;
-				var _result12696 = (UInt32)(*(Int32*)((byte *)((Int32 *)(_This)) + 4));
-				ret = (UInt32)_result12696;
-				;
+				ret = _This[1];
 				return ret;
 			}
 			set
@@ -117,9 +109,7 @@ namespace Skill.Ode.Geometries
 			get
 			{
 				UInt32 ret;
-				var _result12697 = (UInt32)(*(Int32*)((byte *)((Int32 *)(_This)) + 8));
-				ret = (UInt32)_result12697;
-				;
+				ret = _This[2];
 				return ret;
 			}
 			set
