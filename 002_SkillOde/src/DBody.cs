@@ -174,7 +174,7 @@ namespace Skill.Ode
 			{
 				// Looks the handle up in the registry, so a body wrapped with free false reports
 				// false.
-				return ( DRegisteredObjects.Get( new IntPtr( _This ) ) != null ) ? true : false;
+				return ( DRegisteredObjects.Get( new IntPtr( _This ) ) != null );
 			}
 		} 
 
@@ -357,10 +357,10 @@ namespace Skill.Ode
 				{
 					// Offsets 3, 7 and 11 are the fourth float of each row; for position (1, 2, 3)
 					// the rows end in 1, 2 and 3.
-					float * _0 = dBodyGetPosition( _This );
-					*( ( float * ) _WorldMatrix._This + 3) = *_0;
-					*( ( float * ) _WorldMatrix._This + 7) = *( ( float * ) _0 + 1);
-					*( ( float * ) _WorldMatrix._This + 11) = *( ( float * ) _0 + 2);
+					float * position = dBodyGetPosition( _This );
+					*( _WorldMatrix._This + 3) = *position;
+					*( _WorldMatrix._This + 7) = *( position + 1);
+					*( _WorldMatrix._This + 11) = *( position + 2);
 				};
 				
 				return _WorldMatrix;
@@ -402,10 +402,10 @@ namespace Skill.Ode
 				}
 				// The engine returns a pointer into the body's own data, so values are copied into
 				// the cached vector, not aliased.
-				float * _0 = dBodyGetLinearVel( _This );
-				*_LinearVelocity._This = *_0;
-				*( ( float * ) _LinearVelocity._This + 1) = *( ( float * ) _0 + 1);
-				*( ( float * ) _LinearVelocity._This + 2) = *( ( float * ) _0 + 2);
+				float * velocity = dBodyGetLinearVel( _This );
+				*_LinearVelocity._This = *velocity;
+				*( _LinearVelocity._This + 1) = *( velocity + 1);
+				*( _LinearVelocity._This + 2) = *( velocity + 2);
 				
 				return _LinearVelocity;
 			}
@@ -423,10 +423,10 @@ namespace Skill.Ode
 				{ 
 					_AngularVelocity = new DVector3( ); 
 				}
-				float * _0 = dBodyGetAngularVel( _This );
-				*_AngularVelocity._This = *_0;
-				*( ( float * ) _AngularVelocity._This + 1) = *( ( float * ) _0 + 1);
-				*( ( float * ) _AngularVelocity._This + 2) = *( ( float * ) _0 + 2);
+				float * velocity = dBodyGetAngularVel( _This );
+				*_AngularVelocity._This = *velocity;
+				*( _AngularVelocity._This + 1) = *( velocity + 1);
+				*( _AngularVelocity._This + 2) = *( velocity + 2);
 				
 				return _AngularVelocity;
 			}
@@ -549,10 +549,10 @@ namespace Skill.Ode
 				{ 
 					_Force = new DVector3( ); 
 				}
-				float * _0 = dBodyGetForce( _This );
-				*_Force._This = *_0;
-				*( ( float * ) _Force._This + 1) = *( ( float * ) _0 + 1);
-				*( ( float * ) _Force._This + 2) = *( ( float * ) _0 + 2);
+				float * force = dBodyGetForce( _This );
+				*_Force._This = *force;
+				*( _Force._This + 1) = *( force + 1);
+				*( _Force._This + 2) = *( force + 2);
 				
 				return _Force;
 			}
@@ -570,10 +570,10 @@ namespace Skill.Ode
 				{ 
 					_Torque = new DVector3( ); 
 				}
-				float * _0 = dBodyGetTorque( _This );
-				*_Torque._This = *_0;
-				*( ( float * ) _Torque._This + 1) = *( ( float * ) _0 + 1);
-				*( ( float * ) _Torque._This + 2) = *( ( float * ) _0 + 2);
+				float * torque = dBodyGetTorque( _This );
+				*_Torque._This = *torque;
+				*( _Torque._This + 1) = *( torque + 1);
+				*( _Torque._This + 2) = *( torque + 2);
 				
 				return _Torque;
 			}
@@ -726,7 +726,7 @@ namespace Skill.Ode
 			get
 			{
 				// Any engine value other than 1 is treated as disabled.
-				return ( dBodyIsEnabled( _This ) == 1 ) ? true : false;
+				return ( dBodyIsEnabled( _This ) == 1 );
 			}
 		} 
 
@@ -767,15 +767,14 @@ namespace Skill.Ode
 			}
 		}
 		[System.Runtime.CompilerServices.SpecialName]
-		protected void raise_Move(DBody value0)
+		protected void raise_Move(DBody body)
 		{
 			// Copies the delegate first so a handler removed during the call cannot null it
 			// between check and invoke.
-			DbodyCallbackHandler handler = null;
-			handler = _MoveHandlers;
+			DbodyCallbackHandler handler = _MoveHandlers;
 			if(handler != null)
 			{
-				handler(value0);
+				handler(body);
 			}
 		}
 		/// <summary>

@@ -33,13 +33,12 @@ namespace Skill.Ode
                 if (_ErrorHandlerInvoker == null) unsafe { Module1.dSetErrorHandler(null); }
             }
         }
-		private static void raise_ErrorHandler(Int32 value0, String value1, Object value2)
+		private static void raise_ErrorHandler(Int32 errNum, String msg, Object data)
 		{
-			DMessageFunction invoker0 = null;
 			// A local copy of the delegate stays usable even if a handler is removed while it is
 			// being invoked.
-			invoker0 = _ErrorHandlerInvoker;   // thread-safe, immutable copy
-			if (invoker0 != null) invoker0(value0, value1, value2);
+			DMessageFunction invoker = _ErrorHandlerInvoker;   // thread-safe, immutable copy
+			if (invoker != null) invoker(errNum, msg, data);
 		}
         public static event DMessageFunction DebugHandler
         {
@@ -56,11 +55,10 @@ namespace Skill.Ode
                 if (_DebugHandlerInvoker == null) unsafe { Module1.dSetDebugHandler(null); }
             }
         }
-		private static void raise_DebugHandler(Int32 value0, String value1, Object value2)
+		private static void raise_DebugHandler(Int32 errNum, String msg, Object data)
 		{
-			DMessageFunction invoker1 = null;
-			invoker1 = _DebugHandlerInvoker;   // thread-safe, immutable copy
-			if (invoker1 != null) invoker1(value0, value1, value2);
+			DMessageFunction invoker = _DebugHandlerInvoker;   // thread-safe, immutable copy
+			if (invoker != null) invoker(errNum, msg, data);
 		}
         public static event DMessageFunction MessageHandler
         {
@@ -77,11 +75,10 @@ namespace Skill.Ode
                 if (_MessageHandlerInvoker == null) unsafe { Module1.dSetMessageHandler(null); }
             }
         }
-		private static void raise_MessageHandler(Int32 value0, String value1, Object value2)
+		private static void raise_MessageHandler(Int32 errNum, String msg, Object data)
 		{
-			DMessageFunction invoker2 = null;
-			invoker2 = _MessageHandlerInvoker;   // thread-safe, immutable copy
-			if (invoker2 != null) invoker2(value0, value1, value2);
+			DMessageFunction invoker = _MessageHandlerInvoker;   // thread-safe, immutable copy
+			if (invoker != null) invoker(errNum, msg, data);
 		}
 
 		private static Object _ErrorObj;
@@ -96,18 +93,18 @@ namespace Skill.Ode
 			// A null or empty message is passed to the engine as a null pointer.
 			if (!string.IsNullOrEmpty(msg))
 			{
-				sbyte* msg2;
-				IntPtr msg1;
+				sbyte* nativeMsg;
+				IntPtr msgHandle;
 				// The ANSI copy is freed right after the native call, so the engine must not keep
 				// the pointer.
-				msg1 = Marshal.StringToHGlobalAnsi(msg);
-				msg2 = (sbyte*)msg1.ToPointer();
-				Module1.dError(errNum, msg2, 0);
-				Marshal.FreeHGlobal(new IntPtr(msg2));
+				msgHandle = Marshal.StringToHGlobalAnsi(msg);
+				nativeMsg = (sbyte*)msgHandle.ToPointer();
+				Module1.dError(errNum, nativeMsg, 0);
+				Marshal.FreeHGlobal(new IntPtr(nativeMsg));
 			}
 			else
 			{
-				Module1.dError(errNum, (sbyte*)0, 0);
+				Module1.dError(errNum, null, 0);
 			}
         }
 		public unsafe static void GenerateDebug(Int32 errNum, String msg, Object data)
@@ -115,16 +112,16 @@ namespace Skill.Ode
 			_DebugObj = data;
 			if (!string.IsNullOrEmpty(msg))
 			{
-				sbyte* msg2;
-				IntPtr msg1;
-				msg1 = Marshal.StringToHGlobalAnsi(msg);
-				msg2 = (sbyte*)msg1.ToPointer();
-				Module1.dDebug(errNum, msg2, 0);
-				Marshal.FreeHGlobal(new IntPtr(msg2));
+				sbyte* nativeMsg;
+				IntPtr msgHandle;
+				msgHandle = Marshal.StringToHGlobalAnsi(msg);
+				nativeMsg = (sbyte*)msgHandle.ToPointer();
+				Module1.dDebug(errNum, nativeMsg, 0);
+				Marshal.FreeHGlobal(new IntPtr(nativeMsg));
 			}
 			else
 			{
-				Module1.dDebug(errNum, (sbyte*)0, 0);
+				Module1.dDebug(errNum, null, 0);
 			}
 		}
 		public unsafe static void GenerateMessage(Int32 errNum, String msg, Object data)
@@ -132,16 +129,16 @@ namespace Skill.Ode
 			_MessageObj = data;
 			if (!string.IsNullOrEmpty(msg))
 			{
-				sbyte* msg2;
-				IntPtr msg1;
-				msg1 = Marshal.StringToHGlobalAnsi(msg);
-				msg2 = (sbyte*)msg1.ToPointer();
-				Module1.dMessage(errNum, msg2, 0);
-				Marshal.FreeHGlobal(new IntPtr(msg2));
+				sbyte* nativeMsg;
+				IntPtr msgHandle;
+				msgHandle = Marshal.StringToHGlobalAnsi(msg);
+				nativeMsg = (sbyte*)msgHandle.ToPointer();
+				Module1.dMessage(errNum, nativeMsg, 0);
+				Marshal.FreeHGlobal(new IntPtr(nativeMsg));
 			}
 			else
 			{
-				Module1.dMessage(errNum, (sbyte*)0, 0);
+				Module1.dMessage(errNum, null, 0);
 			}
 		}
 

@@ -350,7 +350,7 @@ namespace Skill.Ode
 			{
 				bool ret;
 				
-				ret = ( dWorldGetAutoDisableFlag( _This ) != 0 ) ? true : false;
+				ret = ( dWorldGetAutoDisableFlag( _This ) != 0 );
 				
 				return ret;
 			}
@@ -358,16 +358,16 @@ namespace Skill.Ode
 			set
 			{
 				// Converts the bool to the engine's 1 or 0 flag.
-				int _0;
+				int flag;
 				if( value )
 				{
-					_0 = 1;
+					flag = 1;
 				}
 				else
 				{
-					_0 = 0;
+					flag = 0;
 				};
-				dWorldSetAutoDisableFlag( _This, _0 );
+				dWorldSetAutoDisableFlag( _This, flag );
 			}
 		} 
 
