@@ -164,7 +164,7 @@ namespace Skill.Ode
             {
                 Module1.delete(_This);
             }
-            _This = ((global::dMass*)(0));
+            _This = null;
             _Free = false;
             _Disposed = true;
         }
@@ -183,8 +183,7 @@ namespace Skill.Ode
             {
                 __ret = false;
             }
-            bool __ret1 = __ret;
-            return __ret1;
+            return __ret;
         }
         
         public unsafe void SetZero()

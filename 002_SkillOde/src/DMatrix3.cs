@@ -83,7 +83,7 @@ namespace Skill.Ode
             {
                 Module1.delete(_This);
             }
-            _This = ((global::System.Single*)(0));
+            _This = null;
             _Free = false;
             _Disposed = true;
         }

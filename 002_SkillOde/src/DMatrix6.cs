@@ -125,12 +125,12 @@ namespace Skill.Ode
 		public void SetZero()
 		{
 			// 48 is the full 6 * 8 element count, so every entry is cleared.
-			Module1.dSetZero(_This, (int)(48));
+			Module1.dSetZero(_This, 48);
 		}
 
 		public void SetValue(float value)
 		{
-			Module1.dSetValue(_This, (int)(48), (float)(value));
+			Module1.dSetValue(_This, 48, value);
 		}
 
 		/// <summary>

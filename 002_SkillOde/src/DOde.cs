@@ -99,7 +99,6 @@ namespace Skill.Ode
 		{
 			DIRegisteredObject obj = null ;
 			StringBuilder sb = null;
-			obj = null;
 			if( DRegisteredObjects.objects.Count > 0 )
 			{
 				sb = new StringBuilder( );

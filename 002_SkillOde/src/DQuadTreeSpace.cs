@@ -15,9 +15,9 @@ namespace Skill.Ode
 			try
 			{
 				if ((space != null))
-					this._SetPointer(Module1.dQuadTreeSpaceCreate(space._Space(), center._This, extents._This, (int)(depth)), true);
+					this._SetPointer(Module1.dQuadTreeSpaceCreate(space._Space(), center._This, extents._This, depth), true);
 				else
-					this._SetPointer(Module1.dQuadTreeSpaceCreate(null, center._This, extents._This, (int)(depth)), true);
+					this._SetPointer(Module1.dQuadTreeSpaceCreate(null, center._This, extents._This, depth), true);
 				// The parent is recorded only after native creation succeeds.
 				this._Container = space;
 				// Listed by its parent, whose dispose then disowns it as ODE destroys it.

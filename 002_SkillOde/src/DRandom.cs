@@ -44,7 +44,7 @@ namespace Skill.Ode
             }
             set
             {
-                Module1.dRandSetSeed((uint)(value));
+                Module1.dRandSetSeed(value);
             }
         }
 
@@ -67,12 +67,12 @@ namespace Skill.Ode
 
         public static void MakeRandomVector(DVector4 A, float range)
         {
-            Module1.dMakeRandomVector(A._This, (int)(4), (float)(range));
+            Module1.dMakeRandomVector(A._This, 4, range);
         }
 
         public static void MakeRandomVector(DVector3 A, float range)
         {
-            Module1.dMakeRandomVector(A._This, (int)(3), (float)(range));
+            Module1.dMakeRandomVector(A._This, 3, range);
         }
 
         /// <summary>
@@ -81,12 +81,12 @@ namespace Skill.Ode
         /// </summary>
         public static void MakeRandomQuaternion(DQuaternion A, float range)
         {
-            Module1.dMakeRandomVector(A._This, (int)(4), (float)(range));
+            Module1.dMakeRandomVector(A._This, 4, range);
         }
 
         public static void MakeRandomMatrix(DMatrix4 A, float range)
         {
-            Module1.dMakeRandomMatrix(A._This, (int)(4), (int)(4), (float)(range));
+            Module1.dMakeRandomMatrix(A._This, 4, 4, range);
         }
 
         /// <summary>
@@ -94,7 +94,7 @@ namespace Skill.Ode
         /// </summary>
         public static void MakeRandomMatrix(DMatrix3 A, float range)
         {
-            Module1.dMakeRandomMatrix(A._This, (int)(3), (int)(3), (float)(range));
+            Module1.dMakeRandomMatrix(A._This, 3, 3, range);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace Skill.Ode
         /// </summary>
         public static void ClearUpperTriangle(DMatrix4 A)
         {
-            Module1.dClearUpperTriangle(A._This, (int)(4));
+            Module1.dClearUpperTriangle(A._This, 4);
         }
 
         /// <summary>

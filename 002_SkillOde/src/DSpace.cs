@@ -42,7 +42,7 @@ namespace Skill.Ode
         unsafe internal void* _This;
         private Dictionary<long, DSpace> _Spaces;
 
-        internal object _CurrenData;
+        internal object _CurrentData;
 
         /// <summary>
         /// internal use
@@ -71,7 +71,7 @@ namespace Skill.Ode
             // Children lose ownership (_Free = false) and are dropped from the registry before the
             // list is cleared. A later dispose of a child therefore does not destroy a native geom
             // that this space's destruction may already free.
-            _CurrenData = null;
+            _CurrentData = null;
             _Name = null;
             _UserData = null;
             NearCallback = null;
@@ -313,7 +313,6 @@ namespace Skill.Ode
                     // Null is returned for an empty slot, and also when the native geom was not
                     // added through Add, because then it has no entry in _Spaces.
                     var g = Module1.dSpaceGetGeom(_Space(), i);
-                    geom = null;
                     if (g != null)
                     {
                         var key = DRegisteredObjects.GetKey(new IntPtr(g));
@@ -355,7 +354,7 @@ namespace Skill.Ode
         /// </summary>
         public unsafe void Collide(object data)
         {
-            _CurrenData = data;
+            _CurrentData = data;
             Module1.dSpaceCollide(_Space(), _This, &Module1.Space_NearCallback);
         }
 

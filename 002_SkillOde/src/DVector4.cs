@@ -181,8 +181,7 @@ namespace Skill.Ode
         /// </summary>
         public unsafe static DVector4 DQfromW(DVector3 w, DQuaternion q)
         {
-            DVector4 result = null;
-            result = new DVector4();
+            DVector4 result = new DVector4();
             Module1.dDQfromW(result._This, w._This, q._This);
             return result;
         }

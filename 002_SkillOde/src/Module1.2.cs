@@ -554,7 +554,7 @@ internal partial class Module1
                 d = DRegisteredObjects.Get(ptr2);
                 dSpace = d as DSpace;
                 // Either argument may be null when a geom is unregistered.
-                owner.NearCallback(owner._CurrenData, dSpace2, dSpace);
+                owner.NearCallback(owner._CurrentData, dSpace2, dSpace);
             }
         }
 

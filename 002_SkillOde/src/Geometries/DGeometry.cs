@@ -33,7 +33,7 @@ namespace Skill.Ode.Geometries
         }
 
 		protected unsafe DGeometry(DSpace container)
-            : base(((void *)0), false)
+            : base(null, false)
         {
 
             bool flag = false;

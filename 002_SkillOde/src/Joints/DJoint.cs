@@ -196,40 +196,32 @@ namespace Skill.Ode.Joints
         public static unsafe DJoint GetConnectingJoint(DBody body1, DBody body2)
         {
 
-            DJoint joint;
-            DJoint joint1 = null;
             dxJoint* pJoint = Module1.dConnectingJoint(body1._This, body2._This);
             if (pJoint != null)
             {
                 // Only joints registered in DRegisteredObjects come back. An unregistered native
                 // joint, or one of another wrapper type, yields null from the as-cast.
                 DIUnmanagedPointer o = DRegisteredObjects.Get(new IntPtr(pJoint));
-                joint1 = o as DJoint;
-                joint = joint1;
-                return joint;
+                return o as DJoint;
             }
             return null;
         }
 
         public static unsafe int GetConnectingJointListCount(DBody body1, DBody body2)
         {
-            // The native call fills an array, so it gets one of body1's joint count.
+            // The native call fills an array, so it gets an array sized to body1's joint count.
             dxJoint** pJoints = stackalloc dxJoint*[Module1.dBodyGetNumJoints(body1._This)];
             return Module1.dConnectingJointList(body1._This, body2._This, pJoints);
         }
         public static unsafe DJoint GetConnectingJointList(DBody body1, DBody body2, int index)
         {
 
-            DJoint joint;
-            DJoint joint1 = null;
             dxJoint** pJoints = stackalloc dxJoint*[Module1.dBodyGetNumJoints(body1._This)];
             int num = Module1.dConnectingJointList(body1._This, body2._This, pJoints);
             if ((pJoints != null) && ((index >= 0) && (index < num)))
             {
                 DIUnmanagedPointer o = DRegisteredObjects.Get(new IntPtr(pJoints[index]));
-                joint1 = o as DJoint;
-                joint = joint1;
-                return joint;
+                return o as DJoint;
             }
             return null;
         }
