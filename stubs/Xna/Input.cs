@@ -7,7 +7,7 @@ using System.Threading;
 
 namespace Microsoft.Xna.Framework.Input
 {
-    /// <summary>The keys 003_Samples reads, with XNA's values.</summary>
+    /// <summary>The keys Samples reads, with XNA's values.</summary>
     public enum Keys
     {
         Back = 8,

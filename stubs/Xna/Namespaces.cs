@@ -1,5 +1,5 @@
 // Stands in for XNA Framework 3.1 (renders no pixels): the Audio, GamerServices and Media namespaces,
-// which 003_Samples only names in a using directive, exist and hold nothing.
+// which Samples only names in a using directive, exist and hold nothing.
 namespace Microsoft.Xna.Framework.Audio
 {
     internal static class NamespacePlaceholder

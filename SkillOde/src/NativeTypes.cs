@@ -77,7 +77,7 @@ internal static class Geometry
     }
 }
 
-// Types of Module1's start-up code (Module1.2.cs): it has to compile; no job runs it.
+// Types of Module1's start-up code (Module1.Managed.cs): it has to compile; no job runs it.
 internal struct LanguageSupport { internal int handle; }
 internal struct MessageHandle { internal int handle; }
 internal struct _EXCEPTION_POINTERS { }
