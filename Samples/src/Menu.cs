@@ -59,7 +59,7 @@ namespace Samples
 
         private Stack<MenuFolder> drawParentsStack = new Stack<MenuFolder>();
 
-        private MenuFolder currenyItem;
+        private MenuFolder currentFolder;
 
         private int index;
 
@@ -83,7 +83,7 @@ namespace Samples
 
             Root = new MenuFolder("Ode Demos");
 
-            currenyItem = Root;
+            currentFolder = Root;
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace Samples
                 {
                     for (int i = 0; i < split.Length; i++)
                     {
-                        GoToChile(split[i]);
+                        GoToChild(split[i]);
                     }
 
                     line = reader.ReadLine();
@@ -131,7 +131,7 @@ namespace Samples
         /// </summary>
         internal void SaveLastDemo()
         {
-            MenuFolder folder = currenyItem;
+            MenuFolder folder = currentFolder;
 
             List<string> strs = new List<string>();
 
@@ -174,9 +174,9 @@ namespace Samples
         }
         private void GoToParent()
         {
-            if (currenyItem.Parent != null)
+            if (currentFolder.Parent != null)
             {
-                currenyItem = currenyItem.Parent;
+                currentFolder = currentFolder.Parent;
                 preIndex = index = 0;
 
                 offsetPrevious = offsetCurrent = 0;
@@ -187,22 +187,22 @@ namespace Samples
         /// Opens a folder, or for a demo switches the framework to it without leaving the menu
         /// folder.
         /// </summary>
-        private void GoToChile(int index)
+        private void GoToChild(int index)
         {
 
             // With no children, Enter does nothing, so index 0 is never used on an empty folder.
-            if (currenyItem.NumChilds > 0)
+            if (currentFolder.NumChilds > 0)
             {
-                if (currenyItem[index] is MenuFolder)
+                if (currentFolder[index] is MenuFolder)
                 {
 
-                    currenyItem = currenyItem[index] as MenuFolder;
+                    currentFolder = currentFolder[index] as MenuFolder;
                     preIndex = this.index = 0;
                     offsetPrevious = offsetCurrent = 0;
                 }
                 else
                 {
-                    Execute(currenyItem[index] as MenuApp);
+                    Execute(currentFolder[index] as MenuApp);
                 }
             }
         }
@@ -210,17 +210,17 @@ namespace Samples
         /// <summary>
         /// Matches folders only; a demo with the saved name is never started on restore.
         /// </summary>
-        private void GoToChile(string name)
+        private void GoToChild(string name)
         {
-            if (currenyItem.NumChilds > 0)
+            if (currentFolder.NumChilds > 0)
             {
-                for (int i = 0; i < currenyItem.NumChilds; i++)
+                for (int i = 0; i < currentFolder.NumChilds; i++)
                 {
-                    if (currenyItem[i] is MenuFolder)
+                    if (currentFolder[i] is MenuFolder)
                     {
-                        if (currenyItem[i].Name == name)
+                        if (currentFolder[i].Name == name)
                         {
-                            currenyItem = currenyItem[i] as MenuFolder;
+                            currentFolder = currentFolder[i] as MenuFolder;
                             return;
                         }
                     }
@@ -263,7 +263,7 @@ namespace Samples
                     // animation.
                     if (index < 0)
                     {
-                        index = currenyItem.NumChilds - 1;
+                        index = currentFolder.NumChilds - 1;
                     }
                     else
                     {
@@ -286,7 +286,7 @@ namespace Samples
                     preIndex = index;
                     index += 1;
                     // Wrapping past the end goes back to item 0, also without animation.
-                    if (index == currenyItem.NumChilds)
+                    if (index == currentFolder.NumChilds)
                     {
                         index = 0;
                     }
@@ -308,7 +308,7 @@ namespace Samples
             {
                 if (!isEnterDown)
                 {
-                    GoToChile(index);
+                    GoToChild(index);
                     isEnterDown = true;
                     return;
                 }
@@ -338,7 +338,7 @@ namespace Samples
         public void Draw(GameTime gameTime)
         {
             // Guards against an index restored from file or left from a larger folder.
-            if (index >= currenyItem.NumChilds)
+            if (index >= currentFolder.NumChilds)
             {
                 preIndex = index = 0;
             }
@@ -367,13 +367,13 @@ namespace Samples
 
             sprite.Draw(background, new Rectangle(0, 0, FrameWork.GraphicsDevice.Viewport.Width, FrameWork.GraphicsDevice.Viewport.Height), Color.White);
 
-            if (currenyItem != null)
+            if (currentFolder != null)
             {
-                if (currenyItem != null)
+                if (currentFolder != null)
                 {
                     Vector2 drawPoint = new Vector2(MAXOFFSET, MAXOFFSET);
 
-                    MenuFolder root = currenyItem;
+                    MenuFolder root = currentFolder;
 
                     MenuFolder current = root.Parent;
 

@@ -175,9 +175,9 @@ namespace Skill.Ode
 
         #region IDisposable Members
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (a)
+            if (disposing)
             {
                 this.ManagedDispose();
             }

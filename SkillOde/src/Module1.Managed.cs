@@ -966,9 +966,9 @@ namespace Skill.Ode
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (a)
+            if (disposing)
             {
                 ReleaseManaged();
             }
@@ -1177,9 +1177,9 @@ namespace Skill.Ode
             return text;
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool a)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (a)
+            if (disposing)
             {
                 ReleaseManaged();
             }

@@ -8,7 +8,7 @@ namespace Samples.Common
 {
 
 	/// <summary>
-	/// Represents an Entity containing a Body and a Geometry
+	/// Represents an Entity containing a Geometry and its display
 	/// </summary>
 	/// <typeparam name="T">The Gemetry type. Has to inherit DGeometry</typeparam>
 	public partial class Entity<T> : IDisposable 
@@ -30,7 +30,7 @@ namespace Samples.Common
 		public DisplayGeometry Display { get; set; }
 
 		/// <summary>
-		/// Creates a new Entyity with a body
+		/// Creates a new Entity for a geometry
 		/// </summary>
 		/// <param name="world">The world.</param>
 		/// <param name="geometry">The geometry.</param>

@@ -30,7 +30,7 @@ namespace Samples.Demos
 
         const float MAXSPEED = 20.0f;
         const float STEPSPEED = 0.2f;
-        const float MAXSTEER = (float)(MathHelper.Pi / 16.0f);
+        const float MAXSTEER = MathHelper.Pi / 16.0f;
 
         Ode ode;
         DSpace space;
@@ -202,8 +202,8 @@ namespace Samples.Demos
         public override void Initialize()
         {
             Framework.Camera.Position = new Vector3(2, 2, 3);
-            Framework.Camera.Yaw = (float)MathHelper.Pi / 6f;
-            Framework.Camera.Pitch = -(float)MathHelper.Pi / 9f;
+            Framework.Camera.Yaw = MathHelper.Pi / 6f;
+            Framework.Camera.Pitch = -MathHelper.Pi / 9f;
 
             ode = new Ode();
             // Gravity of -0.5 is weak, which suits the light masses of 1.0 and 0.2.
@@ -216,7 +216,7 @@ namespace Samples.Demos
                                     new Vector3(100.0f, 0.1f, 100.0f));
             Framework.Add(ground.Display);
             // The chassis geom starts outside any space and is added to car_space below.
-            chassis = new MovableEntity<DBox>(ode.World, new DBox(null, LENGTH, 0.2f, WIDTH));
+            chassis = new MovableEntity<DBox>(ode.World, new DBox(null, LENGTH, HEIGHT, WIDTH));
             chassis.Body.Position = new DVector3(0, STARTY, 0);
             DMass m = new DMass();
             m.SetBox(CMASS, LENGTH, HEIGHT, WIDTH);

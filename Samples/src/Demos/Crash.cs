@@ -251,7 +251,7 @@ namespace Samples.Demos
 
             // create world
             world = new DWorld();
-            space = new DSweepAndPruneSpace(default(DSpace), DSweepAndPruneSpace.SapAxes.XYZ);
+            space = new DSweepAndPruneSpace(null, DSweepAndPruneSpace.SapAxes.XYZ);
             contactgroup = new DJointGroup();
             world.Gravity = new Vector3(0, -1.5f, 0);
             world.CFM = 1e-5f;

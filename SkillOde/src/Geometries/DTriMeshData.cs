@@ -118,8 +118,8 @@ namespace Skill.Ode.Geometries {
         /// The finalizer passes false and only releases native memory, because other managed
         /// objects may already have been collected.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool a) {
-            if (a) {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool disposing) {
+            if (disposing) {
                 _Dispose();
             }
             else {

@@ -134,8 +134,8 @@ namespace Skill.Ode.Geometries {
             get { return 12; }
         }
 
-        protected void Dispose([MarshalAs(UnmanagedType.I1)]bool a) {
-            if (a) {
+        protected void Dispose([MarshalAs(UnmanagedType.I1)]bool disposing) {
+            if (disposing) {
                 _Dispose();
             } else {
                 _DisposeUnManagedResources();

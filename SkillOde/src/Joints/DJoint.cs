@@ -258,13 +258,13 @@ namespace Skill.Ode.Joints
         }
 
         /// <summary>
-        /// If <paramref name="a"/> is true, this method was fired explicity (Dispose() method). Otherwise it was called
+        /// If <paramref name="disposing"/> is true, this method was fired explicity (Dispose() method). Otherwise it was called
         /// by the finalizer
         /// </summary>
-        /// <param name="a"></param>
-        protected virtual void Dispose(bool a)
+        /// <param name="disposing"></param>
+        protected virtual void Dispose(bool disposing)
         {
-            if (a)
+            if (disposing)
             {
                 __DoDisposeManaged();
             }

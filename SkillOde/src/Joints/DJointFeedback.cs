@@ -198,9 +198,9 @@ namespace Skill.Ode.Joints
             }
 		}
 	
-		protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool a)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool disposing)
 		{
-			if (a)
+			if (disposing)
 			{
 				_Dispose();
 			}

@@ -124,8 +124,8 @@ namespace Skill.Ode.Joints {
             }
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool a) {
-            if (a) {
+        protected virtual void Dispose([MarshalAs(UnmanagedType.I1)]bool disposing) {
+            if (disposing) {
                 _Dispose();
             }
             else {
