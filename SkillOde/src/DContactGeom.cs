@@ -63,7 +63,7 @@ namespace Skill.Ode
             // A fixed pool of 50 wrappers with null pointers. GetContact throws beyond index 49,
             // and a pooled entry must get a pointer through _SetPointer before any field is read.
             _Contacts = new DContactGeom[50];
-            for (int i = 0; i < 50; i++)
+            for (int i = 0; i < _Contacts.Length; i++)
             {
                 _Contacts[i] = new DContactGeom(null);
             }

@@ -101,7 +101,7 @@ namespace Skill.Ode
 			}
 			set
 			{
-				*(float*)(((float *)(_This)) + ((((8 * i) + j)))) = value;
+				_This[8 * i + j] = value;
 			}
 		}
 
@@ -118,7 +118,7 @@ namespace Skill.Ode
 			}
 			set
 			{
-				*(float*)(((float *)(_This)) + ((index))) = value;
+				_This[index] = value;
 			}
 		}
 

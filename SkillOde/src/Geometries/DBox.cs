@@ -44,8 +44,7 @@ namespace Skill.Ode.Geometries
                     if ((_Lengths == null))
                         _Lengths = new DVector3();
                     Module1.dGeomBoxGetLengths(_Geom(), _Lengths._This);
-                    ret = (DVector3)_Lengths;
-                    ;
+                    ret = _Lengths;
                 }
                 return ret;
             }

@@ -26,8 +26,8 @@ namespace Skill.Ode.Geometries
     /// Callback procedure for the Heightfield class geometry.
     /// </summary>
     /// <param name="userData">User information to the callback procedure.</param>
-    /// <param name="x">30-bit fixed precision integer (16 fractional bits)</param>
-    /// <param name="z">30-bit fixed precision integer (16 fractional bits)</param>
+    /// <param name="x">Index of the sample along x (the width).</param>
+    /// <param name="z">Index of the sample along z (the depth).</param>
     /// <returns>A floating point height at the given coordinates</returns>
     public delegate float DHeightfieldGetHeight(object userData, int x, int z);
 

@@ -36,8 +36,7 @@ namespace Skill.Ode.Geometries
                     ret = default(DHeightfieldData);
                 else
                 {
-                    ret = (DHeightfieldData)_Data;
-                    ;
+                    ret = _Data;
                 }
                 return ret;
             }

@@ -152,18 +152,18 @@ namespace Skill.Ode.Geometries
 			{
 				float ret;
 				if (_HeightData != null)
-					ret = *(float*)(((float *)(_HeightData)) + ((((z * _WidthSamples) + x))));
+					ret = _HeightData[z * _WidthSamples + x];
 				else if (_Callback != null)
-					ret = (float)_Callback(_UserData, x, z);
+					ret = _Callback(_UserData, x, z);
 				else
-					ret = (float)_MinHeight;
+					ret = _MinHeight;
 				return ret;
 			}
 			// Writes land only in a stored height array; callback-based data ignores them.
 			set
 			{
 				if ((_HeightData != null))
-					*(float*)(((float *)(_HeightData)) + ((((z * _WidthSamples) + x)))) = value;
+					_HeightData[z * _WidthSamples + x] = value;
 			}
 		}
 
@@ -180,7 +180,7 @@ namespace Skill.Ode.Geometries
 			}
 			set
 			{
-				*(float*)(((float *)(_HeightData)) + ((index))) = value;
+				_HeightData[index] = value;
 			}
 		}
 

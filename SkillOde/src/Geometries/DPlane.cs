@@ -37,8 +37,7 @@ namespace Skill.Ode.Geometries
                     if ((_Normal == null))
                         _Normal = new DVector4();
                     Module1.dGeomPlaneGetParams(_Geom(), _Normal._This);
-                    ret = (DVector4)_Normal;
-                    ;
+                    ret = _Normal;
                 }
                 return ret;
             }

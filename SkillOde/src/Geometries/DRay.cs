@@ -67,8 +67,7 @@ namespace Skill.Ode.Geometries
                     if ((_Direction == null))
                         _Direction = new DVector3();
                     Module1.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
-                    ret = (DVector3)_Start;
-                    ;
+                    ret = _Start;
                 }
                 return ret;
             }
@@ -105,7 +104,7 @@ namespace Skill.Ode.Geometries
                     if ((_Direction == null))
                         _Direction = new DVector3();
                     Module1.dGeomRayGet(_Geom(), _Start._This, _Direction._This);
-                    ret = (DVector3)_Direction;
+                    ret = _Direction;
                 }
                 ;
                 return ret;

@@ -35,8 +35,7 @@ namespace Skill.Ode.Geometries
                     ret = default(DGeometry);
                 else
                 {
-                    ret = (DGeometry)_Geometry;
-                    ;
+                    ret = _Geometry;
                 }
                 return ret;
             }
