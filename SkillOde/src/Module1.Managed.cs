@@ -533,11 +533,10 @@ internal partial class Module1
     {
         DIUnmanagedPointer d = null;
         DSpace owner = null;
-        DSpace dSpace;
-        DSpace dSpace2 = null;
-        dSpace = null;
-        IntPtr ptr2;
-        IntPtr ptr3;
+        DSpace geom1 = null;
+        DSpace geom2 = null;
+        IntPtr p1;
+        IntPtr p2;
         IntPtr p = new IntPtr(data);
         d = DRegisteredObjects.Get(p);
         // data must be the address the owning DSpace was registered under. The geoms are looked up
@@ -547,18 +546,16 @@ internal partial class Module1
             owner = d as DSpace;
             if (owner != null && owner.NearCallback != null)
             {
-                ptr3 = new IntPtr((void*)o1);
-                d = DRegisteredObjects.Get(ptr3);
-                dSpace2 = d as DSpace;
-                ptr2 = new IntPtr((void*)o2);
-                d = DRegisteredObjects.Get(ptr2);
-                dSpace = d as DSpace;
+                p1 = new IntPtr((void*)o1);
+                d = DRegisteredObjects.Get(p1);
+                geom1 = d as DSpace;
+                p2 = new IntPtr((void*)o2);
+                d = DRegisteredObjects.Get(p2);
+                geom2 = d as DSpace;
                 // Either argument may be null when a geom is unregistered.
-                owner.NearCallback(owner._CurrentData, dSpace2, dSpace);
+                owner.NearCallback(owner._CurrentData, geom1, geom2);
             }
         }
-
-        d = null;
     }
 
     [UnmanagedCallersOnly(CallConvs = new[] { typeof(CallConvCdecl) })]
