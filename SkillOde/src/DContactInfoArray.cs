@@ -90,10 +90,7 @@ namespace Skill.Ode
         {
             get
             {
-                IntPtr ptr;
-                IntPtr ptr2 = new IntPtr((void*) this._This);
-                ptr = ptr2;
-                return ptr;
+                return new IntPtr(this._This);
             }
         }
 

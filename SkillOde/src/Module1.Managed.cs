@@ -816,10 +816,7 @@ namespace Skill.Ode
         {
             get
             {
-                IntPtr value;
-                System.IntPtr ptr2 = new System.IntPtr((void*)_This);
-                value = ptr2;
-                return value;
+                return new IntPtr(_This);
             }
         }
 
@@ -1067,10 +1064,7 @@ namespace Skill.Ode
         {
             get
             {
-                IntPtr value;
-                System.IntPtr ptr2 = new System.IntPtr((void*)_This);
-                value = ptr2;
-                return value;
+                return new IntPtr(_This);
             }
         }
 
