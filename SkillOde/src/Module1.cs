@@ -1,5 +1,4 @@
 using System;
-using System.Data.OleDb;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Security;
